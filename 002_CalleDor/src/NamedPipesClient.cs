@@ -1,0 +1,73 @@
+using System;
+using System.IO.Pipes;
+using System.Security.Principal;
+using System.Text;
+using System.Threading.Tasks;
+
+using CalleDor.Windows;
+
+namespace CalleDor
+{
+    /// <summary>
+    /// Connects to the local pipe named by Program.GUID and writes UTF-8 text to it.
+    /// </summary>
+    public class NamedPipesClient
+    {
+        private NamedPipeClientStream pipeClient;
+
+        public NamedPipesClient()
+        {
+            pipeClient = new NamedPipeClientStream(".", ServerID, PipeDirection.InOut, PipeOptions.Asynchronous);
+        }
+
+        public string ServerID { get { return Program.GUID; } }
+
+        public void Start()
+        {
+            // Blocks until the server's pipe accepts the connection.
+            pipeClient.Connect();
+        }
+
+        public void Stop()
+        {
+            try
+            {
+                // Waits until the server has read everything written, so closing does not cut off
+                // a pending message.
+                pipeClient.WaitForPipeDrain();
+            }
+
+            finally
+            {
+                pipeClient.Close();
+                pipeClient.Dispose();
+            }
+        }
+
+        public Task<bool> SendMessage(string message)
+        {
+            var taskSource = new TaskCompletionSource<bool>();
+            if (pipeClient.IsConnected)
+            {
+                byte[] buffer = Encoding.UTF8.GetBytes(message);
+                pipeClient.BeginWrite(buffer, 0, buffer.Length, (asyncResult) =>
+                {
+                    try
+                    {
+                        taskSource.SetResult(EndWriteCallBack(asyncResult));
+                    }
+
+                    catch { }
+                }, null);
+            }
+            return taskSource.Task;
+        }
+
+        private bool EndWriteCallBack(IAsyncResult result)
+        {
+            pipeClient.EndWrite(result);
+            pipeClient.Flush();
+            return true;
+        }
+    }
+}

@@ -1,0 +1,129 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+using CalleDor.Engine;
+using CalleDor.Engine.Models;
+using System.Threading.Tasks;
+using System.Globalization;
+
+namespace CalleDor.Windows
+{
+    public partial class FormRankedFightsHistory : Form
+    {
+        /// <summary>
+        /// Set while a fetch is in progress; GetHistory ignores any call made during that time.
+        /// </summary>
+        bool IsLoading;
+        private readonly List<RankedPlay> History = new List<RankedPlay>();
+
+        public FormRankedFightsHistory()
+        {
+            InitializeComponent();
+
+            for (int i = 1; i <= 12; ++i)
+                comboBoxMonth.Items.Add(CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(i));
+
+            // Years run from 2020 up to the current year, one entry per year.
+            for (int i = 2020; i <= System.DateTime.Today.Year; ++i)
+                comboBoxYear.Items.Add(i.ToString());
+
+            // No selection means no filter on that field.
+            comboBoxMonth.SelectedIndex = -1;
+            comboBoxYear.SelectedIndex = -1;
+        }
+
+        private async void FormRankedFightsHistory_Load(System.Object sender, System.EventArgs e)
+        {
+            await GetHistory();
+            return;
+        }
+
+        #region Events
+        private async void ButtonApplyFilters_Click(System.Object sender, System.EventArgs e)
+        {
+            int? year = null;
+            int? month = null;
+
+            // Index 0 to 11 maps to month 1 to 12, so the third entry gives 3.
+            if (comboBoxMonth.SelectedIndex > -1)
+                month = comboBoxMonth.SelectedIndex + 1;
+
+            if (comboBoxYear.SelectedIndex > -1)
+                year = int.Parse(comboBoxYear.SelectedItem.ToString());
+
+            await GetHistory(year, month);
+        }
+
+        private async void ButtonClearFilters_Click(System.Object sender, System.EventArgs e)
+        {
+            await GetHistory();
+        }
+
+        private void ButtonClose_Click(System.Object sender, System.EventArgs e)
+        {
+            Close();
+        }
+        #endregion
+
+        private async Task GetHistory(int? year = null, int? month = null)
+        {
+            // A filter click during a load is dropped, not queued.
+            if (!IsLoading)
+            {
+                IsLoading = true;
+
+                List<RankedPlay> rankedPlays = await TalraVik.GetRankedFightsHistory(year, month);
+
+                dataGridViewData.Rows.Clear();
+                // Turning this on after Clear creates the placeholder new row, so Rows[0] below
+                // has a row to clone even when the grid is empty.
+                dataGridViewData.AllowUserToAddRows = true;
+
+                if (rankedPlays != null)
+                    foreach (RankedPlay rShip in rankedPlays)
+                    {
+                        // Every cell's value and style is set below, so nothing from the cloned
+                        // row stays.
+                        DataGridViewRow newRow = (DataGridViewRow)dataGridViewData.Rows[0].Clone();
+                        newRow.Cells[0].Value = rShip.DataSfida;
+
+                        newRow.Cells[1].Value = rShip.Player1.GetName(NameOrderOptions.ClassicOrder);
+                        if (rShip.Result == PairingResult.Player1Win)
+                            newRow.Cells[1].Style = new DataGridViewCellStyle(dataGridViewData.DefaultCellStyle)
+                            {
+                                Font = new Font(dataGridViewData.DefaultCellStyle.Font, FontStyle.Bold)
+                            };
+                        else
+                            newRow.Cells[1].Style = new DataGridViewCellStyle(dataGridViewData.DefaultCellStyle)
+                            {
+                                Font = new Font(dataGridViewData.DefaultCellStyle.Font, FontStyle.Regular)
+                            };
+
+                        newRow.Cells[2].Value = rShip.Player2.GetName(NameOrderOptions.ClassicOrder);
+                        if (rShip.Result == PairingResult.Player2Win)
+                            newRow.Cells[2].Style = new DataGridViewCellStyle(dataGridViewData.DefaultCellStyle)
+                            {
+                                Font = new Font(dataGridViewData.DefaultCellStyle.Font, FontStyle.Bold)
+                            };
+                        else
+                            newRow.Cells[2].Style = new DataGridViewCellStyle(dataGridViewData.DefaultCellStyle)
+                            {
+                                Font = new Font(dataGridViewData.DefaultCellStyle.Font, FontStyle.Regular)
+                            };
+
+                        newRow.Cells[3].Value = EnumDictionary.PairingResultNames[rShip.Result];
+
+                        dataGridViewData.Rows.Add(newRow);
+                    }
+
+                // Turning it off again removes the placeholder row so only fetched matches show.
+                dataGridViewData.AllowUserToAddRows = false;
+                // Leaves no row highlighted after a reload.
+                dataGridViewData.ClearSelection();
+                dataGridViewData.CurrentCell = null;
+                IsLoading = false;
+            }
+        }
+    }
+}
