@@ -55,9 +55,9 @@ namespace CalleDor.Engine
     public static void Write(LogType type, string component, string message)
     {
       if (!bCanLog) return;
-      // Only the Messages verbosity lets Message entries through. Errors keeps just Error and
-      // Init.
-      if (type == LogType.Message && logVerbosity != LogVerbosity.Messages) return;
+      // Full and Messages let Message entries through (Full, the default, logs everything).
+      // Errors keeps just Error and Init.
+      if (type == LogType.Message && logVerbosity == LogVerbosity.Errors) return;
       if ((type == LogType.Message || type == LogType.Warning) && logVerbosity == LogVerbosity.Errors) return;
       if (LogFilePath == null && !CreateLogFile(DateTime.Now)) return; // File creation failed - logging stopped
       try

@@ -4,6 +4,7 @@ using CalleDor.Engine.Models;
 using CalleDor.Engine.Resources;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -40,6 +41,16 @@ namespace CalleDor.Engine
         public const string OW_UPDATE_LINK = "https://pelnelin.com/Content/upload/" +
             "owts/GetLastVersion?platform=" + PLATFORM;
 
+        /// <summary>
+        /// The service's address: the appSettings key "OnlineServiceAddress" of the program's
+        /// App.config, read once by Initialize, or OW_WEBSITE when the key is absent.
+        /// </summary>
+        public static string Website { get; private set; } = OW_WEBSITE;
+        /// <summary>
+        /// OW_UPDATE_LINK on the service's address.
+        /// </summary>
+        public static string UpdateLink => OW_UPDATE_LINK.Replace(OW_WEBSITE, Website);
+
         private static readonly HttpClient _client = new HttpClient();
 
         private static string AUTH_TOKEN;
@@ -74,7 +85,8 @@ namespace CalleDor.Engine
         /// </summary>
         public static void Initialize()
         {
-            _client.BaseAddress = new Uri(OW_WEBSITE);
+            Website = ConfigurationManager.AppSettings["OnlineServiceAddress"] ?? OW_WEBSITE;
+            _client.BaseAddress = new Uri(Website);
             _client.DefaultRequestHeaders.Accept.Clear();
             _client.DefaultRequestHeaders.Accept.Add(
                 new MediaTypeWithQualityHeaderValue("application/json"));
@@ -676,7 +688,7 @@ namespace CalleDor.Engine
 
                 // Single uses player IDs directly. Every other method sends each team's member
                 // IDs.
-                if (model.TournamentMethod == PlayerMethod.Single)
+                if (model.TournamentMethod == PlayerMethod.Individual)
                 {
                     model.Pairings =
                        t.Rounds.FirstOrDefault(x => x.RoundNo == roundNumber).Pairings.Select(x =>
@@ -1227,6 +1239,17 @@ namespace CalleDor.Engine
             try
             {
                 OnLaunchBrowser?.Invoke(OW_WEBSITE + OW_RECOVER_PASSWORD);
+            }
+            catch { }
+        }
+        /// <summary>
+        /// Opens the page of a validated tournament, by the id its upload returned.
+        /// </summary>
+        public static void LaunchTournamentDetails(long id)
+        {
+            try
+            {
+                OnLaunchBrowser?.Invoke(Website + OW_TOURNAMENTS_DETAILS + id);
             }
             catch { }
         }

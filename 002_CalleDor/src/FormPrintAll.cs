@@ -94,14 +94,14 @@ public partial class FormPrintAll : Form
 
         if (tournament.Players.Where(x => x.Penalties.Count > 0).Count() > 0)
         {
-            if (tournament.PlayerMethod == PlayerMethod.Players)
+            if (tournament.PlayerMethod == PlayerMethod.Individual)
             {
                 // The casts assume every entry is a Player when PlayerMethod is Players, and a
                 // Team otherwise. A mismatch throws InvalidCastException.
                 IEnumerable<EnrollmentInfo> model = tournament.Players.Where(x => x.Penalties.Count > 0).OrderBy(x => ((Player)x).PlayerLastName).ThenBy(x => ((Player)x).PlayerName).ThenBy(x => x.ID);
                 foreach (Player item in model)
                 {
-                    _ = comboBoxPlayerPenalties.Items.Add(item.GetName(NameOrderOptions.LastNameFirst) + $" ({item.ID})");
+                    _ = comboBoxPlayerPenalties.Items.Add(item.GetName(NameOrderOptions.LastName_First) + $" ({item.ID})");
                 }
             }
             else
@@ -158,7 +158,7 @@ public partial class FormPrintAll : Form
             }
             if (checkBoxPenalties.Checked)
             {
-                if (tournament.PlayerMethod == PlayerMethod.Players)
+                if (tournament.PlayerMethod == PlayerMethod.Individual)
                 {
                     // The combo index is mapped back to an entrant by repeating the filter and
                     // sort from the load handler. Both queries must stay identical, or the index

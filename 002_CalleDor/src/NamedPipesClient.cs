@@ -22,10 +22,11 @@ namespace CalleDor
 
         public string ServerID { get { return Program.GUID; } }
 
-        public void Start()
+        public void Start(int timeout = System.Threading.Timeout.Infinite)
         {
-            // Blocks until the server's pipe accepts the connection.
-            pipeClient.Connect();
+            // Blocks until the server's pipe accepts the connection, or throws TimeoutException
+            // once the timeout has passed.
+            pipeClient.Connect(timeout);
         }
 
         public void Stop()
@@ -36,6 +37,8 @@ namespace CalleDor
                 // a pending message.
                 pipeClient.WaitForPipeDrain();
             }
+            // Mono cannot wait for the drain; the written bytes still reach the server.
+            catch (PlatformNotSupportedException) { }
 
             finally
             {

@@ -43,8 +43,9 @@ namespace CalleDor
         private void CreateNewServer()
         {
             // A single instance means a second client cannot connect while one is attached.
-            // Message mode lets reads report boundaries through IsMessageComplete.
-            pipeServer = new NamedPipeServerStream(ServerID, PipeDirection.InOut, 1, PipeTransmissionMode.Message, PipeOptions.Asynchronous);
+            // Message mode lets reads report boundaries through IsMessageComplete. Mono has only
+            // byte mode, where each read counts as a whole message.
+            pipeServer = new NamedPipeServerStream(ServerID, PipeDirection.InOut, 1, Environment.OSVersion.Platform == PlatformID.Win32NT ? PipeTransmissionMode.Message : PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
         }
 
         public void Start()
@@ -125,7 +126,7 @@ namespace CalleDor
                 infos.StringBuilder.Append(Encoding.UTF8.GetString(infos.Buffer, 0, readBytes));
                 // A message longer than BufferSize arrives over several reads, and the same
                 // builder collects every part.
-                if (!pipeServer.IsMessageComplete)
+                if (pipeServer.TransmissionMode == PipeTransmissionMode.Message && !pipeServer.IsMessageComplete)
                 {
                     BeginRead(infos);
                     return;

@@ -267,7 +267,7 @@ namespace Synetix.Reporting
         /// and no data source.
         /// </summary>
         /// <param name="printerSettings">The printer settings.</param>
-        public void Print(PrinterSettings printerSettings) { Print(printerSettings, (object[])null); }
+        public void Print(PrinterSettings printerSettings) { Print(printerSettings, new object[0]); }
 
         /// <summary>
         /// Print the report using the specified printer settings and the specified data source.
@@ -329,7 +329,7 @@ namespace Synetix.Reporting
         /// and no data source.
         /// </summary>
         /// <param name="path">The path.</param>
-        public void Export(String path) { Export(path, (object[])null); }
+        public void Export(String path) { Export(path, new object[0]); }
 
         /// <summary>Sets a font in the document dictionary.</summary>
         /// <param name="font">The font.</param>

@@ -55,7 +55,7 @@ namespace CalleDor.Engine.Models
         /// </summary>
         /// <param name="option">The option</param>
         /// <returns></returns>
-        public string GetName(NameOrderOptions option)
+        public string GetName(NameOrderOptions option = NameOrderOptions.FirstName_First)
         {
             // A blank first or last name skips formatting. Username is used instead, then the ID
             // inherited from EnrollmentInfo.

@@ -1,6 +1,7 @@
 using CalleDor.Engine.Models.Enuns;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Serialization;
 
 namespace CalleDor.Engine.Models
@@ -38,5 +39,17 @@ namespace CalleDor.Engine.Models
         /// Indica il tempo nel formato "mm:ss" che intercorre tra l'inizio del round e la fine.
         /// </summary>
         public string Duration { get; set; }
+
+        /// <summary>
+        /// True when no table of the round is still waiting for a result. Not saved in the file.
+        /// </summary>
+        [XmlIgnore]
+        public bool Finished => Pairings != null && !Pairings.Any(x => x.Result == PairingResult.None);
+
+        /// <summary>
+        /// Number of tables paired by hand (locked). Not saved in the file.
+        /// </summary>
+        [XmlIgnore]
+        public int LockedPairings => Pairings?.Count(x => x.Manual) ?? 0;
     }
 }

@@ -279,6 +279,8 @@ namespace CalleDor.Engine.Models
             // Byes are registered only after the round is stored, because RegisterResult looks the
             // round up by number.
             FixBye(GetMaxRound());
+            // Saved like every other round change, so the manual round reaches the file.
+            PelneLinEngine.SaveTournamentToFile(this);
 
             return true;
         }
@@ -298,7 +300,7 @@ namespace CalleDor.Engine.Models
                 {
                     var isTemporary = false;
 
-                    if (PlayerMethod == PlayerMethod.Solo)
+                    if (PlayerMethod == PlayerMethod.Individual)
                     {
                         // An ID containing "-" marks a temporary player. Validation refuses to
                         // upload while any remain.
@@ -571,7 +573,7 @@ namespace CalleDor.Engine.Models
 
                 FixBye(GetMaxRound());
             }
-            else if (PairingMethod == PairingMethod.Swiss) // SWISS
+            else if (PairingMethod == PairingMethod.SwissDraw) // SWISS
             {
                 if (Rounds.Count > 0)
                 {
@@ -639,7 +641,7 @@ namespace CalleDor.Engine.Models
             {
                 var tieBreaks = new List<EnrollmentInfo>();
 
-                if (PlayerMethod == PlayerMethod.Solo)
+                if (PlayerMethod == PlayerMethod.Individual)
                 {
                     foreach (var item in Players)
                     {
@@ -731,7 +733,7 @@ namespace CalleDor.Engine.Models
 
                     // The opponents' figure is the plain mean of their clamped win percentages,
                     // with no weighting by rounds played.
-                    var totalScore = winPercentages.Where(x => opponents.Contains(x.Key)).Sum(x => x.Value) / opponents.Count;
+                    var totalScore = opponents.Sum(x => winPercentages.TryGetValue(x, out var w) ? w : 0d) / opponents.Count;
                     // The clamp keeps the value below 1 so the "0.000" text always starts with two
                     // characters ("0." or "0,"); removing them leaves exactly three digits. For
                     // example 0.5 becomes "0.500", then "500".
@@ -751,7 +753,7 @@ namespace CalleDor.Engine.Models
                         }
                     }
 
-                    totalScore = winPercentages.Where(x => opponents_opponents.Contains(x.Key)).Sum(x => x.Value) / opponents_opponents.Count;
+                    totalScore = opponents_opponents.Sum(x => winPercentages.TryGetValue(x, out var w) ? w : 0d) / opponents_opponents.Count;
                     // The opponents' opponents figure adds three more digits. A player with 9
                     // points, opponents at 0.500 and opponents' opponents at 0.444 ends up with
                     // Points "9500444".
@@ -790,13 +792,14 @@ namespace CalleDor.Engine.Models
                 Logger.Write(LogType.Message, "Tournament", "Tiebreaker: applying ordering options");
                 // Points is compared as text, which only works because Win is sorted first: rows
                 // with equal Win carry the same numeric prefix, so their Points strings have the
-                // same length and text order matches number order.
-                var sortedTieBreaks = PlayerMethod == PlayerMethod.Solo ?
+                // same length and text order matches number order. The head-to-head winner
+                // (marker 1) sorts ahead of the other row.
+                var sortedTieBreaks = PlayerMethod == PlayerMethod.Individual ?
                     tieBreaks.OrderBy(x => x.DropAtRound.HasValue)
                         .ThenByDescending(x => x.DropAtRound)
                         .ThenByDescending(x => x.Win)
                         .ThenByDescending(x => x.Points)
-                        .ThenBy(x => x.Rank)
+                        .ThenByDescending(x => x.Rank)
                         .ThenBy(x => ((Player)x).PlayerLastName)
                         .ThenBy(x => ((Player)x).PlayerName)
                         .ThenBy(x => x.ID).ToList() :
@@ -804,7 +807,7 @@ namespace CalleDor.Engine.Models
                         .ThenByDescending(x => x.DropAtRound)
                         .ThenByDescending(x => x.Win)
                         .ThenByDescending(x => x.Points)
-                        .ThenBy(x => x.Rank)
+                        .ThenByDescending(x => x.Rank)
                         .ThenBy(x => ((Team)x).TeamName)
                         .ThenBy(x => x.ID).ToList();
 
@@ -907,7 +910,7 @@ namespace CalleDor.Engine.Models
 
             bool temporary = false;
 
-            if (PlayerMethod == PlayerMethod.Solo)
+            if (PlayerMethod == PlayerMethod.Individual)
             {
                 temporary = Players.Any(x => x.ID.Contains("-"));
             }
@@ -1195,7 +1198,7 @@ namespace CalleDor.Engine.Models
                             {
                                 string name = string.Empty;
 
-                                if (PlayerMethod == PlayerMethod.Solo)
+                                if (PlayerMethod == PlayerMethod.Individual)
                                 {
                                     name = ((Player)thisInRow).GetName(NameOrderOptions.LastName_First) + " (" + thisInRow.ID + ")";
                                 }
@@ -1286,7 +1289,7 @@ namespace CalleDor.Engine.Models
 
                 if (askConfirm)
                 {
-                    var question = string.Format(MyResources.DROP_PLAYER_QUESTION, PlayerMethod == PlayerMethod.Solo ? ((Player)player).GetName(NameOrderOptions.FirstName_First) : ((Team)player).TeamName);
+                    var question = string.Format(MyResources.DROP_PLAYER_QUESTION, PlayerMethod == PlayerMethod.Individual ? ((Player)player).GetName(NameOrderOptions.FirstName_First) : ((Team)player).TeamName);
                     bool doIt = PelneLinEngine.OnConfirmationPrompt.Invoke(question, MyResources.TITLE_INFORMATION);
 
                     if (!doIt)
@@ -1362,7 +1365,7 @@ namespace CalleDor.Engine.Models
             EnrollmentInfo enrollment = null;
 
             // A new enrollment is built from the given fields, so the passed object is not stored.
-            if (PlayerMethod == PlayerMethod.Solo)
+            if (PlayerMethod == PlayerMethod.Individual)
             {
                 enrollment = new Player
                 {
@@ -1483,7 +1486,7 @@ namespace CalleDor.Engine.Models
         /// <param name="pedit"></param>
         public void ReplacePlayer(string player, GlobalPlayer pedit)
         {
-            if (PlayerMethod == PlayerMethod.Solo)
+            if (PlayerMethod == PlayerMethod.Individual)
             {
                 var PT = (Player)Players.FirstOrDefault(x => x.ID == player);
 
@@ -2272,7 +2275,7 @@ namespace CalleDor.Engine.Models
 
             foreach (var item in Players.Where(x => (activePlayersOnly && !x.DropAtRound.HasValue) || !activePlayersOnly))
             {
-                if (PlayerMethod == PlayerMethod.Solo)
+                if (PlayerMethod == PlayerMethod.Individual)
                 {
                     var player = item as Player;
 
@@ -2439,7 +2442,7 @@ namespace CalleDor.Engine.Models
 
                     pairings.AddRange(reversedPairs);
 
-                    if (PlayerMethod == PlayerMethod.Solo)
+                    if (PlayerMethod == PlayerMethod.Individual)
                     {
                         pairings = pairings.OrderBy(x => ((Player)Players.FirstOrDefault(y => y.ID == x.P1)).PlayerLastName)
                                         .ThenBy(x => ((Player)Players.FirstOrDefault(y => y.ID == x.P1)).PlayerName)
@@ -2467,7 +2470,7 @@ namespace CalleDor.Engine.Models
             // The Tables order gives one row per table in table number order.
             foreach (var item in pairings)
             {
-                if (PlayerMethod == PlayerMethod.Solo)
+                if (PlayerMethod == PlayerMethod.Individual)
                 {
                     var player1 = Players.FirstOrDefault(x => x.ID == item.P1) as Player;
                     var player2 = item.P2 != "0" ? Players.FirstOrDefault(x => x.ID == item.P2) as Player : null;
@@ -2634,7 +2637,7 @@ namespace CalleDor.Engine.Models
 
             foreach (var item in Rounds.FirstOrDefault(x => x.RoundNo == round).Tiebreak.Where(x => !includeDropped || (includeDropped && (!x.DropAtRound.HasValue || (x.DropAtRound.HasValue && x.DropReason != DropReason.Drop)))))
             {
-                if (PlayerMethod == PlayerMethod.Solo)
+                if (PlayerMethod == PlayerMethod.Individual)
                 {
                     var pName = item as Player;
                     data.Add(new ReportStandings()
@@ -2726,7 +2729,7 @@ namespace CalleDor.Engine.Models
                 {
                     foreach (var item in pairings)
                     {
-                        if (PlayerMethod == PlayerMethod.Solo)
+                        if (PlayerMethod == PlayerMethod.Individual)
                         {
                             Player player1 = Players.FirstOrDefault(x => x.ID == item.P1) as Player;
                             Player player2 = Players.FirstOrDefault(x => x.ID == item.P2) as Player;
@@ -2773,7 +2776,7 @@ namespace CalleDor.Engine.Models
 
                     while (i < pairingsPortions)
                     {
-                        if (PlayerMethod == PlayerMethod.Solo)
+                        if (PlayerMethod == PlayerMethod.Individual)
                         {
                             if (i + pairingsCounter < pairings.Count)
                             {
@@ -2912,7 +2915,7 @@ namespace CalleDor.Engine.Models
                 foreach (var item in Players.Where(x => x.Penalties.Count > 0 && (string.IsNullOrWhiteSpace(user) || (!string.IsNullOrWhiteSpace(user) && x.ID == user))))
                 {
                     Staff judge = null;
-                    if (PlayerMethod == PlayerMethod.Solo)
+                    if (PlayerMethod == PlayerMethod.Individual)
                     {
                         var player = item as Player;
 

@@ -78,7 +78,7 @@ namespace CalleDor.Windows
                         }
                     }
                     else
-                        Logger.Write(LogType.INFO, "About", "Refusing to update software");
+                        Logger.Write(LogType.Message, "About", "Refusing to update software");
                 }
             }
 

@@ -10,8 +10,6 @@ using System.Xml.Serialization;
 using CalleDor.Engine;
 using CalleDor.Engine.Models;
 using CalleDor.Engine.Resources;
-using CalleDor.Engine.BuchholzScores;
-using CalleDor.Engine.Transformation;
 
 namespace CalleDor.Windows
 {
@@ -27,7 +25,7 @@ namespace CalleDor.Windows
         /// </summary>
         private void ViewTournamentRecapToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ShowPanel(PanelType.TournamentRecap);
+            ShowPanel(PanelType.Dashboard);
         }
 
         private void EditTournamentInformationsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -210,7 +208,7 @@ namespace CalleDor.Windows
 
         private void ViewStandingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ShowPanel(PanelType.Rankings);
+            ShowPanel(PanelType.Standings);
         }
 
         private void PrintStandingsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -274,7 +272,7 @@ namespace CalleDor.Windows
 
         private void ToolStripButtonViewDashBoard_Click(object sender, EventArgs e)
         {
-            ShowPanel(PanelType.TournamentRecap);
+            ShowPanel(PanelType.Dashboard);
         }
 
         private void ToolStripButtonViewPlayers_Click(object sender, EventArgs e)
@@ -289,7 +287,7 @@ namespace CalleDor.Windows
 
         private void ToolStripButtonViewStandings_Click(object sender, EventArgs e)
         {
-            ShowPanel(PanelType.Rankings);
+            ShowPanel(PanelType.Standings);
         }
 
         private void ToolStripButtonPairNextRound_Click(object sender, EventArgs e)
@@ -353,13 +351,13 @@ namespace CalleDor.Windows
 
         private void TabControlTournamentTabs_SelectedIndexChanged(object sender, EventArgs e)
         {
-            Logger.Write(LogType.Info, "Main", "Preparing to change current tournament");
+            Logger.Write(LogType.Message, "Main", "Preparing to change current tournament");
             
             // Tab 0 is always the dashboard. Every other tab is a tournament, except the ranked
             // fights tab, which is found by name.
             if (tabControlTournamentTabs.SelectedIndex == 0)
             {
-                ShowPanel(PanelType.TournamentRecap);
+                ShowPanel(PanelType.Dashboard);
             }
             else if (tabControlTournamentTabs.SelectedTab.Name != RANKED_FIGHTS_ID)
             {
@@ -376,11 +374,11 @@ namespace CalleDor.Windows
             }
             else if (tabControlTournamentTabs.SelectedTab.Name == RANKED_FIGHTS_ID)
             {
-                ShowPanel(PanelType.HeadToHead);
+                ShowPanel(PanelType.RankedFights);
             }
 
             // The dashboard is logged by label because its tab name is not a tournament name.
-            Logger.Write(LogType.Info, "Main", "The current context is now \"" + (tabControlTournamentTabs.SelectedIndex == 0 ? "Dashboard" : tabControlTournamentTabs.SelectedTab.Name) + "\"");
+            Logger.Write(LogType.Message, "Main", "The current context is now \"" + (tabControlTournamentTabs.SelectedIndex == 0 ? "Dashboard" : tabControlTournamentTabs.SelectedTab.Name) + "\"");
 
             // ClearUI runs after the panel switch so the new context starts with no leftover
             // selection or input.
@@ -651,7 +649,7 @@ namespace CalleDor.Windows
                     var enrolled = t.Players.Any(x => x.ID == dataGridViewAllPlayers.SelectedRows[0].Cells[0].Value as string);
                     if (enrolled)
                     {
-                        enrolled = t.Players.FirstOrDefault(x => x.ID == dataGridViewAllPlayers.SelectedRows[0].Cells[0].Value as string).DropReason == DropReason.None;
+                        enrolled = t.Players.FirstOrDefault(x => x.ID == dataGridViewAllPlayers.SelectedRows[0].Cells[0].Value as string).DropReason == DropReason.Active;
                     }
                     enrollPlayerToolStripMenuItem.Enabled = !enrolled;
                     dropPlayerToolStripMenuItem1.Enabled = enrolled;
@@ -682,7 +680,7 @@ namespace CalleDor.Windows
                         // Every row in the enrolled grid must match an entry in t.Players. If no
                         // entry matches, FirstOrDefault returns null and reading DropReason
                         // throws.
-                        var enrolled = t.Players.FirstOrDefault(x => x.ID == dataGridViewEnrolledPlayers.SelectedRows[0].Cells[0].Value as string).DropReason == DropReason.None;
+                        var enrolled = t.Players.FirstOrDefault(x => x.ID == dataGridViewEnrolledPlayers.SelectedRows[0].Cells[0].Value as string).DropReason == DropReason.Active;
                         enrollPlayerToolStripMenuItem.Enabled = !enrolled;
                         dropPlayerToolStripMenuItem1.Enabled = enrolled;
                         assignSeatToolStripMenuItem.Enabled = true;
@@ -696,7 +694,7 @@ namespace CalleDor.Windows
                         // enrollment, seat, history and penalties are offered.
                         editPlayerToolStripMenuItem.Enabled = false;
                         deletePlayerToolStripMenuItem.Enabled = false;
-                        var enrolled = t.Players.FirstOrDefault(x => x.ID == dataGridViewEnrolledPlayers.SelectedRows[0].Cells[0].Value as string).DropReason == DropReason.None;
+                        var enrolled = t.Players.FirstOrDefault(x => x.ID == dataGridViewEnrolledPlayers.SelectedRows[0].Cells[0].Value as string).DropReason == DropReason.Active;
                         enrollPlayerToolStripMenuItem.Enabled = !enrolled;
                         dropPlayerToolStripMenuItem1.Enabled = enrolled;
                         assignSeatToolStripMenuItem.Enabled = true;
@@ -744,7 +742,7 @@ namespace CalleDor.Windows
                         };
                     }
 
-                    Logger.Write(LogType.Info, "Main", "Starting editor for player " + player.PlayerID);
+                    Logger.Write(LogType.Message, "Main", "Starting editor for player " + player.PlayerID);
 
                     using (var formPlayerInfo = new FormPlayerInfo(player))
                     {
@@ -754,7 +752,7 @@ namespace CalleDor.Windows
                             // different PlayerID.
                             var p = PelneLinEngine.GlobalPlayers.FirstOrDefault(x => x.PlayerID == player.PlayerID);
                             var result = formPlayerInfo.GetSelectedPlayer();
-                            Logger.Write(LogType.Info, "Main", "Trying to replace player " + player.PlayerID + " with " + result.PlayerID);
+                            Logger.Write(LogType.Message, "Main", "Trying to replace player " + player.PlayerID + " with " + result.PlayerID);
                             if (control == dataGridViewAllPlayers)
                             {
                                 // The global list is rewritten and saved only when the edit
@@ -776,7 +774,7 @@ namespace CalleDor.Windows
                         }
                         else
                         {
-                            Logger.Write(LogType.Info, "Main", "Player editor closed without saving changes");
+                            Logger.Write(LogType.Message, "Main", "Player editor closed without saving changes");
                         }
                     }
                 }
@@ -798,7 +796,7 @@ namespace CalleDor.Windows
                     PelneLinEngine.SavePlayersFile();
                     // The grid has not been rebuilt yet, so the selected row still holds the
                     // removed ID for the log line.
-                    Logger.Write(LogType.Info, "Main", "Player " + dataGridViewAllPlayers.SelectedRows[0].Cells[0].Value + " removed from global players list");
+                    Logger.Write(LogType.Message, "Main", "Player " + dataGridViewAllPlayers.SelectedRows[0].Cells[0].Value + " removed from global players list");
                     CompileGlobalPlayers(null);
                     textBoxPlayerSearch.Text = String.Empty;
                     ClearUI();

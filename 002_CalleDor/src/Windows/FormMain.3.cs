@@ -43,7 +43,7 @@ namespace CalleDor.Windows
 
         private void ButtonPlayerSearch_Click(object sender, EventArgs e)
         {
-            Logger.Write(LogType.DEBUG, "Main", $"Searching players inside global list with query '{textBoxPlayerSearch.Text}'");
+            Logger.Write(LogType.Message, "Main", $"Searching players inside global list with query '{textBoxPlayerSearch.Text}'");
 
             // The query is split into words, and a player matches if any word appears in the first
             // name, last name or ID, ignoring case. For example, "ann 42" finds every player with
@@ -68,7 +68,7 @@ namespace CalleDor.Windows
             if (dataGridViewAllPlayers.Rows.Count <= 0 && !string.IsNullOrWhiteSpace(textBoxPlayerSearch.Text))
             {
                 MessageBox.Show(MyResources.NO_GLOBAL_PLAYER_SEARCH_RESULT, MyResources.TITLE_INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                Logger.Write(LogType.TRACK, "Main", $"Search query produced no results");
+                Logger.Write(LogType.Message, "Main", $"Search query produced no results");
             }
         }
 
@@ -109,7 +109,7 @@ namespace CalleDor.Windows
             {
                 MessageBox.Show(MyResources.NO_GLOBAL_PLAYER_SELECTED, MyResources.TITLE_ERROR,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Logger.Write(LogType.WARNING, "Main", $"Enrollment failed beacuse no player was selected");
+                Logger.Write(LogType.Warning, "Main", $"Enrollment failed beacuse no player was selected");
             }
         }
 
@@ -128,7 +128,7 @@ namespace CalleDor.Windows
             {
                 MessageBox.Show(MyResources.NO_TOURNAMENT_PLAYER_SELECTED, MyResources.TITLE_ERROR,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Logger.Write(LogType.DEBUG, "Main", $"Player drop failed because no player was selected");
+                Logger.Write(LogType.Message, "Main", $"Player drop failed because no player was selected");
             }
         }
 
@@ -144,7 +144,7 @@ namespace CalleDor.Windows
             else
             {
                 MessageBox.Show(MyResources.VALID_NO_EDIT, MyResources.TITLE_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Logger.Write(LogType.WARNING, "Main", $"Unable to enroll player because tournament is validated");
+                Logger.Write(LogType.Warning, "Main", $"Unable to enroll player because tournament is validated");
             }
         }
 
@@ -153,7 +153,7 @@ namespace CalleDor.Windows
             if (textBoxTeamP1ID.Text == textBoxTeamP2ID.Text || textBoxTeamP1ID.Text == textBoxTeamP3ID.Text || textBoxTeamP2ID.Text == textBoxTeamP3ID.Text)
             {
                 MessageBox.Show(MyResources.TEAM_SAME_PLAYER_INSIDE_TEAM, MyResources.TITLE_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Logger.Write(LogType.WARNING, "Main", $"Unable to enroll team because a member is present multiple times");
+                Logger.Write(LogType.Warning, "Main", $"Unable to enroll team because a member is present multiple times");
             }
             else
             {
@@ -215,7 +215,7 @@ namespace CalleDor.Windows
             if(currentTournament.Consolidated)
             {
                 MessageBox.Show(MyResources.VALID_NO_EDIT, MyResources.TITLE_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Logger.Write(LogType.WARNING, "Main", $"Unable to enroll player because tournament is validated");
+                Logger.Write(LogType.Warning, "Main", $"Unable to enroll player because tournament is validated");
                 return;
             }
 
@@ -248,7 +248,7 @@ namespace CalleDor.Windows
                     MessageBox.Show(MyResources.TEAM_PLAYER_ALREADY_ENROLLED, MyResources.TITLE_ERROR,
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Error);
-                    Logger.Write(LogType.WARNING, "Main",
+                    Logger.Write(LogType.Warning, "Main",
                         $"Unable to enroll player because a player is enrolled in another team");
                 }
                 else
@@ -308,11 +308,11 @@ namespace CalleDor.Windows
 
             comboBoxPairingTable.Items.Clear();
             // Tables are filtered the same way as the grid: only pending results when the box is
-            // ticked, and a search that matches either side's name (player name for SOLO, team
+            // ticked, and a search that matches either side's name (player name for Individual, team
             // name otherwise). The selected round must exist, and every P1 and P2 id must be in
             // Players, or First throws InvalidOperationException.
             var tables = tournament.Rounds.FirstOrDefault(x => x.RoundNo == selected_value)
-                .Pairings.Where(x => (!only_pending || (only_pending && x.Result == PairingResult.PENDING)) && (string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) || (!string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) && ((tournament.PlayerMethod == PlayerMethod.SOLO && ((tournament.Players.Cast<Player>().First(y => y.ID == x.P1).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) || tournament.Players.Cast<Player>().First(y => y.ID == x.P2).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()))))|| ((tournament.PlayerMethod != PlayerMethod.SOLO && (tournament.Players.Cast<Team>().First(y => y.ID == x.P1).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) || tournament.Players.Cast<Team>().First(y => y.ID == x.P2).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()))))))))
+                .Pairings.Where(x => (!only_pending || (only_pending && x.Result == PairingResult.None)) && (string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) || (!string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) && ((tournament.PlayerMethod == PlayerMethod.Individual && ((tournament.Players.Cast<Player>().First(y => y.ID == x.P1).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) || tournament.Players.Cast<Player>().First(y => y.ID == x.P2).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()))))|| ((tournament.PlayerMethod != PlayerMethod.Individual && (tournament.Players.Cast<Team>().First(y => y.ID == x.P1).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) || tournament.Players.Cast<Team>().First(y => y.ID == x.P2).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()))))))))
                 .Select(x => x.TableNumber).ToArray();
             foreach (var t in tables)
             {
@@ -381,7 +381,7 @@ namespace CalleDor.Windows
 
             comboBoxPairingTable.Items.Clear();
             var tables = tournament.Rounds.FirstOrDefault(x => x.RoundNo == selected_value)
-                .Pairings.Where(x => (!only_pending || (only_pending && x.Result == PairingResult.PENDING)) && (string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) || (!string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) && ((tournament.PlayerMethod == PlayerMethod.SOLO && ((tournament.Players.Cast<Player>().First(y => y.ID == x.P1).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) || tournament.Players.Cast<Player>().First(y => y.ID == x.P2).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()))))|| ((tournament.PlayerMethod != PlayerMethod.SOLO && (tournament.Players.Cast<Team>().First(y => y.ID == x.P1).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) || tournament.Players.Cast<Team>().First(y => y.ID == x.P2).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()))))))))
+                .Pairings.Where(x => (!only_pending || (only_pending && x.Result == PairingResult.None)) && (string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) || (!string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) && ((tournament.PlayerMethod == PlayerMethod.Individual && ((tournament.Players.Cast<Player>().First(y => y.ID == x.P1).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) || tournament.Players.Cast<Player>().First(y => y.ID == x.P2).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()))))|| ((tournament.PlayerMethod != PlayerMethod.Individual && (tournament.Players.Cast<Team>().First(y => y.ID == x.P1).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) || tournament.Players.Cast<Team>().First(y => y.ID == x.P2).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()))))))))
                 .Select(x => x.TableNumber).ToArray();
             foreach (var t in tables)
             {
@@ -424,7 +424,7 @@ namespace CalleDor.Windows
             // Reacting only when Checked means one click records exactly one result.
             if (radioButtonPairingP1Win.Checked)
             {
-                RegisterResult(PairingResult.PLAYER_1);
+                RegisterResult(PairingResult.Player1Win);
             }
         }
 
@@ -432,7 +432,7 @@ namespace CalleDor.Windows
         {
             if (radioButtonPairingP2Win.Checked)
             {
-                RegisterResult(PairingResult.PLAYER_2);
+                RegisterResult(PairingResult.Player2Win);
             }
         }
 
@@ -440,7 +440,7 @@ namespace CalleDor.Windows
         {
             if (radioButtonPairingDoubleLoss.Checked)
             {
-                RegisterResult(PairingResult.DOUBLE_LOSS);
+                RegisterResult(PairingResult.DoubleLoss);
             }
         }
 
@@ -448,7 +448,7 @@ namespace CalleDor.Windows
         {
             if (radioButtonPairingPending.Checked)
             {
-                RegisterResult(PairingResult.PENDING);
+                RegisterResult(PairingResult.None);
             }
         }
 

@@ -43,7 +43,7 @@ namespace CalleDor.Windows
             // requires both P1 and P2 to be present in Players.
             var roundTables = currentTournament.Rounds
                     .FirstOrDefault(x => x.RoundNo == selected_value).Pairings
-                        .Where(x => (!only_pending || (only_pending && x.Result == PairingResult.Pending)) && (string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) || (!string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) && ((currentTournament.PlayerMethod == PlayerMethod.Individual &&
+                        .Where(x => (!only_pending || (only_pending && x.Result == PairingResult.None)) && (string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) || (!string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) && ((currentTournament.PlayerMethod == PlayerMethod.Individual &&
                                 (currentTournament.Players.Cast<Player>().First(y => y.ID == x.P1).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) ||
                                  currentTournament.Players.Cast<Player>().First(y => y.ID == x.P2).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()))) ||
                                (currentTournament.PlayerMethod != PlayerMethod.Individual &&
@@ -181,15 +181,15 @@ namespace CalleDor.Windows
                     radioButtonRankedFightWinPlayer1.CheckedChanged -= RadioButtonRankedFightWinPlayer1_CheckedChanged;
                     radioButtonRankedFightWinPlayer2.CheckedChanged -= RadioButtonRankedFightWinPlayer2_CheckedChanged;
 
-                    radioButtonRankedFightWinPlayer1.Text = string.Format(MyResources.P1_WIN, thisRankedFight.Player1.GetName(NameOrderOptions.LastFirst));
-                    radioButtonRankedFightWinPlayer1.Checked = thisRankedFight.Result == PairingResult.Win1;
+                    radioButtonRankedFightWinPlayer1.Text = string.Format(MyResources.P1_WIN, thisRankedFight.Player1.GetName(NameOrderOptions.LastName_First));
+                    radioButtonRankedFightWinPlayer1.Checked = thisRankedFight.Result == PairingResult.Player1Win;
                     radioButtonRankedFightWinPlayer1.Enabled = true;
 
-                    radioButtonRankedFightWinPlayer2.Text = string.Format(MyResources.P1_WIN, thisRankedFight.Player2.GetName(NameOrderOptions.LastFirst));
-                    radioButtonRankedFightWinPlayer2.Checked = thisRankedFight.Result == PairingResult.Win2;
+                    radioButtonRankedFightWinPlayer2.Text = string.Format(MyResources.P2_WIN, thisRankedFight.Player2.GetName(NameOrderOptions.LastName_First));
+                    radioButtonRankedFightWinPlayer2.Checked = thisRankedFight.Result == PairingResult.Player2Win;
                     radioButtonRankedFightWinPlayer2.Enabled = true;
 
-                    radioButtonRankedFightPending.Checked = thisRankedFight.Result == PairingResult.Pending;
+                    radioButtonRankedFightPending.Checked = thisRankedFight.Result == PairingResult.None;
                     // Pending is only displayed; a fight cannot be set back to pending from here.
                     radioButtonRankedFightPending.Enabled = false;
 
@@ -224,13 +224,13 @@ namespace CalleDor.Windows
         private async void RadioButtonRankedFightWinPlayer1_CheckedChanged(object sender, EventArgs e)
         {
             if (radioButtonRankedFightWinPlayer1.Checked)
-                await RegisterRankedResult(PairingResult.Win1);
+                await RegisterRankedResult(PairingResult.Player1Win);
         }
 
         private async void RadioButtonRankedFightWinPlayer2_CheckedChanged(object sender, EventArgs e)
         {
             if (radioButtonRankedFightWinPlayer2.Checked)
-                await RegisterRankedResult(PairingResult.Win2);
+                await RegisterRankedResult(PairingResult.Player2Win);
         }
 
         private async void ButtonCancelRankedFight_Click(object sender, EventArgs e)
@@ -318,7 +318,7 @@ namespace CalleDor.Windows
                 PanelType visiblePanel = GetVisiblePanel();
 
                 closeCurrentTournamentToolStripMenuItem.Enabled = true;
-                viewTournamentRecapToolStripMenuItem.Enabled = visiblePanel == PanelType.DashBoard ? false : true;
+                viewTournamentRecapToolStripMenuItem.Enabled = visiblePanel == PanelType.Dashboard ? false : true;
                 editTournamentInformationsToolStripMenuItem.Enabled = true;
                 startingTableToolStripMenuItem.Enabled = !thisTournament.Consolidated;
                 staffMembersToolStripMenuItem.Enabled = !thisTournament.Consolidated;

@@ -1,8 +1,6 @@
 using CalleDor.Engine;
-using CalleDor.Engine.Engines;
 using CalleDor.Engine.Models;
 using CalleDor.Engine.Resources;
-using CalleDor.Windows.UserControls;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -11,10 +9,6 @@ using System.Drawing;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using static CalleDor.Engine.Pooling.Engine1v1;
-using static CalleDor.Engine.Pooling.Engine1vMany;
-using static CalleDor.Engine.Pooling.TeamsEngine;
-using static CalleDor.Engine.PoolingEngine;
 
 namespace CalleDor.Windows
 {
@@ -49,7 +43,7 @@ namespace CalleDor.Windows
             switch (type)
             {
                 case PanelType.Dashboard:
-                    Logger.Write(LogType.Activity, "Main", "Showing dashboard panel");
+                    Logger.Write(LogType.Message, "Main", "Showing dashboard panel");
 
                     // Index 0 is the home tab, which has no tournament, so the recap is hidden
                     // there instead of being filled.
@@ -97,10 +91,10 @@ namespace CalleDor.Windows
                             labelRecapCurrenRCount.Text = tournament.Rounds.Max(x => x.RoundNo).ToString();
                             // A round counts as completed when it has no Pending pairing, so a
                             // round with zero pairings also counts as completed.
-                            labelRecapCompletedRCount.Text = tournament.Rounds.Count(x => x.Pairings.Count(y => y.Result == PairingResult.Pending) == 0).ToString();
+                            labelRecapCompletedRCount.Text = tournament.Rounds.Count(x => x.Pairings.Count(y => y.Result == PairingResult.None) == 0).ToString();
                             // Pending matches are summed over every round, not just the latest
                             // one.
-                            labelRecapPendingMCount.Text = tournament.Rounds.Sum(x => x.Pairings.Count(y => y.Result == PairingResult.Pending)).ToString();
+                            labelRecapPendingMCount.Text = tournament.Rounds.Sum(x => x.Pairings.Count(y => y.Result == PairingResult.None)).ToString();
                         }
                         else
                         {
@@ -111,9 +105,9 @@ namespace CalleDor.Windows
 
                         labelRecapEnrolledPCount.Text = tournament.Players.Count.ToString();
                         labelRecapActivePCount.Text = tournament.GetActivePlayers().Count.ToString();
-                        // Only Withdrawn counts as dropped. Players removed by Bye, Playoff or
-                        // CutTop are counted in neither the active nor the dropped figure.
-                        labelRecapDroppedPCount.Text = tournament.Players.Count(x => x.DropReason == DropReason.Withdrawn).ToString();
+                        // Only Drop counts as dropped. Players removed by Cut, PlayoffLoss or
+                        // Top are counted in neither the active nor the dropped figure.
+                        labelRecapDroppedPCount.Text = tournament.Players.Count(x => x.DropReason == DropReason.Drop).ToString();
                         // Validation stays disabled once the tournament is consolidated, and while
                         // a background validation for this event is still in
                         // ValidatingTournaments.
@@ -129,7 +123,7 @@ namespace CalleDor.Windows
                     break;
                 case PanelType.Pairings:
                     /* Reset filters */
-                    Logger.Write(LogType.Activity, "Main", "Showing pairings panel");
+                    Logger.Write(LogType.Message, "Main", "Showing pairings panel");
                     Tournament t = GetCurrentTournament();
                     // This expects at least one round, because Max throws
                     // InvalidOperationException on an empty sequence.
@@ -148,12 +142,12 @@ namespace CalleDor.Windows
                     panelPairings.BringToFront();
                     break;
                 case PanelType.Players:
-                    Logger.Write(LogType.Activity, "Main", "Showing players panel");
+                    Logger.Write(LogType.Message, "Main", "Showing players panel");
                     /* Prepare control if single or team */
                     Tournament sPlayers = GetCurrentTournament();
-                    // For OnevOne every enrolled entry is a Player; otherwise every entry is a
+                    // For Individual every enrolled entry is a Player; otherwise every entry is a
                     // Team. CompileEnrolledPlayers casts on the same rule.
-                    if (sPlayers.PlayerMethod == PlayerMethod.OnevOne)
+                    if (sPlayers.PlayerMethod == PlayerMethod.Individual)
                     {
                         panelSinglePlayers.Visible = true;
                         panelTeamPlayers.Visible = false;
@@ -167,13 +161,13 @@ namespace CalleDor.Windows
                         ResetTeamInformation();
                         panelSinglePlayers.Visible = false;
                         panelTeamPlayers.Visible = true;
-                        if (sPlayers.PlayerMethod == PlayerMethod.Duos)
+                        if (sPlayers.PlayerMethod == PlayerMethod.TwoPlayersTeam)
                         {
                             panelTeamPlayer1.Visible = true;
                             panelTeamPlayer2.Visible = true;
                             panelTeamPlayer3.Visible = false;
                         }
-                        else if (sPlayers.PlayerMethod == PlayerMethod.Trios)
+                        else if (sPlayers.PlayerMethod == PlayerMethod.ThreePlayersTeam)
                         {
                             panelTeamPlayer1.Visible = true;
                             panelTeamPlayer2.Visible = true;
@@ -186,7 +180,7 @@ namespace CalleDor.Windows
                     panelPlayers.BringToFront();
                     break;
                 case PanelType.Standings:
-                    Logger.Write(LogType.Activity, "Main", "Showing standings panel");
+                    Logger.Write(LogType.Message, "Main", "Showing standings panel");
                     /* Load round list */
                     Tournament sStandings = GetCurrentTournament();
                     comboBoxStandingsRound.Items.Clear();
@@ -204,7 +198,7 @@ namespace CalleDor.Windows
                     panelStandings.BringToFront();
                     break;
                 case PanelType.RankedFights:
-                    Logger.Write(LogType.Activity, "Main", "Showing ranked fights panel");
+                    Logger.Write(LogType.Message, "Main", "Showing ranked fights panel");
                     panelRankedFights.BringToFront();
                     break;
             }
@@ -269,8 +263,9 @@ namespace CalleDor.Windows
             }
 
             // The results form is created once, at the working-area origin of the second screen at
-            // that moment. Later screen changes do not move it.
-            if (FormResults == null)
+            // that moment. Later screen changes do not move it. The form closes itself when the last
+            // tournament closes or a screen goes, and is then created again.
+            if (FormResults == null || FormResults.IsDisposed)
             {
                 FormResults = new FormTournamentResult(screens[1].WorkingArea.Location);
             }
@@ -585,7 +580,7 @@ namespace CalleDor.Windows
         {
             // No tournament (home tab) means nothing to show, and the grid is left untouched.
             if (tournament == null) return;
-            Logger.Write(LogType.Activity, "Main", "Begin loading enrolled players");
+            Logger.Write(LogType.Message, "Main", "Begin loading enrolled players");
 
             /* Clear down table */
             dataGridViewEnrolledPlayers.Rows.Clear();
@@ -594,7 +589,7 @@ namespace CalleDor.Windows
             dataGridViewEnrolledPlayers.AllowUserToAddRows = true;
 
             /* Modify columns based on enrollment type */
-            if (tournament.PlayerMethod == PlayerMethod.OnevOne)
+            if (tournament.PlayerMethod == PlayerMethod.Individual)
             {
                 dataGridViewEnrolledPlayers.Columns[1].Visible = true;
                 dataGridViewEnrolledPlayers.Columns[2].Visible = true;
@@ -614,7 +609,7 @@ namespace CalleDor.Windows
                 row.Cells[0].Value = p.ID;
 
                 /* Highlight IDs that are system assigned */
-                if (p.ID.Contains("-") && tournament.PlayerMethod == PlayerMethod.OnevOne)
+                if (p.ID.Contains("-") && tournament.PlayerMethod == PlayerMethod.Individual)
                 {
                     row.Cells[0].Style.Font = new Font(dataGridViewEnrolledPlayers.Font, FontStyle.Bold);
                     row.Cells[0].Style.ForeColor = Color.DarkRed;
@@ -628,7 +623,7 @@ namespace CalleDor.Windows
                 }
 
                 /* Get name for player / Team */
-                if (tournament.PlayerMethod == PlayerMethod.OnevOne)
+                if (tournament.PlayerMethod == PlayerMethod.Individual)
                 {
                     row.Cells[1].Value = ((Player)p).PlayerName;
                     row.Cells[2].Value = ((Player)p).PlayerLastName;
@@ -642,7 +637,7 @@ namespace CalleDor.Windows
                     string teamMembers = tp.TeamName + " (";
                     foreach (Player mbr in tp.TeamMembers.OrderBy(x => x.TeamPosition))
                     {
-                        teamMembers += mbr.GetName(NameOrderOptions.FNameFirst) + ", ";
+                        teamMembers += mbr.GetName(NameOrderOptions.FirstName_First) + ", ";
                     }
                     // Cuts the trailing ", " and closes the bracket. "Red (Ann, Bob, " becomes
                     // "Red (Ann, Bob)".
@@ -658,24 +653,24 @@ namespace CalleDor.Windows
                         row.Cells[4].Style.Font = new Font(dataGridViewEnrolledPlayers.Font, FontStyle.Bold);
                         row.Cells[4].Style.ForeColor = Color.ForestGreen;
                         break;
-                    case DropReason.Bye:
+                    case DropReason.Cut:
                         // Every non-active drop reason formats DropAtRound.Value, so such entries
                         // must carry a drop round or this throws.
                         row.Cells[4].Value = string.Format(MyResources.DropCut, p.DropAtRound.Value);
                         row.Cells[4].Style.Font = new Font(dataGridViewEnrolledPlayers.Font, FontStyle.Italic);
                         row.Cells[4].Style.ForeColor = Color.DimGray;
                         break;
-                    case DropReason.Withdrawn:
+                    case DropReason.Drop:
                         row.Cells[4].Value = string.Format(MyResources.DropDrop, p.DropAtRound.Value);
                         row.Cells[4].Style.Font = new Font(dataGridViewEnrolledPlayers.Font, FontStyle.Bold);
                         row.Cells[4].Style.ForeColor = Color.DarkRed;
                         break;
-                    case DropReason.Playoff:
+                    case DropReason.PlayoffLoss:
                         row.Cells[4].Value = string.Format(MyResources.DropPlayoff, p.DropAtRound.Value);
                         row.Cells[4].Style.Font = new Font(dataGridViewEnrolledPlayers.Font, FontStyle.Italic);
                         row.Cells[4].Style.ForeColor = Color.DimGray;
                         break;
-                    case DropReason.CutTop:
+                    case DropReason.Top:
                         row.Cells[4].Value = string.Format(MyResources.DropTop, p.DropAtRound.Value);
                         row.Cells[4].Style.Font = new Font(dataGridViewEnrolledPlayers.Font, FontStyle.Italic);
                         row.Cells[4].Style.ForeColor = Color.DimGray;
@@ -698,9 +693,9 @@ namespace CalleDor.Windows
             // Active here counts DropReason.Active directly, while the dashboard uses
             // GetActivePlayers. Change both if the meaning of active changes.
             labelEnrolledPlayerActiveCountBold.Text = tournament.Players.Count(x => x.DropReason == DropReason.Active).ToString();
-            labelEnrolledPlayerDropCountBold.Text = tournament.Players.Count(x => x.DropReason == DropReason.Withdrawn).ToString();
+            labelEnrolledPlayerDropCountBold.Text = tournament.Players.Count(x => x.DropReason == DropReason.Drop).ToString();
 
-            Logger.Write(LogType.Activity, "Main", "Loading enrolled players completed");
+            Logger.Write(LogType.Message, "Main", "Loading enrolled players completed");
         }
 
         private void GlobalPlayers(bool fastAdd)

@@ -66,7 +66,7 @@ namespace CalleDor.Windows
 
         private void LoadTeamInformation(string teamID)
         {
-            Logger.Write(LogType.Info, "Main", "Loading team " + teamID + " informations");
+            Logger.Write(LogType.Message, "Main", "Loading team " + teamID + " informations");
 
             var t = GetCurrentTournament();
 
@@ -87,7 +87,7 @@ namespace CalleDor.Windows
             // member reads below depend on it.
             var team = (Team)t.Players.FirstOrDefault(x => x.ID == teamID);
 
-            if (t.PlayerMethod == Engine.PlayerMethod.TeamOfThree || t.PlayerMethod == Engine.PlayerMethod.TeamOfTwo)
+            if (t.PlayerMethod == PlayerMethod.ThreePlayersTeam || t.PlayerMethod == PlayerMethod.TwoPlayersTeam)
             {
                 // Members are read by index, so the team must hold at least two members, or three
                 // for TeamOfThree.
@@ -99,7 +99,7 @@ namespace CalleDor.Windows
                 textBoxTeamP2FName.Text = team.TeamMembers[1].PlayerName;
             }
 
-            if (t.PlayerMethod == Engine.PlayerMethod.TeamOfThree)
+            if (t.PlayerMethod == PlayerMethod.ThreePlayersTeam)
             {
                 textBoxTeamP3ID.Text = team.TeamMembers[2].ID;
                 textBoxTeamP3LName.Text = team.TeamMembers[2].PlayerLastName;
@@ -222,7 +222,7 @@ namespace CalleDor.Windows
             // This expects the tournament to have at least one round. If any pairing in the
             // highest-numbered round already has a result, the user must confirm before
             // continuing, because that round is replaced.
-            if (t.Rounds.OrderByDescending(x => x.RoundNo).FirstOrDefault().Pairings.Count(x => x.Result != PairingResult.Pending) > 0 &&
+            if (t.Rounds.OrderByDescending(x => x.RoundNo).FirstOrDefault().Pairings.Count(x => x.Result != PairingResult.None) > 0 &&
                 MessageBox.Show(MyResources.ManualPairingsWithResults, MyResources.TITLE_INFORMATION, MessageBoxButtons.YesNo, MessageBoxIcon.Information) != DialogResult.Yes)
             {
                 return;
@@ -258,14 +258,14 @@ namespace CalleDor.Windows
                 }
                 else
                 {
-                    ShowPanel(PanelType.ParticipsNScoring);
+                    ShowPanel(PanelType.Players);
                 }
             }
         }
 
         private void CompilePairings(Tournament t, int roundNumber, bool hideCompletedMatches = false, string filter = null)
         {
-            Logger.Write(LogType.Info, "Main", "Compiling pairings table on UI for tournament " + t.TournamentName + " on round " + roundNumber);
+            Logger.Write(LogType.Message, "Main", "Compiling pairings table on UI for tournament " + t.TournamentName + " on round " + roundNumber);
 
             // The selection handler is detached while the grid is rebuilt, so that Clear, Add,
             // ClearSelection and Sort do not fire it. It is attached again once the grid is
@@ -281,12 +281,12 @@ namespace CalleDor.Windows
             // search text is blank or is found, ignoring case, in the name of either side. Players
             // match on their personal name and teams on their team name. A P2 of "0" marks a bye
             // and is never searched.
-            foreach (var p in t.Rounds.FirstOrDefault(x => x.RoundNo == roundNumber).Pairings.Where(x => ((!hideCompletedMatches || (hideCompletedMatches && x.Result == PairingResult.Pending)) &&
+            foreach (var p in t.Rounds.FirstOrDefault(x => x.RoundNo == roundNumber).Pairings.Where(x => ((!hideCompletedMatches || (hideCompletedMatches && x.Result == PairingResult.None)) &&
                 (string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) ||
-                   (!string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) && ((t.PlayerMethod == Engine.PlayerMethod.Single &&
-                                                                                     ((t.Players.Cast<Player>().First(y => y.ID == x.P1).GetName(NameOrderOptions.Personal).ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) ||
-                                                                                      (x.P2 != "0" && t.Players.Cast<Player>().First(y => y.ID == x.P2).GetName(NameOrderOptions.Personal).ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()))))) ||
-                                                                                    (t.PlayerMethod != Engine.PlayerMethod.Single &&
+                   (!string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) && ((t.PlayerMethod == PlayerMethod.Individual &&
+                                                                                     ((t.Players.Cast<Player>().First(y => y.ID == x.P1).GetName(NameOrderOptions.FirstName_First).ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) ||
+                                                                                      (x.P2 != "0" && t.Players.Cast<Player>().First(y => y.ID == x.P2).GetName(NameOrderOptions.FirstName_First).ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()))))) ||
+                                                                                    (t.PlayerMethod != PlayerMethod.Individual &&
                                                                                      ((t.Players.Cast<Team>().First(y => y.ID == x.P1).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) ||
                                                                                       (x.P2 != "0" && t.Players.Cast<Team>().First(y => y.ID == x.P2).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower())))))))))))
             {
@@ -297,17 +297,17 @@ namespace CalleDor.Windows
                 var prevRound = t.Rounds.FirstOrDefault(x => x.RoundNo == roundNumber - 1);
 
                 // Check method for current pairing
-                if (t.PlayerMethod == Engine.PlayerMethod.Single)
+                if (t.PlayerMethod == PlayerMethod.Individual)
                 {
                     var p1 = (Player)t.Players.FirstOrDefault(x => x.ID == pair.P1);
                     var p2 = pair.P2 == "0" ? null : (Player)t.Players.FirstOrDefault(x => x.ID == pair.P2);
 
                     // Set player names
-                    row.Cells[1].Value = p1.GetName(NameOrderOptions.Standard) + " - " + string.Format(MyResources.POINTS, prevRound?.Tiebreak.FirstOrDefault(x => x.ID == p1.ID).Win ?? 0);
+                    row.Cells[1].Value = p1.GetName(NameOrderOptions.LastName_First) + " - " + string.Format(MyResources.POINTS, prevRound?.Tiebreak.FirstOrDefault(x => x.ID == p1.ID).Win ?? 0);
                     // Single players use columns 1 and 3, while teams use columns 2 and 4. The
                     // unused pair is blanked and hidden.
                     row.Cells[2].Value = string.Empty;
-                    row.Cells[3].Value = p2 != null ? p2.GetName(NameOrderOptions.Standard) + " - " + string.Format(MyResources.POINTS, prevRound?.Tiebreak.FirstOrDefault(x => x.ID == p2.ID).Win ?? 0) : "***BYE***";
+                    row.Cells[3].Value = p2 != null ? p2.GetName(NameOrderOptions.LastName_First) + " - " + string.Format(MyResources.POINTS, prevRound?.Tiebreak.FirstOrDefault(x => x.ID == p2.ID).Win ?? 0) : "***BYE***";
                     row.Cells[4].Value = string.Empty;
 
                     // Enable / Disable columns
@@ -327,7 +327,7 @@ namespace CalleDor.Windows
                     // Members are listed in TeamPosition order, each followed by ", ".
                     foreach (var n in t1.TeamMembers.OrderBy(x => x.TeamPosition))
                     {
-                        row.Cells[2].Value += n.GetName(NameOrderOptions.Personal) + ", ";
+                        row.Cells[2].Value += n.GetName(NameOrderOptions.FirstName_First) + ", ";
                     }
 
                     // This drops the trailing ", " left by the loop, so "Ants (Ann, Bob, " becomes
@@ -343,7 +343,7 @@ namespace CalleDor.Windows
 
                         foreach (var n in t2.TeamMembers.OrderBy(x => x.TeamPosition))
                         {
-                            row.Cells[4].Value += n.GetName(NameOrderOptions.Personal) + ", ";
+                            row.Cells[4].Value += n.GetName(NameOrderOptions.FirstName_First) + ", ";
                         }
 
                         row.Cells[4].Value = (row.Cells[4].Value as string).Substring(0, (row.Cells[4].Value as string).Length - 2);
@@ -378,7 +378,7 @@ namespace CalleDor.Windows
 
             // Rows.Count is read after the placeholder row is gone, so it counts only the pairings
             // shown, for example "Displaying 4 pairings of 12" when a filter is active.
-            Logger.Write(LogType.Info, "Main", "Displaying " + dataGridViewPairings.Rows.Count + " pairings of " + t.Rounds.FirstOrDefault(x => x.RoundNo == roundNumber).Pairings.Count);
+            Logger.Write(LogType.Message, "Main", "Displaying " + dataGridViewPairings.Rows.Count + " pairings of " + t.Rounds.FirstOrDefault(x => x.RoundNo == roundNumber).Pairings.Count);
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace CalleDor.Windows
 				.FirstOrDefault(x => x.RoundNo == roundNumber).Pairings
 				.FirstOrDefault(x => x.TableNumber == table);
 
-			if(t.PlayerMethod == PlayerMethod.Players)
+			if(t.PlayerMethod == PlayerMethod.Individual)
 			{
 				Player p1 = (Player)t.Players.FirstOrDefault(x => x.ID == pairing.P1);
 				// A P2 of "0" marks a bye. Then every result control and player 2's drop box are
@@ -38,25 +38,25 @@ namespace CalleDor.Windows
 				Player p2 = pairing.P2 != "0" ? (Player)t.Players.FirstOrDefault(x => x.ID == pairing.P2) : null;
 				bool p2bye = pairing.P2 == "0";
 
-				this.radioButtonPairingP1Win.Text = string.Format(MyResources.P1_WIN, p1.GetName(NameOrderOptions.Surname_Name));
-				this.radioButtonPairingP1Win.Checked = pairing.Result == PairingResult.P1_WIN;
+				this.radioButtonPairingP1Win.Text = string.Format(MyResources.P1_WIN, p1.GetName(NameOrderOptions.LastName_First));
+				this.radioButtonPairingP1Win.Checked = pairing.Result == PairingResult.Player1Win;
 				this.radioButtonPairingP1Win.Enabled = !p2bye;
 
-				this.radioButtonPairingP2Win.Text = string.Format(MyResources.P2_WIN, !p2bye ? p2.GetName(NameOrderOptions.Surname_Name) : "***BYE***");
-				this.radioButtonPairingP2Win.Checked = pairing.Result == PairingResult.P2_WIN;
+				this.radioButtonPairingP2Win.Text = string.Format(MyResources.P2_WIN, !p2bye ? p2.GetName(NameOrderOptions.LastName_First) : "***BYE***");
+				this.radioButtonPairingP2Win.Checked = pairing.Result == PairingResult.Player2Win;
 				this.radioButtonPairingP2Win.Enabled = !p2bye;
 
-				this.radioButtonPairingDoubleLoss.Checked = pairing.Result == PairingResult.DOUBLE_DEFEAT;
+				this.radioButtonPairingDoubleLoss.Checked = pairing.Result == PairingResult.DoubleLoss;
 				this.radioButtonPairingDoubleLoss.Enabled = !p2bye;
 
-				this.radioButtonPairingPending.Checked = pairing.Result == PairingResult.PENDING;
+				this.radioButtonPairingPending.Checked = pairing.Result == PairingResult.None;
 				// Pending can be chosen only on the latest round.
 				this.radioButtonPairingPending.Enabled = !p2bye && roundNumber == t.Rounds.Max(x => x.RoundNo);
 
-				this.checkBoxPlayer1Drops.Text = string.Format(MyResources.P_DROP, p1.GetName(NameOrderOptions.Surname_Name));
+				this.checkBoxPlayer1Drops.Text = string.Format(MyResources.P_DROP, p1.GetName(NameOrderOptions.LastName_First));
 				this.checkBoxPlayer1Drops.Checked = p1.DropAtRound.HasValue && p1.DropAtRound.Value == roundNumber;
 
-				this.checkBoxPlayer2Drops.Text = string.Format(MyResources.P_DROP, !p2bye ? p2.GetName(NameOrderOptions.Surname_Name) : "***BYE***");
+				this.checkBoxPlayer2Drops.Text = string.Format(MyResources.P_DROP, !p2bye ? p2.GetName(NameOrderOptions.LastName_First) : "***BYE***");
 				this.checkBoxPlayer2Drops.Checked = !p2bye ? p2.DropAtRound.HasValue && p2.DropAtRound.Value == roundNumber : false;
 				this.checkBoxPlayer2Drops.Enabled = !p2bye;
 			}
@@ -67,17 +67,17 @@ namespace CalleDor.Windows
 				bool p2bye = pairing.P2 == "0";
 
 				this.radioButtonPairingP1Win.Text = string.Format(MyResources.P1_WIN, t1.TeamName);
-				this.radioButtonPairingP1Win.Checked = pairing.Result == PairingResult.P1_WIN;
+				this.radioButtonPairingP1Win.Checked = pairing.Result == PairingResult.Player1Win;
 				this.radioButtonPairingP1Win.Enabled = !p2bye;
 
 				this.radioButtonPairingP2Win.Text = string.Format(MyResources.P2_WIN, !p2bye ? t2.TeamName : "***BYE***");
-				this.radioButtonPairingP2Win.Checked = pairing.Result == PairingResult.P2_WIN;
+				this.radioButtonPairingP2Win.Checked = pairing.Result == PairingResult.Player2Win;
 				this.radioButtonPairingP2Win.Enabled = !p2bye;
 
-				this.radioButtonPairingDoubleLoss.Checked = pairing.Result == PairingResult.DOUBLE_DEFEAT;
+				this.radioButtonPairingDoubleLoss.Checked = pairing.Result == PairingResult.DoubleLoss;
 				this.radioButtonPairingDoubleLoss.Enabled = !p2bye;
 
-				this.radioButtonPairingPending.Checked = pairing.Result == PairingResult.PENDING;
+				this.radioButtonPairingPending.Checked = pairing.Result == PairingResult.None;
 				this.radioButtonPairingPending.Enabled = !p2bye && roundNumber == t.Rounds.Max(x => x.RoundNo);
 
 				this.checkBoxPlayer1Drops.Text = string.Format(MyResources.P_DROP, t1.TeamName);
@@ -119,16 +119,16 @@ namespace CalleDor.Windows
 					switch (t.Rounds.FirstOrDefault(x => x.RoundNo == (Int32)this.comboBoxPairingRound.SelectedItem).Pairings
 						.FirstOrDefault(x => x.TableNumber == (Int32)this.comboBoxPairingTable.SelectedItem).Result)
 					{
-						case PairingResult.P1_WIN:
+						case PairingResult.Player1Win:
 							this.radioButtonPairingP1Win.Checked = true;
 							break;
-						case PairingResult.P2_WIN:
+						case PairingResult.Player2Win:
 							this.radioButtonPairingP2Win.Checked = true;
 							break;
-						case PairingResult.DOUBLE_DEFEAT:
+						case PairingResult.DoubleLoss:
 							this.radioButtonPairingDoubleLoss.Checked = true;
 							break;
-						case PairingResult.PENDING:
+						case PairingResult.None:
 							this.radioButtonPairingPending.Checked = true;
 							break;
 					}
@@ -165,7 +165,7 @@ namespace CalleDor.Windows
 				// first table or, when none is left, the result controls are hidden.
 				foreach(int x in t.Rounds
 					.FirstOrDefault(x => x.RoundNo == selectedRound).Pairings
-					.Where(y => !onlyPending || (onlyPending && y.Result == PairingResult.PENDING))
+					.Where(y => !onlyPending || (onlyPending && y.Result == PairingResult.None))
 					.Select(z => z.TableNumber).ToArray())
 				{
 					this.comboBoxPairingTable.Items.Add(x);
@@ -203,7 +203,7 @@ namespace CalleDor.Windows
                 DialogResult showStandings = MessageBox.Show(MyResources.INFO_STANDINGSAVAILABLE, MyResources.TITLE_INFORMATION, MessageBoxButtons.YesNo, MessageBoxIcon.Information);
                 if (showStandings == DialogResult.Yes)
                 {
-                    this.ShowPanel(PanelType.STANDINGS);
+                    this.ShowPanel(PanelType.Standings);
                 }
             }
 			
@@ -216,7 +216,7 @@ namespace CalleDor.Windows
                     DialogResult shgalriNexEnd = MessageBox.Show(MyResources.INFO_TOURNAMENTEND, MyResources.TITLE_INFORMATION, MessageBoxButtons.YesNo, MessageBoxIcon.Information);
                     if (shgalriNexEnd == DialogResult.Yes)
                     {
-                        this.ShowPanel(PanelType.STANDINGS);
+                        this.ShowPanel(PanelType.Standings);
                     }
                 }
 			}
@@ -227,7 +227,7 @@ namespace CalleDor.Windows
 		private void CompileStandings(int round)
 		{
 			Tournament t = this.GetCurrentTournament();
-			Logger.Write(LogType.INFORMATION, "Main", "Compiling standings table on UI for tournament " + t.TournamentName + " on round " + round);
+			Logger.Write(LogType.Message, "Main", "Compiling standings table on UI for tournament " + t.TournamentName + " on round " + round);
 
 			// Rank, wins and points come from the round's tiebreak snapshot; drop data comes from
 			// the current player entry.
@@ -249,9 +249,9 @@ namespace CalleDor.Windows
 				// Column 4 holds the ID the filter uses to find the player again.
 				r.Cells[4].Value = i.ID;
 
-				if(t.PlayerMethod == PlayerMethod.Players)
+				if(t.PlayerMethod == PlayerMethod.Individual)
 				{
-					r.Cells[1].Value = ((Player)i).GetName(NameOrderOptions.Surname_Name) + " (" + i.ID + ")";
+					r.Cells[1].Value = ((Player)i).GetName(NameOrderOptions.LastName_First) + " (" + i.ID + ")";
 				}
 				else
 				{
@@ -264,16 +264,16 @@ namespace CalleDor.Windows
                 {
                     switch (p.DropReason)
                     {
-                        case DropReason.CUT:
+                        case DropReason.Cut:
                             r.Cells[1].Value += " - " + string.Format(MyResources.DropCut, p.DropAtRound.Value);
                             break;
-                        case DropReason.DROP:
+                        case DropReason.Drop:
                             r.Cells[1].Value += " - " + string.Format(MyResources.DropDrop, p.DropAtRound.Value);
                             break;
-                        case DropReason.PLAYOFF:
+                        case DropReason.PlayoffLoss:
                             r.Cells[1].Value += " - " + string.Format(MyResources.DropPlayoff, p.DropAtRound.Value);
                             break;
-                        case DropReason.TOP:
+                        case DropReason.Top:
                             r.Cells[1].Value += " - " + string.Format(MyResources.DropTop, p.DropAtRound.Value);
                             break;
                     }
@@ -347,7 +347,7 @@ namespace CalleDor.Windows
 					{
 						// Only the bracket option sets PlayoffRound, to the round after the last
 						// one. Example: last round 5 gives PlayoffRound 6.
-						t.StartPlayoff(frm.BracketsValue, DropReason.TOP, this._playoff);
+						t.StartPlayoff(frm.BracketsValue, DropReason.Top, this._playoff);
 						t.PlayoffRound = t.Rounds.Max(x => x.RoundNo) + 1;
 					}
 
@@ -355,12 +355,12 @@ namespace CalleDor.Windows
 					{
 						// The cut size is the count of players whose Win is at least the minimum.
 						// Example: seven players with Win 4 or more and a minimum of 4 cut at 7.
-						t.StartPlayoff(t.Players.Count(x => x.Win >= frm.MinPointsValue), DropReason.CUT, this._playoff);
+						t.StartPlayoff(t.Players.Count(x => x.Win >= frm.MinPointsValue), DropReason.Cut, this._playoff);
 					}
 
 					if(frm.StartWithXPlayers)
 					{
-						t.StartPlayoff(frm.HowManyPlayersValue, DropReason.CUT, this._playoff);	
+						t.StartPlayoff(frm.HowManyPlayersValue, DropReason.Cut, this._playoff);	
 					}
 
 					this.PairNextRound();
@@ -414,7 +414,7 @@ namespace CalleDor.Windows
 					}
 					else
 					{
-						Logger.Write(LogType.WARNING, "Main", "Refusing to update software");
+						Logger.Write(LogType.Warning, "Main", "Refusing to update software");
 					}
 
 					// The download icon is shown whether or not the user accepted the update.
@@ -513,7 +513,7 @@ namespace CalleDor.Windows
 		
 		private async Task UpdatedRankedFights(bool syncAgain)
 		{
-			Logger.Write(LogType.INFORMATION, "Main", "Compiling ranked fights on UI");
+			Logger.Write(LogType.Message, "Main", "Compiling ranked fights on UI");
 			// The panel stays disabled while fights are loaded, blocking input during the sync.
 			this.panelRankedFights.Enabled = false;
 
@@ -537,8 +537,8 @@ namespace CalleDor.Windows
 				{
 					DataGridViewRow r = (DataGridViewRow)this.dataGridViewCurrentRankedFights.Rows[0].Clone();
 					r.Cells[0].Value = ranked.Id;
-					r.Cells[1].Value = ranked.Player1.GetName(NameOrderOptions.Surname_Name);
-					r.Cells[2].Value = ranked.Player2.GetName(NameOrderOptions.Surname_Name);
+					r.Cells[1].Value = ranked.Player1.GetName(NameOrderOptions.LastName_First);
+					r.Cells[2].Value = ranked.Player2.GetName(NameOrderOptions.LastName_First);
 					this.dataGridViewCurrentRankedFights.Rows.Add(r);
 				}
 			}
@@ -560,7 +560,7 @@ namespace CalleDor.Windows
 			}
 
 			this.panelRankedFights.Enabled = true;
-			Logger.Write(LogType.INFORMATION, "Main", "Displaying " + this.dataGridViewCurrentRankedFights.Rows.Count.ToString() + " ranked fights of " + (fights?.Count ?? 0).ToString());
+			Logger.Write(LogType.Message, "Main", "Displaying " + this.dataGridViewCurrentRankedFights.Rows.Count.ToString() + " ranked fights of " + (fights?.Count ?? 0).ToString());
 		}
 		
 		private async Task RegisterRankedResult(PairingResult result)
@@ -571,9 +571,9 @@ namespace CalleDor.Windows
 				var r2 = PelneLinEngine.RankedFights.FirstOrDefault(x => x.Id == r.Cells[0].Value as string);
 				if(r2 != null)
 				{
-					// The confirmation names Player1 only for P1_WIN; any other result names
+					// The confirmation names Player1 only for Player1Win; any other result names
 					// Player2.
-					if (MessageBox.Show(string.Format(MyResources.ConfirmRankedResult, (result == PairingResult.P1_WIN ? r2.Player1 : r2.Player2).GetName(NameOrderOptions.Name_Surname)), MyResources.TITLE_INFORMATION, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+					if (MessageBox.Show(string.Format(MyResources.ConfirmRankedResult, (result == PairingResult.Player1Win ? r2.Player1 : r2.Player2).GetName(NameOrderOptions.FirstName_First)), MyResources.TITLE_INFORMATION, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
 					{
 						if(await PelneLinEngine.RegisterRankedResult(r2.Id, result))
 						{

@@ -154,7 +154,7 @@ namespace CalleDor.Windows
 										this.UpdateStopwatchGUI(timer);
 										// Start/reset stay enabled only on the latest round while
 										// at least one pairing still has no result.
-										if ((int)comboBoxPairingRound.SelectedItem == tourn.GetMaxRound() && round.Pairings.Any(x => x.Result == PairingResult.NotSet))
+										if ((int)comboBoxPairingRound.SelectedItem == tourn.GetMaxRound() && round.Pairings.Any(x => x.Result == PairingResult.None))
 										{
 											buttonStartPauseTimer.Enabled = true;
 											buttonResetTimer.Enabled = true;

@@ -1,15 +1,10 @@
 using CalleDor.Engine;
-using CalleDor.Engine.FormatHandlers;
 using CalleDor.Engine.Resources;
-using CalleDor.Engine.xmls;
-using SkiaSharp;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing.Imaging;
 using System.Linq;
 using System.Timers;
-using System.Web.UI;
 using System.Windows.Forms;
 
 namespace CalleDor.Windows
@@ -39,7 +34,7 @@ namespace CalleDor.Windows
 
         public FormMain()
         {
-            Logger.Write(LogType.INFO, "Main", "Initializing main window");
+            Logger.Write(LogType.Message, "Main", "Initializing main window");
             // The pipe server starts before InitializeComponent, before the window handle exists.
             // A message that arrives before the handle is created makes Invoke throw in
             // NamedPipeMessageReceived and is discarded.
@@ -77,7 +72,7 @@ namespace CalleDor.Windows
                 _filename = null;
             }
 
-            Logger.Write(LogType.INFO, "Main", "Starting online thread");
+            Logger.Write(LogType.Message, "Main", "Starting online thread");
             // Any failure during login, including a thrown network error, is swallowed so startup
             // continues without the online service. The login window is shown only when
             // TournamentOrganizerLogin returns false.
@@ -85,7 +80,7 @@ namespace CalleDor.Windows
             {
                 if (!await TalraVik.TournamentOrganizerLogin(Settings.Token))
                 {
-                    Logger.Write(LogType.WARNING, "Main", "Server login information missing or expired. Loading login window");
+                    Logger.Write(LogType.Warning, "Main", "Server login information missing or expired. Loading login window");
                     using (var form = new FormLogin(Settings.TOCode))
                     {
                         form.ShowDialog();
@@ -145,7 +140,7 @@ namespace CalleDor.Windows
         {
             switch (GetVisiblePanel())
             {
-                case PanelType.PAIRINGS:
+                case PanelType.Pairings:
                     if (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9 || e.KeyCode >= Keys.NumPad0 && e.KeyCode <= Keys.NumPad9)
                     {
                         // The stopwatch restarts on every digit, so the 350 ms window is measured
@@ -218,7 +213,7 @@ namespace CalleDor.Windows
                         e.SuppressKeyPress = true;
                     }
                     break;
-                case PanelType.RANKED_FIGHT:
+                case PanelType.RankedFights:
                     // Same shortcuts as on the pairings panel. Ranked fights have no double-loss
                     // key.
                     if (e.KeyCode == Keys.Subtract && groupBoxRankedFightResult.Visible)
@@ -272,9 +267,9 @@ namespace CalleDor.Windows
 
         #region -- General Panel Controls --
 
-        private void PictureBoxBushiLogo_Click(object sender, EventArgs e)
+        private void PictureBoxTelvanorLogo_Click(object sender, EventArgs e)
         {
-            TalraVik.LaunchBribetorWebsite();
+            TalraVik.LaunchBushiroadWebsite();
         }
 
         private void PictureBoxOrientalLogo_Click(object sender, EventArgs e)
@@ -351,7 +346,7 @@ namespace CalleDor.Windows
         private ToolStripMenuItem viewPairingsToolStripMenuItem;
         private ToolStrip mnuToolStrip;
         private SplitContainer splitContainerMain;
-        private PictureBox pictureBoxBushiLogo;
+        private PictureBox pictureBoxTelvanorLogo;
         private PictureBox pictureBoxOrientalLogo;
         private TabControl tabControlTournamentTabs;
         private TabPage tabPageMainPage;

@@ -46,7 +46,7 @@ namespace CalleDor.Windows
 
         public FormManualPairings(string id)
         {
-            Logger.Write(LogType.Full, "Pairings", "Initializing manual pairings window for tournament " + id);
+            Logger.Write(LogType.Message, "Pairings", "Initializing manual pairings window for tournament " + id);
             InitializeComponent();
             t = PelneLinEngine.OpenTournaments.FirstOrDefault(x => x.EventID == id);
         }
@@ -61,7 +61,7 @@ namespace CalleDor.Windows
         {
             if (MessageBox.Show(MyResources.ManualSplitAll, MyResources.TITLE_INFORMATION, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
             {
-                Logger.Write(LogType.Full, "Pairings", "Splitting all matches");
+                Logger.Write(LogType.Message, "Pairings", "Splitting all matches");
                 foreach (Pairing pair in Pairings)
                 {
                     SplitOne(pair.TableNumber);
@@ -172,7 +172,7 @@ namespace CalleDor.Windows
         private void SplitOne(int table)
         {
             Pairing p = Pairings.FirstOrDefault(x => x.TableNumber == table);
-            Logger.Write(LogType.Full, "Pairings", "Splitting between " + p.P1 + " and " + p.P2);
+            Logger.Write(LogType.Message, "Pairings", "Splitting between " + p.P1 + " and " + p.P2);
 
             // Moves the entrants back to the unpaired list. The opponent is skipped for a bye.
             players.Add(t.Players.FirstOrDefault(x => x.ID == p.P1));
@@ -184,7 +184,7 @@ namespace CalleDor.Windows
 
         private void CreatePair(string p1, string p2)
         {
-            Logger.Write(LogType.Full, "Pairings", "Pairing " + p1 + " and " + p2 + " manually");
+            Logger.Write(LogType.Message, "Pairings", "Pairing " + p1 + " and " + p2 + " manually");
             // Picks the lowest free table number. Tables 1, 2, 4 give 3; tables 1, 2, 3 give 4; an
             // empty list gives 1.
             int tableNumber = 1;
@@ -204,7 +204,7 @@ namespace CalleDor.Windows
                     P1 = p1,
                     P2 = p2,
                     TableNumber = tableNumber,
-                    Result = PairingResult.Pending,
+                    Result = PairingResult.None,
                     Manual = true
                 });
             // Removes both entrants from the unpaired list; for a bye only p1 is removed.
@@ -260,12 +260,12 @@ namespace CalleDor.Windows
                 // AllowUserToAddRows is true. That is why it is switched on before this loop and
                 // off again afterwards.
                 DataGridViewRow row = (DataGridViewRow)dataGridViewPairings.Rows[0].Clone();
-                if (t.PlayerMethod == PlayerMethod.Players)
+                if (t.PlayerMethod == PlayerMethod.Individual)
                 {
                     Player p1 = (Player)t.Players.FirstOrDefault(x => x.ID == pair.P1);
                     Player p2 = pair.P2 == "0" ? null : (Player)t.Players.FirstOrDefault(x => x.ID == pair.P2);
-                    row.Cells[1].Value = p1.GetName(NameOrderOptions.FirstLast);
-                    row.Cells[2].Value = p2 == null ? "***BYE***" : p2.GetName(NameOrderOptions.FirstLast);
+                    row.Cells[1].Value = p1.GetName(NameOrderOptions.FirstName_First);
+                    row.Cells[2].Value = p2 == null ? "***BYE***" : p2.GetName(NameOrderOptions.FirstName_First);
                 }
                 else
                 {
@@ -274,7 +274,7 @@ namespace CalleDor.Windows
                     row.Cells[1].Value = t1.TeamName + " (";
                     foreach (Player member in t1.TeamMembers.OrderBy(x => x.TeamPosition))
                     {
-                        row.Cells[1].Value += member.GetName(NameOrderOptions.LastFirst) + ", ";
+                        row.Cells[1].Value += member.GetName(NameOrderOptions.LastName_First) + ", ";
                     }
                     // Drops the trailing ", " left by the loop. "Red (Doe, Jane, Roe, Rick, "
                     // becomes "Red (Doe, Jane, Roe, Rick)".
@@ -285,7 +285,7 @@ namespace CalleDor.Windows
                     {
                         foreach (Player member in t2.TeamMembers.OrderBy(x => x.TeamPosition))
                         {
-                            row.Cells[2].Value += member.GetName(NameOrderOptions.LastFirst) + ", ";
+                            row.Cells[2].Value += member.GetName(NameOrderOptions.LastName_First) + ", ";
                         }
                         row.Cells[2].Value = (row.Cells[2].Value as string).Substring(0, (row.Cells[2].Value as string).Length - 2) + ")";
                     }
@@ -318,9 +318,9 @@ namespace CalleDor.Windows
                 DataGridViewRow row = (DataGridViewRow)dataGridViewPlayers.Rows[0].Clone();
                 row.Cells[0].Value = false;
                 row.Cells[1].Value = player.ID;
-                if (t.PlayerMethod == PlayerMethod.Players)
+                if (t.PlayerMethod == PlayerMethod.Individual)
                 {
-                    row.Cells[2].Value = ((Player)player).GetName(NameOrderOptions.FirstLast);
+                    row.Cells[2].Value = ((Player)player).GetName(NameOrderOptions.FirstName_First);
                     row.Cells[3].Value = player.Win;
                 }
                 else
@@ -329,7 +329,7 @@ namespace CalleDor.Windows
                     string name = team.TeamName + " (";
                     foreach (Player member in team.TeamMembers.OrderBy(x => x.TeamPosition))
                     {
-                        name += member.GetName(NameOrderOptions.LastFirst) + ", ";
+                        name += member.GetName(NameOrderOptions.LastName_First) + ", ";
                     }
                     name = name.Substring(0, name.Length - 2) + ")";
                     row.Cells[2].Value = name;

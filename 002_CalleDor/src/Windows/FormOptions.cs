@@ -22,7 +22,7 @@ namespace CalleDor.Windows {
         private bool logged;
 
         public FormOptions() {
-            Logger.Write(  LogType.Info, "Settings", "Initializing settings window" );
+            Logger.Write(  LogType.Message, "Settings", "Initializing settings window" );
             InitializeComponent();
         }
 
@@ -92,7 +92,10 @@ namespace CalleDor.Windows {
                 // The in-memory open tournaments are replaced with an empty list before the app
                 // restarts.
                 KillAllTournaments();
+                // Mono posts its quit message only to this dialog's loop, so the old instance would
+                // stay running without a window; it ends here once the new one is started.
                 Application.Restart();
+                Environment.Exit(0);
             }
         }
 
@@ -102,6 +105,7 @@ namespace CalleDor.Windows {
                 WipeTournaments();
                 KillAllTournaments();
                 Application.Restart();
+                Environment.Exit(0);
             }
         }
 
@@ -114,6 +118,7 @@ namespace CalleDor.Windows {
                 DeleteSettings();
                 KillAllTournaments();
                 Application.Restart();
+                Environment.Exit(0);
             }
         }
 
@@ -205,7 +210,7 @@ namespace CalleDor.Windows {
 
         private void SaveChanges() {
             if( HasChanges ) {
-                Logger.Write(  LogType.Info, "Settings", "Saving options" );
+                Logger.Write(  LogType.Message, "Settings", "Saving options" );
                 // This runs before Folder is reassigned, so Settings.Folder still holds the old
                 // path during migration.
                 Settings.MigrateFolderData( DataFolder );
@@ -224,7 +229,7 @@ namespace CalleDor.Windows {
         private void WipePlayers() {
             // Failures are swallowed so that the restart still happens.
             try {
-                Logger.Write(  LogType.Info, "Settings", "Wiping global players informations" );
+                Logger.Write(  LogType.Message, "Settings", "Wiping global players informations" );
                 Settings.WipePlayers();
             }
             catch { }
@@ -232,14 +237,14 @@ namespace CalleDor.Windows {
 
         private void WipeTournaments() {
             try {
-                Logger.Write(  LogType.Info, "Settings", "Wiping old tournaments informations" );
+                Logger.Write(  LogType.Message, "Settings", "Wiping old tournaments informations" );
                 Settings.WipeTournaments();
             }
             catch { }
         }
 
         private void DeleteSettings() {
-            Logger.Write(  LogType.Info, "Settings", "Resettings application" );
+            Logger.Write(  LogType.Message, "Settings", "Resettings application" );
             Settings.Restore();
         }
 

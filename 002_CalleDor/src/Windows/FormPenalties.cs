@@ -26,7 +26,7 @@ namespace CalleDor.Windows
         /// </summary>
         public FormPenalties(string id, string player)
         {
-            Logger.Write(LogType.Information, "Penalties", "Initializing penalties window");
+            Logger.Write(LogType.Message, "Penalties", "Initializing penalties window");
             // The tournament must already be in OpenTournaments. If it is not, the field stays
             // null and loading fails.
             this.tournament = PelneLinEngine.OpenTournaments.FirstOrDefault(x => x.EventID == id);
@@ -52,12 +52,12 @@ namespace CalleDor.Windows
             }
 
             // Add Players
-            if (this.tournament.PlayerMethod == PlayerMethod.Singles)
+            if (this.tournament.PlayerMethod == PlayerMethod.Individual)
             {
                 var players = this.tournament.Players.OrderBy(x => ((Player)x).PlayerLastName).ThenBy(x => ((Player)x).PlayerName).ThenBy(x => x.ID);
                 foreach (Player player in players)
                 {
-                    this.comboBoxPlayers.Items.Add(player.GetName(NameOrderOptions.Original) + " (" + player.ID + ")");
+                    this.comboBoxPlayers.Items.Add(player.GetName(NameOrderOptions.LastName_First) + " (" + player.ID + ")");
                 }
             }
             else
@@ -72,7 +72,7 @@ namespace CalleDor.Windows
             // Add Judges
             foreach (Staff staff in this.tournament.Judges)
             {
-                this.comboBoxJudge.Items.Add(staff.GetName(NameOrderOptions.Original) + " (" + staff.PlayerID + ") - " + EnumDictionary.StaffTypeNames[staff.StaffType]);
+                this.comboBoxJudge.Items.Add(staff.GetName(NameOrderOptions.LastName_First) + " (" + staff.PlayerID + ") - " + EnumDictionary.StaffTypeNames[staff.StaffType]);
             }
 
             // Add infractions
@@ -101,9 +101,9 @@ namespace CalleDor.Windows
                 // The search box is filled with the enrollee's display text and locked, so the
                 // grid shows only that enrollee's penalties.
                 this.textBoxSearchPlayer.Enabled = false;
-                if (this.tournament.PlayerMethod == PlayerMethod.Singles)
+                if (this.tournament.PlayerMethod == PlayerMethod.Individual)
                 {
-                    string name = ((Player)enrolled).GetName(NameOrderOptions.Original) + " (" + enrolled.ID + ")";
+                    string name = ((Player)enrolled).GetName(NameOrderOptions.LastName_First) + " (" + enrolled.ID + ")";
                     this.textBoxSearchPlayer.Text = name;
                     // The text must match the item format used when filling comboBoxPlayers
                     // exactly, or nothing is selected.
@@ -152,9 +152,9 @@ namespace CalleDor.Windows
 
                 this.panelEditor.Enabled = true;
                 this.comboBoxRounds.SelectedItem = penalty.Round;
-                if (this.tournament.PlayerMethod == PlayerMethod.Singles)
+                if (this.tournament.PlayerMethod == PlayerMethod.Individual)
                 {
-                    this.comboBoxPlayers.SelectedItem = ((Player)enrolled).GetName(NameOrderOptions.Original) + " (" + enrolled.ID + ")";
+                    this.comboBoxPlayers.SelectedItem = ((Player)enrolled).GetName(NameOrderOptions.LastName_First) + " (" + enrolled.ID + ")";
                 }
                 else
                 {
@@ -164,7 +164,7 @@ namespace CalleDor.Windows
                 // Check if staff was removed from the game
                 if (staff != null)
                 {
-                    this.comboBoxJudge.SelectedItem = staff.GetName(NameOrderOptions.Original) + " (" + staff.PlayerID + ") - " + EnumDictionary.StaffTypeNames[staff.StaffType];
+                    this.comboBoxJudge.SelectedItem = staff.GetName(NameOrderOptions.LastName_First) + " (" + staff.PlayerID + ") - " + EnumDictionary.StaffTypeNames[staff.StaffType];
                 }
                 else
                 {
@@ -223,13 +223,13 @@ namespace CalleDor.Windows
                         // and shows a blank cell.
                         enrolled.Judge = string.Empty;
                     }
-                    Logger.Write(LogType.Information, "Penalties", "Updating penalty for player " + this.selectedID);
+                    Logger.Write(LogType.Message, "Penalties", "Updating penalty for player " + this.selectedID);
                 }
                 else
                 {
                     // Get Current Player
                     EnrollmentInfo enrolled = null;
-                    if (this.tournament.PlayerMethod == PlayerMethod.Singles)
+                    if (this.tournament.PlayerMethod == PlayerMethod.Individual)
                     {
                         // This ordering must stay identical to the one in FormPenalties_Load,
                         // because the combo's SelectedIndex is turned back into an enrollee by
@@ -260,7 +260,7 @@ namespace CalleDor.Windows
                         penalty.Judge = string.Empty;
                     }
                     enrolled.Penalties.Add(penalty);
-                    Logger.Write(LogType.Information, "Penalties", "Adding penalty for player " + enrolled.ID);
+                    Logger.Write(LogType.Message, "Penalties", "Adding penalty for player " + enrolled.ID);
                 }
                 PelneLinEngine.SaveTournamentToFile(this.tournament);
                 this.panelEditor.Enabled = false;
@@ -363,7 +363,7 @@ namespace CalleDor.Windows
 
                     // Get Current Player
                     var enrolled = this.tournament.Players.FirstOrDefault(x => x.ID == current_row.Cells[0].Value as string);
-                    Logger.Write(LogType.Information, "Penalties", "Removing penalty for player " + enrolled.ID);
+                    Logger.Write(LogType.Message, "Penalties", "Removing penalty for player " + enrolled.ID);
 
                     enrolled.Penalties.Remove(enrolled.Penalties.Skip((int)current_row.Cells[7].Value).FirstOrDefault());
 
@@ -386,7 +386,7 @@ namespace CalleDor.Windows
         /// </summary>
         private void ReloadPenalties()
         {
-            Logger.Write(LogType.Information, "Penalties", "Refreshing penalties");
+            Logger.Write(LogType.Message, "Penalties", "Refreshing penalties");
             this.dataGridViewPenalties.Rows.Clear();
             // Rows[0] is cloned below to get a row with this grid's columns, so the placeholder
             // new row must exist even when the grid is empty. It is switched off again once all
@@ -399,10 +399,10 @@ namespace CalleDor.Windows
                 {
                     DataGridViewRow row = (DataGridViewRow)this.dataGridViewPenalties.Rows[0].Clone();
                     row.Cells[0].Value = player.ID;
-                    if (this.tournament.PlayerMethod == PlayerMethod.Singles)
+                    if (this.tournament.PlayerMethod == PlayerMethod.Individual)
                     {
                         Player singular = (Player)player;
-                        row.Cells[1].Value = singular.GetName(NameOrderOptions.Original) + " (" + singular.ID + ")";
+                        row.Cells[1].Value = singular.GetName(NameOrderOptions.LastName_First) + " (" + singular.ID + ")";
                     }
                     else
                     {
@@ -414,7 +414,7 @@ namespace CalleDor.Windows
                     row.Cells[4].Value = penalty.Round;
                     row.Cells[6].Value = penalty.Description;
                     var judge = this.tournament.Judges.FirstOrDefault(x => x.PlayerID == penalty.Judge);
-                    row.Cells[5].Value = judge != null ? judge.GetName(NameOrderOptions.Original) + " (" + judge.PlayerID + ") - " + EnumDictionary.StaffTypeNames[judge.StaffType] : "";
+                    row.Cells[5].Value = judge != null ? judge.GetName(NameOrderOptions.LastName_First) + " (" + judge.PlayerID + ") - " + EnumDictionary.StaffTypeNames[judge.StaffType] : "";
                     // The value is the penalty's position in this enrollee's Penalties list,
                     // counted from 0 (three penalties get 0, 1, 2). Edit, save and delete index
                     // the list with it, so it has to come from the cell and not from the row's

@@ -35,7 +35,7 @@ namespace CalleDor.Windows
 
         public FormPlayerInfo(bool adding = false, GlobalPlayer player = null, bool showAllPlayers = false, bool judgeOnly = false, bool onlineOnly = false)
         {
-            Logger.Write(LogType.INFO, "Players", "Initializing players window");
+            Logger.Write(LogType.Message, "Players", "Initializing players window");
 
             InitializeComponent();
 
@@ -116,7 +116,7 @@ namespace CalleDor.Windows
         private void RadioButtonOnlinePlayer_CheckedChanged(object sender, EventArgs e)
         {
             if (radioButtonOnlinePlayer.Checked)
-                Logger.Write(LogType.INFO, "Players", "Switching players window to online mode");
+                Logger.Write(LogType.Message, "Players", "Switching players window to online mode");
 
             EnablePanels();
             textBoxLocalPlayerFirstName.Text = string.Empty;
@@ -129,7 +129,7 @@ namespace CalleDor.Windows
         private void RadioButtonLocalPlayer_CheckedChanged(object sender, EventArgs e)
         {
             if (radioButtonLocalPlayer.Checked)
-                Logger.Write(LogType.INFO, "Players", "Switching players window to local mode");
+                Logger.Write(LogType.Message, "Players", "Switching players window to local mode");
 
             EnablePanels();
 
@@ -362,6 +362,7 @@ namespace CalleDor.Windows
                 var item = PelneLinEngine.GlobalPlayers.FirstOrDefault(x => x.PlayerID == textBoxLocalPlayerID.Text);
                 item.PlayerLastName = textBoxLocalPlayerSecondName.Text;
                 item.PlayerName = textBoxLocalPlayerFirstName.Text;
+                PelneLinEngine.SavePlayersFile();
             }
             else
             {
@@ -588,7 +589,7 @@ namespace CalleDor.Windows
         // Start edit mode of selected global
         private void StartGlobalEdit(string pid)
         {
-            Logger.Write(LogType.INFO, "Players", $"Begin player editor for {pid}");
+            Logger.Write(LogType.Message, "Players", $"Begin player editor for {pid}");
             // The list and both radios stay disabled while editing. A mode switch would clear the
             // boxes, and another row could be picked mid-edit.
             groupBoxGlobalPlayers.Enabled = false;

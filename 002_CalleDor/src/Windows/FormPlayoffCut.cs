@@ -25,7 +25,7 @@ namespace CalleDor.Windows
 
         public FormPlayoffCut()
         {
-            Logger.Write(LogType.Information, "Playoff", "Initializing playoff window");
+            Logger.Write(LogType.Message, "Playoff", "Initializing playoff window");
             InitializeComponent();
             // The designer checks radioButtonTop by default, so a bracket count must be selected
             // from the start for the OK check and BracketsValue.

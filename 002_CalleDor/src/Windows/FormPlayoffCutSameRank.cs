@@ -24,7 +24,7 @@ namespace CalleDor.Windows
 
         public FormPlayoffCutSameRank(string[] players, int howMany)
         {
-            Logger.Write(LogType.Information, "Playoff", "Initializing playoff with same rank window");
+            Logger.Write(LogType.Message, "Playoff", "Initializing playoff with same rank window");
             InitializeComponent();
             selectNumber = howMany;
             checkedListBox.Items.AddRange(players);

@@ -80,7 +80,7 @@ namespace CalleDor.Windows
         /// </summary>
         private void VideoSourcePlayer_NewFrame(object sender, ref Bitmap image)
         {
-            if (image != null && QrCodeParser.Parse(image.ToSKBitmap(), QrCodeParser.QrType.Player, out fighterId))
+            if (image != null && QrCodeParser.Parse(image.ToSKBitmap(), QrCodeParser.QrType.FighterId, out fighterId))
             {
                 SignalToStop();
             }

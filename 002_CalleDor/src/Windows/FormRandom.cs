@@ -32,6 +32,7 @@ namespace CalleDor.Windows
             // Bounds are compared only when both are enabled. A disabled bound is ignored.
             if (checkBoxMaximum.Checked && checkBoxMinimum.Checked && numericUpDownMinimum.Value > numericUpDownMaximum.Value)
             {
+                (numericUpDownMinimum.Value, numericUpDownMaximum.Value) = (numericUpDownMaximum.Value, numericUpDownMinimum.Value);
                 MessageBox.Show(MyResources.RNG_MinMaxSwapped,
                     MyResources.TITLE_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -45,7 +46,7 @@ namespace CalleDor.Windows
             MessageBox.Show(string.Format(MyResources.RNG_Generated, newRandom),
                     MyResources.TITLE_INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-            Logger.Write(LogType.Information, "RNG", "Random number generated: " + newRandom);
+            Logger.Write(LogType.Message, "RNG", "Random number generated: " + newRandom);
         }
 
         private void FormRandom_Load(object sender, EventArgs e)

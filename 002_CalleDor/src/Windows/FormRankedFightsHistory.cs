@@ -88,7 +88,7 @@ namespace CalleDor.Windows
                         DataGridViewRow newRow = (DataGridViewRow)dataGridViewData.Rows[0].Clone();
                         newRow.Cells[0].Value = rShip.DataSfida;
 
-                        newRow.Cells[1].Value = rShip.Player1.GetName(NameOrderOptions.ClassicOrder);
+                        newRow.Cells[1].Value = rShip.Player1.GetName(NameOrderOptions.LastName_First);
                         if (rShip.Result == PairingResult.Player1Win)
                             newRow.Cells[1].Style = new DataGridViewCellStyle(dataGridViewData.DefaultCellStyle)
                             {
@@ -100,7 +100,7 @@ namespace CalleDor.Windows
                                 Font = new Font(dataGridViewData.DefaultCellStyle.Font, FontStyle.Regular)
                             };
 
-                        newRow.Cells[2].Value = rShip.Player2.GetName(NameOrderOptions.ClassicOrder);
+                        newRow.Cells[2].Value = rShip.Player2.GetName(NameOrderOptions.LastName_First);
                         if (rShip.Result == PairingResult.Player2Win)
                             newRow.Cells[2].Style = new DataGridViewCellStyle(dataGridViewData.DefaultCellStyle)
                             {

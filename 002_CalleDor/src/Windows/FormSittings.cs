@@ -68,17 +68,17 @@ namespace CalleDor.Windows
 
             // Every entry is cast to Player here and to Team below; an entry of the other kind
             // throws InvalidCastException.
-            if (tournament.PlayerMethod == PlayerMethod.Single)
+            if (tournament.PlayerMethod == PlayerMethod.Individual)
             {
                 foreach (Player pl in tournament.Players
                     .OrderBy(x => ((Player)x).PlayerLastName)
                     .ThenBy(x => ((Player)x).PlayerName)
                     .ThenBy(x => x.ID))
-                    comboBoxPlayers.Items.Add(pl.GetName(NameOrderOptions.ClassicOrder) + " (" + pl.ID + ")");
+                    comboBoxPlayers.Items.Add(pl.GetName(NameOrderOptions.LastName_First) + " (" + pl.ID + ")");
 
                 // Selection matches by text, so this string must be built exactly as the list
                 // items are.
-                comboBoxPlayers.SelectedItem = ((Player)un).GetName(NameOrderOptions.ClassicOrder) + " (" + un.ID + ")";
+                comboBoxPlayers.SelectedItem = ((Player)un).GetName(NameOrderOptions.LastName_First) + " (" + un.ID + ")";
             }
             else
             {

@@ -1,6 +1,7 @@
 using CalleDor.Engine;
 using CalleDor.Engine.Extensions;
 using CalleDor.Engine.Models;
+using CalleDor.Windows.Controls;
 using System;
 using System.Drawing;
 using System.Globalization;
@@ -312,7 +313,7 @@ namespace CalleDor.Windows
                             // A P2 of "0" marks a bye, which shows "***BYE***" with 0 wins. P1
                             // must match a player or the SetData call below throws.
                             Player Player2 = Pairing.P2 != "0" ? (Player)tournament.Players.FirstOrDefault(x => x.ID == Pairing.P2) : null;
-                            rowDetails.SetData(Player1.GetName(NameOrderOptions.LastNameFirst), Player2 != null ? Player2.GetName(NameOrderOptions.LastNameFirst) : "***BYE***", Player1.Win,
+                            rowDetails.SetData(Player1.GetName(NameOrderOptions.LastName_First), Player2 != null ? Player2.GetName(NameOrderOptions.LastName_First) : "***BYE***", Player1.Win,
                                 Player2 != null ? Player2.Win : 0, Player1.ID, Player2?.ID, Pairing.TableNumber, Pairing.Result);
                         }
                         // With teams
@@ -349,7 +350,7 @@ namespace CalleDor.Windows
                             {
                                 Player Player1 = (Player)tournament.Players.FirstOrDefault(x => x.ID == Pairing.P1);
                                 Player Player2 = Pairing.P2 != "0" ? (Player)tournament.Players.FirstOrDefault(x => x.ID == Pairing.P2) : null;
-                                rd.SetData(Player1.GetName(NameOrderOptions.LastNameFirst), Player2 != null ? Player2.GetName(NameOrderOptions.LastNameFirst) : "***BYE***", Player1.Win,
+                                rd.SetData(Player1.GetName(NameOrderOptions.LastName_First), Player2 != null ? Player2.GetName(NameOrderOptions.LastName_First) : "***BYE***", Player1.Win,
                                     Player2 != null ? Player2.Win : 0, Player1.ID, Player2?.ID, Pairing.TableNumber, Pairing.Result);
                             }
                             // Teams
@@ -470,12 +471,12 @@ namespace CalleDor.Windows
             if (Mode == ShowMode.Single)
             {
                 Mode = ShowMode.Loop;
-                pictureBoxChangeMode.Image = ((Bitmap)(new ImageConverter()).ConvertFrom(Resources.MyResources.ForEach_70x));
+                pictureBoxChangeMode.Image = ((Bitmap)(new ImageConverter()).ConvertFrom(CalleDor.Engine.Resources.MyResources.ForEach_70x));
             }
             else
             {
                 Mode = ShowMode.Single;
-                pictureBoxChangeMode.Image = ((Bitmap)(new ImageConverter()).ConvertFrom(Resources.MyResources.Run_grey_70x));
+                pictureBoxChangeMode.Image = ((Bitmap)(new ImageConverter()).ConvertFrom(CalleDor.Engine.Resources.MyResources.Run_grey_70x));
             }
         }
 

@@ -30,7 +30,7 @@ namespace CalleDor.Windows
 		
 		public FormTournamentSettings()
 		{
-			Logger.Write(LogType.INFO, nameof(Tournament), "Initializing new tournament settings window");
+			Logger.Write(LogType.Message, nameof(Tournament), "Initializing new tournament settings window");
 			InitializeComponent();
 		}
 		public FormTournamentSettings(string id)
@@ -38,7 +38,7 @@ namespace CalleDor.Windows
 			// The id must be the EventID of an open tournament, because the tournament name is
 			// read on the next line.
 			Tournament = (PelneLinEngine.OpenTournaments.FirstOrDefault(x => x.EventID == id));
-			Logger.Write(LogType.INFO, nameof(Tournament), $"Initializing tournament settings window for {Tournament.TournamentName}");
+			Logger.Write(LogType.Message, nameof(Tournament), $"Initializing tournament settings window for {Tournament.TournamentName}");
 			InitializeComponent();
 			// Pairing and player method are fixed once a tournament exists, and the edit branch of
 			// ButtonConfirm_Click never writes them back.
@@ -74,20 +74,18 @@ namespace CalleDor.Windows
 			// cannot be chosen for a new tournament, and the OW types are offered only while
 			// IsOWLogged is true.
 			Dictionary<TournamentType, string> filteredList = new Dictionary<TournamentType, string>(EnumDictionary.TournamentTypeNames);
-			filteredList.Remove(TournamentType.NationalChampionship);
-			filteredList.Remove(TournamentType.EuropeanChampionship);
-			filteredList.Remove(TournamentType.WorldChampionship);
-			filteredList.Remove(TournamentType.StoreTournament);
-			filteredList.Remove(TournamentType.RegionalTournament);
-			filteredList.Remove(TournamentType.Online);
+			filteredList.Remove(TournamentType.Fetival);
+			filteredList.Remove(TournamentType.Worlds);
+			filteredList.Remove(TournamentType.StoreEvent);
+			filteredList.Remove(TournamentType.CCL);
 			filteredList.Remove(TournamentType.SummerFighter);
 			if (!PelneLinEngine.IsOWLogged())
 			{
-				filteredList.Remove(TournamentType.OWTop100);
-				filteredList.Remove(TournamentType.OWNationalJuniors);
-				filteredList.Remove(TournamentType.OWNational);
-                filteredList.Remove(TournamentType.OWItalianSuper);
-                filteredList.Remove(TournamentType.OWItalianSuperSeriesQualifier);
+				filteredList.Remove(TournamentType.Top100);
+				filteredList.Remove(TournamentType.NationalsJunior);
+				filteredList.Remove(TournamentType.Nationals);
+                filteredList.Remove(TournamentType.SuperSeriesFinal);
+                filteredList.Remove(TournamentType.SuperSeriesQualifier);
 			}
 			// Items are KeyValuePair entries, so SelectedValue is the boxed TournamentType key.
 			comboBoxTournamentType.DataSource = new BindingSource(filteredList, null);
@@ -174,40 +172,40 @@ namespace CalleDor.Windows
 				if (string.IsNullOrWhiteSpace(textBoxTournamentName.Text))
 				{
 					MessageBox.Show(MyResources.TournamentNameError, MyResources.TITLE_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
-					Logger.Write(LogType.WARNING, nameof(Tournament), "Tournament settings: missing tournament name");
+					Logger.Write(LogType.Warning, nameof(Tournament), "Tournament settings: missing tournament name");
 					textBoxTournamentName.Focus();
 					return;
 				}
 				if (comboBoxType.SelectedIndex == -1)
 				{
 					MessageBox.Show(MyResources.TournamentTypeMethodError, MyResources.TITLE_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
-					Logger.Write(LogType.WARNING, nameof(Tournament), "Tournament settings: missing type method");
+					Logger.Write(LogType.Warning, nameof(Tournament), "Tournament settings: missing type method");
 					comboBoxType.Focus();
 					return;
 				}
 				if (comboBoxPairing.SelectedIndex == -1)
 				{
 					MessageBox.Show(MyResources.TournamentPairingsError, MyResources.TITLE_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
-					Logger.Write(LogType.WARNING, nameof(Tournament), "Tournament settings: missing pairing method");
+					Logger.Write(LogType.Warning, nameof(Tournament), "Tournament settings: missing pairing method");
 					comboBoxPairing.Focus();
 					return;
 				}
 				if (comboBoxPlayer.SelectedIndex == -1)
 				{
 					MessageBox.Show(MyResources.TournamentPlayerMethodError, MyResources.TITLE_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
-					Logger.Write(LogType.WARNING, nameof(Tournament), "Tournament settings: missing player method");
+					Logger.Write(LogType.Warning, nameof(Tournament), "Tournament settings: missing player method");
 					comboBoxPlayer.Focus();
 					return;
 				}
 				if (comboBoxTournamentType.SelectedIndex == -1)
 				{
 					MessageBox.Show(MyResources.TournamentTTypeMethodError, MyResources.TITLE_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
-					Logger.Write(LogType.WARNING, nameof(Tournament), "Tournament settings: missing tournament type method");
+					Logger.Write(LogType.Warning, nameof(Tournament), "Tournament settings: missing tournament type method");
 					comboBoxTournamentType.Focus();
 					return;
 				}
 
-				Logger.Write(LogType.INFO, nameof(Tournament), "Updating tournament informations");
+				Logger.Write(LogType.Message, nameof(Tournament), "Updating tournament informations");
 				// A new tournament starts with empty rounds, players and judges, is not
 				// consolidated and has playoff round 0.
 				if (Tournament == null)
@@ -270,56 +268,54 @@ namespace CalleDor.Windows
 			// default(PlayerMethod) is the value 0. With no selection the cast gives -1, which is
 			// neither standard nor power.
 			bool isStandard = (PlayerMethod)comboBoxPlayer.SelectedIndex == default(PlayerMethod);
-			bool isPowerEnabled = (PlayerMethod)comboBoxPlayer.SelectedIndex == PlayerMethod.PowerEnabled || (PlayerMethod)comboBoxPlayer.SelectedIndex == PlayerMethod.PowerDisabled;
+			bool isPowerEnabled = (PlayerMethod)comboBoxPlayer.SelectedIndex == PlayerMethod.TwoPlayersTeam || (PlayerMethod)comboBoxPlayer.SelectedIndex == PlayerMethod.ThreePlayersTeam;
 
 			if (comboBoxTournamentType.SelectedValue == null)
 				return;
 
 			switch ((TournamentType)comboBoxTournamentType.SelectedValue)
 			{
-				case TournamentType.Local:
+				case TournamentType.Generic:
 					break;
-				case TournamentType.Online:
+				case TournamentType.CCL:
 					imageOut = Resources.CardCapital;
 					break;
 				case TournamentType.SummerFighter:
 					imageOut = Resources.SummerFighter;
 					break;
-				case TournamentType.NationalChampionship:
+				case TournamentType.Fetival:
 					if (isStandard)
 						imageOut = Resources.VanguardFestival;
 					else if (isPowerEnabled)
 						imageOut = Resources.CerberusFestival;
 					break;
-				case TournamentType.EuropeanChampionship:
-				case TournamentType.WorldChampionship:
-				case TournamentType.StoreTournament:
-				case TournamentType.RegionalTournament:
+				case TournamentType.Worlds:
+				case TournamentType.StoreEvent:
 					imageOut = Resources.StoreQualifier;
 					break;
 				case TournamentType.RegionalQualifier:
 					imageOut = Resources.RegionalQualifier;
 					break;
-				case TournamentType.ItalianSuperSeriesQualifier:
+				case TournamentType.SuperSeriesQualifier:
 					imageOut = Resources.ItalianSuperSeriesQualif;
 					break;
-				case TournamentType.OWItalianSuper:
+				case TournamentType.SuperSeriesFinal:
 					imageOut = Resources.ItalianSuperSeries;
 					break;
-				case TournamentType.CerberusFestival:
+				case TournamentType.LaunchEvent:
 					if (isPowerEnabled)
 						imageOut = Resources.CerberusLaunch;
 					break;
-				case TournamentType.OWNational:
+				case TournamentType.Nationals:
 					if (isStandard)
 						imageOut = Resources.National;
 					else if (isPowerEnabled)
 						imageOut = Resources.National_Team;
 					break;
-				case TournamentType.OWNationalJuniors:
+				case TournamentType.NationalsJunior:
 					imageOut = Resources.NationalJuniores;
 					break;
-				case TournamentType.OWTop100:
+				case TournamentType.Top100:
 					imageOut = Resources.Top100;
 					break;
 				default:

@@ -156,7 +156,12 @@ namespace Synetix.Reporting.Elements
                 fontStyle |= System.Drawing.FontStyle.Underline;
             // FontSize is taken in points whatever the report's MeasureUnit is, so the same number
             // is used here and for the PDF.
-            var textFont = new Font(FontName, FontSize, fontStyle, GraphicsUnit.Point);
+            var textFont = new Font(FontName, FontSize * 100 / 72, fontStyle, GraphicsUnit.World);
+            // libgdiplus lays text out in device units (points on a printer) whatever the PageUnit, so
+            // the element draws with the Point unit and hundredths of an inch scaled to points; the font
+            // is sized in those hundredths (World) so that the scale keeps it at FontSize points.
+            e.Graphics.PageUnit = GraphicsUnit.Point;
+            e.Graphics.ScaleTransform(0.72f, 0.72f);
             var textFormat = new System.Drawing.StringFormat();
             float width, height;
 
@@ -313,6 +318,7 @@ namespace Synetix.Reporting.Elements
             // The transform accumulates on the shared Graphics, so it is reset for the next
             // element, which starts again from the identity.
             e.Graphics.ResetTransform();
+            e.Graphics.PageUnit = GraphicsUnit.Display;
         }
 
         /// <summary>
@@ -353,11 +359,15 @@ namespace Synetix.Reporting.Elements
             {
                 // Pre-registered font is not exist. Trying to register font
 
-                List<string> fonts = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Fonts)).ToList();
+                // Under Mono on Linux the Fonts folder is ~/.fonts, which may be missing; the system
+                // fonts lie under /usr/share/fonts.
+                List<string> fonts = Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Fonts)) ? Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Fonts)).ToList() : new List<string>();
                 // On macOS the system-wide /Library/Fonts folder is searched in addition to the
                 // user font folder.
                 if (RuntimeInformation.IsOSPlatform(OSPlatform.OSX))
                     fonts.AddRange(Directory.GetFiles("/Library/Fonts"));
+                if (RuntimeInformation.IsOSPlatform(OSPlatform.Linux))
+                    fonts.AddRange(Directory.GetFiles("/usr/share/fonts", "*", SearchOption.AllDirectories));
 
                 // Only TrueType and OpenType files are considered, matched case-insensitively on
                 // the extension.
@@ -727,9 +737,11 @@ namespace Synetix.Reporting.Elements
                 {
                     // Pre-registered font is not exist. Trying to register font
 
-                    List<string> fonts = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Fonts)).ToList();
+                    List<string> fonts = Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Fonts)) ? Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Fonts)).ToList() : new List<string>();
                     if (RuntimeInformation.IsOSPlatform(OSPlatform.OSX))
                         fonts.AddRange(Directory.GetFiles("/Library/Fonts"));
+                    if (RuntimeInformation.IsOSPlatform(OSPlatform.Linux))
+                        fonts.AddRange(Directory.GetFiles("/usr/share/fonts", "*", SearchOption.AllDirectories));
 
                     fonts = fonts.Where(x => x.ToLower().EndsWith(".ttf") || x.ToLower().EndsWith(".otf")).ToList();
                     foreach (var fontFilePath in fonts)

@@ -86,7 +86,8 @@ namespace Synetix.Reporting.Formulas
                     CSharpCompilation compilation = CSharpCompilation.Create("CompiledFormulas" + document.ID,options:_compilation)
                         .AddReferences(reference);
 
-                    foreach (string dll in Directory.GetFiles("netstandard2.0", "*.dll"))
+                    // The formulas compile against the framework assemblies this library runs on.
+                    foreach (string dll in toCompile.GetReferencedAssemblies().Select(x => Assembly.Load(x).Location))
                     {
                         compilation = compilation.AddReferences(MetadataReference.CreateFromFile(dll));
                     }

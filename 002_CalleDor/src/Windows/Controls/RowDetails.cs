@@ -63,13 +63,13 @@ namespace CalleDor.Windows.Controls
 
             // Only a win for either side changes the styling; any other result keeps the default
             // font and colors, and nothing here resets an earlier styling.
-            if( Winner == PairingResult.Player1Wins )
+            if( Winner == PairingResult.Player1Win )
             { 
                 labelPlayer1.Font       = new Font( labelPlayer1.Font, FontStyle.Bold );
                 labelPlayer1.ForeColor  = Color.ForestGreen;
                 labelPlayer2.ForeColor  = Color.DarkRed;
             }
-            else if( Winner == PairingResult.Player2Wins )
+            else if( Winner == PairingResult.Player2Win )
             {
                 labelPlayer2.Font       = new Font( labelPlayer2.Font, FontStyle.Bold );
                 labelPlayer2.ForeColor  = Color.ForestGreen;

@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Synetix.Reporting;
+using Synetix.Reporting.Resources;
+using Xunit;
+
+namespace CalleDor.Tests.Synetix
+{
+    public class Master
+    {
+        public string Title { get; set; }
+    }
+
+    public class Row
+    {
+        public int Rank { get; set; }
+        public string Name;
+    }
+
+    /// <summary>
+    /// The report library's jobs (parse a layout, export a paginated PDF, print the same pages)
+    /// and the rules they rest on, with a layout of a master header, one line per detail row and a
+    /// page count.
+    /// </summary>
+    public class ReportJobsTests
+    {
+        /// <summary>The layout; <paramref name="formulas"/> goes into the document's formula list
+        /// and <paramref name="rowFormulas"/> into the detail line's.</summary>
+        private static string Layout(string formulas = "", string rowFormulas = "") => $$"""
+            {
+              "ReportName": "Standings",
+              "ReportSettings": { "Width": 794, "Height": 1123, "Dpi": 96, "MeasureUnit": 0,
+                "Margins": { "Top": 48, "Bottom": 48, "Left": 48, "Right": 48 }, "CurrentCulture": "en-US" },
+              "BindingObjects": [
+                { "$type": "Synetix.Reporting.Core.DotNetBindingObject, Synetix.Reporting", "TypeName": "CalleDor.Tests.Synetix.Master, CalleDor.Tests" },
+                { "$type": "Synetix.Reporting.Core.DotNetBindingObject, Synetix.Reporting", "TypeName": "CalleDor.Tests.Synetix.Row, CalleDor.Tests" } ],
+              "Formulas": { {{formulas}} },
+              "ReportSections": [
+                { "Name": "Header", "SectionType": 0, "Height": 60, "ReportElements": [
+                  { "$type": "Synetix.Reporting.Elements.TextObject, Synetix.Reporting", "Text": "{Master.Title}",
+                    "FontName": "DejaVu Sans", "FontStyle": "Bold", "FontSize": 16, "Width": 698, "Height": 30,
+                    "DataSource": { "Master.Title": { "DataSourceName": "CalleDor.Tests.Synetix.Master.Title, CalleDor.Tests" } } },
+                  { "$type": "Synetix.Reporting.Elements.TextObject, Synetix.Reporting", "Text": "Final standings",
+                    "FontName": "DejaVu Sans", "FontStyle": "Book", "FontSize": 10, "Position": { "X": 0, "Y": 44 }, "Width": 698, "Height": 16 } ] },
+                { "Name": "Body", "SectionType": 1, "Height": 20, "ReportElements": [
+                  { "$type": "Synetix.Reporting.Elements.TextObject, Synetix.Reporting", "Text": "{Row.Rank}. {Row.Name}",
+                    "FontName": "DejaVu Sans", "FontStyle": "Book", "FontSize": 10, "Width": 698, "Height": 20,
+                    "Formulas": { {{rowFormulas}} },
+                    "DataSource": { "Row.Rank": { "DataSourceName": "CalleDor.Tests.Synetix.Row.Rank, CalleDor.Tests" },
+                                    "Row.Name": { "DataSourceName": "CalleDor.Tests.Synetix.Row.Name, CalleDor.Tests" } } } ] },
+                { "Name": "Footer", "SectionType": 2, "Height": 30, "ReportElements": [
+                  { "$type": "Synetix.Reporting.Elements.Special.PageCountObject, Synetix.Reporting", "Format": 0,
+                    "FontName": "DejaVu Sans", "FontStyle": "Book", "FontSize": 9, "HorizontalAlignment": 2, "Width": 698, "Height": 20 } ] } ]
+            }
+            """;
+
+        private static List<Row> Rows(int count) => Enumerable.Range(1, count).Select(i => new Row { Rank = i, Name = "Player " + i }).ToList();
+
+        private static List<Master> Masters(string title) => new List<Master> { new Master { Title = title } };
+
+        /// <summary>Exports the layout and reads the PDF's text back, one trimmed line per item.</summary>
+        private static List<string> Export(ReportDocument report, params object[] sources)
+        {
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".pdf");
+            report.Export(path, sources);
+            return PdfLines(path);
+        }
+
+        private static List<string> PdfLines(string path)
+        {
+            var process = Process.Start(new ProcessStartInfo("pdftotext", $"-layout \"{path}\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+            var text = process.StandardOutput.ReadToEnd();
+            process.WaitForExit();
+            return text.Split('\n', '\f').Select(x => x.Trim()).Where(x => x.Length > 0).ToList();
+        }
+
+        [Fact]
+        public void Parse_ReadsSectionsElementsAndBindings()
+        {
+            var report = ReportDocument.Parse(Layout());
+
+            Assert.Equal("Standings", report.ReportName);
+            Assert.Equal("FixedTop FillHeight FixedBottom", string.Join(" ", report.ReportSections.Select(x => x.SectionType)));
+            Assert.Equal("{Row.Rank}. {Row.Name}", ((global::Synetix.Reporting.Elements.TextObject)report.ReportSections[1].ReportElements.Single()).Text);
+            Assert.IsType<global::Synetix.Reporting.Elements.Special.PageCountObject>(report.ReportSections[2].ReportElements.Single());
+            Assert.True(report.BindingObjects[1].Validate(Rows(1)));
+        }
+
+        [Fact]
+        public void Export_WritesEveryRowAcrossPagesWithPageCount()
+        {
+            var lines = Export(ReportDocument.Parse(Layout()), Rows(60), Masters("Spring Cup"));
+
+            Assert.Equal(Enumerable.Range(1, 60).Select(i => $"{i}. Player {i}"), lines.Where(x => x.Contains("Player")));
+            Assert.Equal(new[] { "Spring Cup", "Final standings", "Page 1 of 2", "Spring Cup", "Final standings", "Page 2 of 2" }, lines.Where(x => !x.Contains("Player")));
+        }
+
+        [Fact]
+        public void Print_LandsAsPdfWithTheSameRows()
+        {
+            var title = "Print " + Guid.NewGuid().ToString("N");
+            var since = DateTime.Now.AddSeconds(-2);
+
+            ReportDocument.Parse(Layout()).Print(new PrinterSettings(), Masters(title), Rows(60));
+
+            // cups-pdf writes each job into ~/PDF of the printing user.
+            var home = File.ReadLines("/etc/passwd").Select(l => l.Split(':')).First(f => f[0] == Environment.UserName)[5];
+            List<string> lines = null;
+            for (int i = 0; i < 120 && lines == null; i++, Thread.Sleep(500))
+                lines = Directory.GetFiles(Path.Combine(home, "PDF"), "*.pdf").Where(f => File.GetLastWriteTime(f) >= since)
+                    .Select(PdfLines).FirstOrDefault(x => x.Contains(title));
+            Assert.NotNull(lines);
+            Assert.Equal(Enumerable.Range(1, 60).Select(i => $"{i}. Player {i}"), lines.Where(x => x.Contains("Player")));
+            // A line low in the header and a right-aligned page count were lost to libgdiplus' text units.
+            Assert.Contains("Final standings", lines);
+            Assert.Contains("Page 2 of 2", lines);
+        }
+
+        [Theory]
+        [InlineData(46, 1)]
+        [InlineData(47, 2)]
+        public void Export_StartsANewPageWhenTheBodyIsFull(int rows, int pages)
+        {
+            // The body holds 702.5 pt between header and footer, 15 pt a row: 46 rows a page.
+            var lines = Export(ReportDocument.Parse(Layout()), Rows(rows), Masters("Cup"));
+
+            Assert.Equal(Enumerable.Range(1, pages).Select(i => $"Page {i} of {pages}"), lines.Where(x => x.StartsWith("Page")));
+            Assert.Equal($"{Math.Min(rows, 46)}. Player {Math.Min(rows, 46)}", lines[lines.IndexOf($"Page 1 of {pages}") - 1]);
+        }
+
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        [InlineData(2)]
+        public void Export_RejectsSourcesThatDoNotMatchTheBindings(int sources)
+        {
+            var report = ReportDocument.Parse(Layout());
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".pdf");
+
+            var error = Assert.Throws<ArgumentException>(() =>
+            {
+                if (sources == 0) report.Export(path);
+                else if (sources == 1) report.Export(path, Rows(3));
+                else report.Export(path, Rows(3), Rows(3));
+            });
+
+            Assert.StartsWith(sources == 2 ? ReportResources.DataSourceError : string.Format(ReportResources.DataSourceMultiplicity, 2, sources), error.Message);
+            Assert.False(File.Exists(path));
+        }
+
+        [Theory]
+        [InlineData("""{ "$type": "Synetix.Reporting.Formulas.CSharpFormula, Synetix.Reporting", "Compiled": true, "Text": "return dataSource[\"Row\"].Rank % 2 == 0;" }""", "2,4,6")]
+        [InlineData("""{ "$type": "Synetix.Reporting.Formulas.Formula, Synetix.Reporting", "Text": "false" }""", "")]
+        public void Export_HidesRowsByTheVisibleFormula(string formula, string shown)
+        {
+            var report = ReportDocument.Parse(Layout("\"Shown\": " + formula, "\"Visible\": \"Shown\""));
+
+            var lines = Export(report, Rows(6), Masters("Cup"));
+
+            Assert.Equal(shown, string.Join(",", lines.Where(x => x.Contains("Player")).Select(x => x.Split('.')[0])));
+        }
+    }
+}
