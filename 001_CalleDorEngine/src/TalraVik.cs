@@ -748,6 +748,9 @@ namespace CalleDor.Engine
                     if (response.IsSuccessStatusCode)
                     {
                         Logger.Write(LogType.Message, nameof(TalraVik), "Notifications Sent!");
+                        // Marked and saved, so the round is not sent again and its menu turns off.
+                        t.Rounds.FirstOrDefault(x => x.RoundNo == roundNumber).NotificationSent = true;
+                        PelneLinEngine.SaveTournamentToFile(t);
                         return true;
                     }
                     else if (response.StatusCode == HttpStatusCode.Unauthorized)

@@ -130,6 +130,8 @@ namespace CalleDor.Tests.Online
             Assert.True(await TalraVik.SendPairingsNotificationsToMobile(t, 1));
             var sent = StandIn.Service.Notifications.Last();
             Assert.Equal(("Spring Cup", 1, 3), ((string)sent["TournamentName"], (int)sent["RoundNumber"], sent["Pairings"].Count()));
+            // A round is sent once.
+            Assert.False(await TalraVik.SendPairingsNotificationsToMobile(t, 1));
         }
 
         [Fact]
