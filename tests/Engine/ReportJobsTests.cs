@@ -80,7 +80,8 @@ namespace CalleDor.Tests.Engine
             for (int i = 0; i < 120 && found.Count < wanted.Count; i++, Thread.Sleep(500))
             {
                 var texts = Directory.Exists(Path.Combine(home, "PDF")) ? Directory.GetFiles(Path.Combine(home, "PDF"), "*.pdf").Where(f => File.GetLastWriteTime(f) >= since).Select(PdfText).ToList() : new List<string>();
-                found = wanted.Where(w => texts.Any(x => x.TrimStart().StartsWith(w[0]) && x.Contains(w[1]))).ToList();
+                // Spaces are left out of the comparison: the text extraction may split a word.
+                found = wanted.Where(w => texts.Select(x => x.Replace(" ", "")).Any(x => x.TrimStart().StartsWith(w[0].Replace(" ", "")) && x.Contains(w[1]))).ToList();
             }
             Assert.Equal(wanted.Select(x => x[0]), found.Select(x => x[0]));
         }

@@ -100,7 +100,8 @@ namespace CalleDor.Tests.Reports
             for (int i = 0; i < 120 && found.Count < Titles.Length; i++, Thread.Sleep(500))
             {
                 var texts = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").Where(f => File.GetLastWriteTime(f) >= since).Select(PdfText).ToList() : new List<string>();
-                found = Titles.Where(x => texts.Any(text => text.TrimStart().StartsWith(x) && text.Contains(eventId))).ToList();
+                // Spaces are left out of the comparison: the text extraction may split a word.
+                found = Titles.Where(x => texts.Select(text => text.Replace(" ", "")).Any(text => text.TrimStart().StartsWith(x.Replace(" ", "")) && text.Contains(eventId))).ToList();
             }
             return found;
         }

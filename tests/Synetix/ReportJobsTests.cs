@@ -113,7 +113,7 @@ namespace CalleDor.Tests.Synetix
             List<string> lines = null;
             for (int i = 0; i < 120 && lines == null; i++, Thread.Sleep(500))
                 lines = Directory.GetFiles(Path.Combine(home, "PDF"), "*.pdf").Where(f => File.GetLastWriteTime(f) >= since)
-                    .Select(PdfLines).FirstOrDefault(x => x.Contains(title));
+                    .Select(PdfLines).FirstOrDefault(x => x.Any(l => l.Replace(" ", "") == title.Replace(" ", "")));
             Assert.NotNull(lines);
             Assert.Equal(Enumerable.Range(1, 60).Select(i => $"{i}. Player {i}"), lines.Where(x => x.Contains("Player")));
             // A line low in the header and a right-aligned page count were lost to libgdiplus' text units.
