@@ -22,19 +22,29 @@ namespace CalleDor.Tests.Reports
 
         /// <summary>
         /// Runs the action while each modal dialog it opens gets the next answer (later ones are
-        /// closed); returns the dialogs' titles.
+        /// closed); returns the dialogs' titles. A dialog is answered a tick after it shows, and
+        /// again while it stays open, since an answer given before its loop runs can be lost.
         /// </summary>
         public static List<string> While(Action action, params Action<Form>[] answers)
         {
             var seen = new List<Form>();
+            var ticks = new Dictionary<Form, int>();
             using (var timer = new Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !seen.Contains(f)).ToList())
+                    foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
                     {
-                        seen.Add(dialog);
-                        (seen.Count <= answers.Length ? answers[seen.Count - 1] : x => x.Close())(dialog);
+                        if (!seen.Contains(dialog))
+                        {
+                            seen.Add(dialog);
+                            ticks[dialog] = 0;
+                        }
+                        if (ticks[dialog]++ % 10 == 1)
+                        {
+                            var i = seen.IndexOf(dialog);
+                            (i < answers.Length ? answers[i] : x => x.Close())(dialog);
+                        }
                     }
                 };
                 timer.Start();
