@@ -55,9 +55,8 @@ namespace CalleDor.Engine
     public static void Write(LogType type, string component, string message)
     {
       if (!bCanLog) return;
-      // Full and Messages let Message entries through (Full, the default, logs everything).
-      // Errors keeps just Error and Init.
-      if (type == LogType.Message && logVerbosity == LogVerbosity.Errors) return;
+      // Full, the default, and Messages let every entry through. Errors keeps just Error and
+      // Init.
       if ((type == LogType.Message || type == LogType.Warning) && logVerbosity == LogVerbosity.Errors) return;
       if (LogFilePath == null && !CreateLogFile(DateTime.Now)) return; // File creation failed - logging stopped
       try
