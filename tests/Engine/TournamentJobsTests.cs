@@ -103,6 +103,8 @@ namespace CalleDor.Tests.Engine
             Assert.Equal(string.Format(MyResources.DROP_PLAYER_QUESTION, "Name2 Last2"), TestEnvironment.Questions.Last());
             Assert.Equal(new int?(1), t.Players.Single(x => x.ID == Build.Id(2)).DropAtRound);
             Assert.Equal(4, t.GetActivePlayers().Count);
+            PelneLinEngine.LoadTournamentFromFile(Directory.GetFiles(Settings.Folder, "*.galrinex").Single(), false, out var saved);
+            Assert.Equal(new int?(1), saved.Players.Single(x => x.ID == Build.Id(2)).DropAtRound);
 
             Assert.True(t.EnrollPlayer(new Player { ID = Build.Id(2) }));
             Assert.Equal(MyResources.RE_ENROLL, TestEnvironment.Questions.Last());

@@ -103,6 +103,9 @@ namespace CalleDor.Tests.Online
             Assert.True(await t.ValidateTournament());
             Assert.True(t.Consolidated);
             Assert.Equal("Spring Cup", (await TalraVik.GetTournamentsHistory()).Single(x => x.Id == t.ConsolidatedId).TournamentName);
+            // Tournament > Show on website opens the service's page of it.
+            Assert.Equal("http://127.0.0.1:5081/owts/view-tournament?tournament=" + t.ConsolidatedId, t.TournamentUrl);
+            Assert.Contains("<h1>Spring Cup</h1>", new WebClient().DownloadString(t.TournamentUrl));
         }
 
         [Fact]

@@ -48,7 +48,7 @@ namespace CalleDor.Engine.Models
                     return null;
                 }
 
-                return $"https://tournaments.example/view-tournament?tournament={ConsolidatedId.ToString()}";
+                return TalraVik.Website + TalraVik.OW_TOURNAMENTS_DETAILS + ConsolidatedId.ToString();
             }
         }
 
@@ -1315,6 +1315,7 @@ namespace CalleDor.Engine.Models
                         CalculateTies(GetMaxRound());
                     }
                 }
+                PelneLinEngine.SaveTournamentToFile(this);
             }
 
             return true;
