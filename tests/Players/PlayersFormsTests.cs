@@ -171,6 +171,12 @@ namespace CalleDor.Tests.Players
                     rows[0].Cells.Cast<DataGridViewCell>().Select(x => x.Value));
                 Assert.Equal(2, rows.Count);
             }
+
+            // A late entry lost each earlier round against the bye filler "0".
+            Assert.True(t.EnrollPlayer(new Player { ID = Build.Id(5), PlayerName = "Name5", PlayerLastName = "Last5" }));
+            using (var form = new FormMatchHistory(t.EventID, Build.Id(5)))
+                Assert.Equal(new[] { 1, 2 }.Select(x => new object[] { x, "***BYE***", string.Format(MyResources.P2_WIN, "***BYE***") }),
+                    Get<DataGridView>(form, "dataGridViewHistory").Rows.Cast<DataGridViewRow>().Select(r => new[] { r.Cells[0].Value, r.Cells[2].Value, r.Cells[3].Value }));
         }
 
         [Fact]

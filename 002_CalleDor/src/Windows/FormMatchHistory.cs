@@ -60,6 +60,8 @@ namespace CalleDor.Windows
 
         private string GetName(string id)
         {
+            if (id == "0")
+                return "***BYE***";
             EnrollmentInfo entry = tournament.Players.FirstOrDefault(x => x.ID == id);
             return entry is Team team ? team.TeamName : ((Player)entry).GetName(NameOrderOptions.LastName_First);
         }
