@@ -149,7 +149,7 @@ namespace CalleDor.Tests.App
         /// Shows the main window as Main does with a file argument. The start asks for a login,
         /// which is left with "Work offline".
         /// </summary>
-        private static FormMain Open(string path)
+        internal static FormMain Open(string path)
         {
             var form = new FormMain(path);
             WhileDialogsClose(form.Show);
@@ -159,7 +159,7 @@ namespace CalleDor.Tests.App
         /// <summary>
         /// Closes without the prompt and leaves the online client as the other tests expect it.
         /// </summary>
-        private static void Close(FormMain form)
+        internal static void Close(FormMain form)
         {
             PelneLinEngine.OpenTournaments.Clear();
             form.Close();

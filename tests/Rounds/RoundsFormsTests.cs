@@ -1,9 +1,12 @@
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CalleDor.Engine;
 using CalleDor.Engine.Models;
+using CalleDor.Engine.Resources;
+using CalleDor.Tests.App;
 using CalleDor.Tests.Engine;
 using CalleDor.Windows;
 using CalleDor.Windows.Controls;
@@ -89,6 +92,22 @@ namespace CalleDor.Tests.Rounds
                 var rows = brackets.Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().ToList();
                 Assert.Equal(new[] { "2", "2", "3", "3 (3rd place)" }, rows.Select(x => x.Cells[0].Value));
                 Assert.Matches("^Name\\d+ Last\\d+$", (string)rows[0].Cells[2].Value);
+            }
+
+            // The semifinal losers show the playoff drop in the main window's players grid and standings.
+            var losers = t.Rounds[1].Pairings.Select(x => x.P2).ToList();
+            var dropped = string.Format(MyResources.DropPlayoff, 2);
+            PelneLinEngine.OpenTournaments.Clear();
+            var main = StartTests.Open(Directory.GetFiles(Settings.Folder, "*.galrinex").Single());
+            try
+            {
+                Assert.Equal(2, Get<DataGridView>(main, "dataGridViewEnrolledPlayers").Rows.Cast<DataGridViewRow>().Count(x => losers.Contains(x.Cells[0].Value as string) && dropped.Equals(x.Cells[4].Value)));
+                Get<ToolStripButton>(main, "toolStripButtonViewStandings").PerformClick();
+                Assert.Equal(2, Get<DataGridView>(main, "dataGridViewStandings").Rows.Cast<DataGridViewRow>().Count(x => losers.Contains(x.Cells[4].Value as string) && ((string)x.Cells[1].Value).EndsWith(" - " + dropped)));
+            }
+            finally
+            {
+                StartTests.Close(main);
             }
         }
 

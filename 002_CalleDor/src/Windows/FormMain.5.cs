@@ -665,6 +665,7 @@ namespace CalleDor.Windows
                         row.Cells[4].Style.Font = new Font(dataGridViewEnrolledPlayers.Font, FontStyle.Bold);
                         row.Cells[4].Style.ForeColor = Color.DarkRed;
                         break;
+                    case DropReason.DrawLock:
                     case DropReason.PlayoffLoss:
                         row.Cells[4].Value = string.Format(MyResources.DropPlayoff, p.DropAtRound.Value);
                         row.Cells[4].Style.Font = new Font(dataGridViewEnrolledPlayers.Font, FontStyle.Italic);

@@ -270,6 +270,7 @@ namespace CalleDor.Windows
                         case DropReason.Drop:
                             r.Cells[1].Value += " - " + string.Format(MyResources.DropDrop, p.DropAtRound.Value);
                             break;
+                        case DropReason.DrawLock:
                         case DropReason.PlayoffLoss:
                             r.Cells[1].Value += " - " + string.Format(MyResources.DropPlayoff, p.DropAtRound.Value);
                             break;
