@@ -23,6 +23,8 @@ namespace CalleDor.Tests.Options
         public void Options_MoveTheDataAndSwitchTheLog_SavedWhenClosing()
         {
             var old = TestEnvironment.Reset();
+            // The log file is started in the old folder.
+            Logger.Initialize(true, LogVerbosity.Full);
             File.WriteAllText(Path.Combine(old, "Players.xml"), "<ArrayOfGlobalPlayer />");
             var settings = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
             // Settings.json goes to a temp folder rather than the user's.
@@ -47,6 +49,9 @@ namespace CalleDor.Tests.Options
                 Assert.Equal(old + "-moved", Settings.Folder);
                 Assert.True(File.Exists(Path.Combine(old + "-moved", "Players.xml")));
                 Assert.False(Directory.Exists(old));
+                Logger.Write(LogType.Error, "Tests", "After the move");
+                Assert.Contains("After the move", Logger.OpenLogFile());
+                Assert.Contains(Directory.GetFiles(Path.Combine(old + "-moved", "Logs")), x => File.ReadAllText(x).Contains("After the move"));
                 Settings.Load();
                 Assert.StartsWith(old + "-settings", Settings.GetSettingsPath());
                 Assert.True(Settings.Logger);

@@ -211,6 +211,7 @@ namespace CalleDor.Windows {
         private void SaveChanges() {
             if( HasChanges ) {
                 Logger.Write(  LogType.Message, "Settings", "Saving options" );
+                bool folderChanged = Settings.Folder != DataFolder;
                 // This runs before Folder is reassigned, so Settings.Folder still holds the old
                 // path during migration.
                 Settings.MigrateFolderData( DataFolder );
@@ -219,8 +220,9 @@ namespace CalleDor.Windows {
                 Settings.LoggerVerbosity = (LogVerbosity)comboBoxLoggerVerbosity.SelectedIndex;
                 Settings.Save();
                 HasChanges = false;
-                // The logger is reinitialized so the new settings take effect without a restart.
-                Logger.Initialize( Settings.Logger, Settings.LoggerVerbosity, false );
+                // The logger is reinitialized so the new settings take effect without a restart,
+                // with a new file when the data folder has moved.
+                Logger.Initialize( Settings.Logger, Settings.LoggerVerbosity, folderChanged );
             }
 
             Close();
