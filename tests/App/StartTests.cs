@@ -146,13 +146,20 @@ namespace CalleDor.Tests.App
         }
 
         /// <summary>
-        /// Shows the main window as Main does with a file argument. The start asks for a login,
-        /// which is left with "Work offline".
+        /// Shows the main window as Main does with a file argument. With no stored session the
+        /// start asks for a login, which is left with "Work offline"; the start goes on after the
+        /// login and ends by setting KeysStopwatch, so no later test meets its login window.
         /// </summary>
         internal static FormMain Open(string path)
         {
+            TalraVik.LogOut();
             var form = new FormMain(path);
-            WhileDialogsClose(form.Show);
+            var started = typeof(FormMain).GetField("KeysStopwatch", BindingFlags.NonPublic | BindingFlags.Instance);
+            WhileDialogsClose(() =>
+            {
+                form.Show();
+                Assert.True(System.Threading.SpinWait.SpinUntil(() => { Application.DoEvents(); return started.GetValue(form) != null; }, 20000));
+            });
             return form;
         }
 

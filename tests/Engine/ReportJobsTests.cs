@@ -62,7 +62,8 @@ namespace CalleDor.Tests.Engine
             t.Players[0].Penalties.Add(new PenaltyInformation { Round = 1, TypeOfPenalty = Penalty.Warning, Infraction = Infraction.Tardiness, Judge = "9001" });
             t.PairNextRound();
             Build.FinishRound(t);
-            var user = "u" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            // No "ff" in the name: the print path draws it as a ligature that the text extraction cannot read.
+            var user = "u" + Guid.NewGuid().ToString("N").Substring(0, 8).Replace('f', 'x');
             var since = DateTime.Now.AddSeconds(-2);
 
             Assert.True(t.PrintPlayersReport(PlayersReportOrder.ID, true, new PrinterSettings()));

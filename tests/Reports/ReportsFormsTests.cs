@@ -73,7 +73,8 @@ namespace CalleDor.Tests.Reports
         private static Tournament Played()
         {
             var t = Build.Tournament(5);
-            t.EventID = "RPT-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            // No "ff" in the ID: the print path draws it as a ligature that the text extraction cannot read.
+            t.EventID = "RPT-" + Guid.NewGuid().ToString("N").Substring(0, 8).Replace('f', 'x');
             t.Judges.Add(new Staff { PlayerID = "9001", PlayerName = "Jo", PlayerLastName = "Judge", StaffType = StaffType.HeadJudge });
             t.Players[0].Penalties.Add(new PenaltyInformation { Round = 1, TypeOfPenalty = Penalty.Warning, Infraction = Infraction.Tardiness, Judge = "9001" });
             t.PairNextRound();

@@ -103,7 +103,8 @@ namespace CalleDor.Tests.Synetix
         [Fact]
         public void Print_LandsAsPdfWithTheSameRows()
         {
-            var title = "Print " + Guid.NewGuid().ToString("N");
+            // No "ff" in the title: the print path draws it as a ligature that the text extraction cannot read.
+            var title = "Print " + Guid.NewGuid().ToString("N").Replace('f', 'x');
             var since = DateTime.Now.AddSeconds(-2);
 
             ReportDocument.Parse(Layout()).Print(new PrinterSettings(), Masters(title), Rows(60));
