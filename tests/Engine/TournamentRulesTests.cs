@@ -102,6 +102,10 @@ namespace CalleDor.Tests.Engine
             t.RegisterResult(1, table.TableNumber, PairingResult.None, true);
             Assert.Equal(new[] { DropReason.Active, DropReason.Active }, reasons());
             Assert.Null(p2.DropAtRound);
+            t.RegisterResult(1, table.TableNumber, PairingResult.Draw);
+            Assert.Equal(new[] { DropReason.PlayoffLoss, DropReason.PlayoffLoss }, reasons());
+            t.RegisterResult(1, table.TableNumber, PairingResult.Player1Win, true);
+            Assert.Equal(new[] { DropReason.Active, DropReason.PlayoffLoss }, reasons());
         }
 
         [Fact]

@@ -1090,15 +1090,16 @@ namespace CalleDor.Engine.Models
                     switch (currentTableResult)
                     {
                         case PairingResult.Player1Win:
+                        case PairingResult.Draw:
                         case PairingResult.DoubleLoss:
-                            if (result == PairingResult.Player2Win || result == PairingResult.None)
+                            if (player2 != null && (result == PairingResult.Player2Win || result == PairingResult.None))
                             {
                                 ReEnrollPlayer(player2.ID);
                             }
                             break;
                     }
 
-                    if (currentTableResult == PairingResult.Player2Win || currentTableResult == PairingResult.DoubleLoss)
+                    if (currentTableResult == PairingResult.Player2Win || currentTableResult == PairingResult.Draw || currentTableResult == PairingResult.DoubleLoss)
                     {
                         if (result == PairingResult.Player1Win || result == PairingResult.None)
                         {
