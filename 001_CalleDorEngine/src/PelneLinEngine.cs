@@ -589,9 +589,8 @@ namespace CalleDor.Engine
                     var curRow = new DocumentFormat.OpenXml.Spreadsheet.Row() { RowIndex = (uint)index };
                     foreach (var c in properties)
                     {
-                        // A null property value throws here, so every public instance property of
-                        // every item must be set.
-                        curRow.AppendChild(AddCellWithText(c.GetValue(item).ToString()));
+                        // A null property value gives an empty cell.
+                        curRow.AppendChild(AddCellWithText(c.GetValue(item)?.ToString() ?? string.Empty));
                     }
 
                     ++index;

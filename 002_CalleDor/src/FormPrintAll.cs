@@ -153,8 +153,7 @@ public partial class FormPrintAll : Form
             }
             if (checkBoxStandings.Checked)
             {
-                // The check box state is negated, so a checked box passes false.
-                _ = tournament.PrintStandingsReport((int)comboBoxRoundStand.SelectedItem, !checkBoxIncludeDroppedStand.Checked, printDialog.PrinterSettings);
+                _ = tournament.PrintStandingsReport((int)comboBoxRoundStand.SelectedItem, checkBoxIncludeDroppedStand.Checked, printDialog.PrinterSettings);
             }
             if (checkBoxPenalties.Checked)
             {

@@ -54,6 +54,25 @@ namespace CalleDor.Tests.Engine
         }
 
         [Fact]
+        public void ExportStandings_LeavesOutDroppedOnlyWhenAskedAndKeepsANamelessTeam()
+        {
+            var folder = TestEnvironment.Reset();
+            var t = Build.Tournament(4, method: PlayerMethod.TwoPlayersTeam);
+            ((Team)t.Players[0]).TeamName = null;
+            t.PairNextRound();
+            Build.FinishRound(t);
+            Assert.True(t.DropPlayer("T4", false));
+
+            foreach (var includeDropped in new[] { true, false })
+            {
+                var file = Path.Combine(folder, includeDropped + ".xlsx");
+                Assert.True(t.ExportStandingsReport(1, includeDropped, file));
+                using (var xlsx = SpreadsheetDocument.Open(file, false))
+                    Assert.Equal(includeDropped ? 5 : 4, xlsx.WorkbookPart.WorksheetParts.Single().Worksheet.Descendants<DocumentFormat.OpenXml.Spreadsheet.Row>().Count());
+            }
+        }
+
+        [Fact]
         public void PrintReports_LandAsPdfsOfTheDefaultPrinter()
         {
             TestEnvironment.Reset();

@@ -2637,7 +2637,7 @@ namespace CalleDor.Engine.Models
         {
             data = new List<ReportStandings>();
 
-            foreach (var item in Rounds.FirstOrDefault(x => x.RoundNo == round).Tiebreak.Where(x => !includeDropped || (includeDropped && (!x.DropAtRound.HasValue || (x.DropAtRound.HasValue && x.DropReason != DropReason.Drop)))))
+            foreach (var item in Rounds.FirstOrDefault(x => x.RoundNo == round).Tiebreak.Where(x => includeDropped || (!includeDropped && (!x.DropAtRound.HasValue || (x.DropAtRound.HasValue && x.DropReason != DropReason.Drop)))))
             {
                 if (PlayerMethod == PlayerMethod.Individual)
                 {

@@ -13,8 +13,7 @@ namespace CalleDor.Windows.Export
         {
             ComboBox comboBoxRound = AddRoundCombo(tournament.Rounds.Where(x => x.Tiebreak.Count > 0));
             CheckBox checkBoxIncludeDropped = AddCheck("Include dropped players", true);
-            // Negated as for printing: the engine leaves the dropped players out when its flag is true.
-            AddButton("Export", () => Export(path => tournament.ExportStandingsReport((int)comboBoxRound.SelectedItem, !checkBoxIncludeDropped.Checked, path)));
+            AddButton("Export", () => Export(path => tournament.ExportStandingsReport((int)comboBoxRound.SelectedItem, checkBoxIncludeDropped.Checked, path)));
         }
     }
 }

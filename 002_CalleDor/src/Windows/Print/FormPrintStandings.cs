@@ -12,8 +12,7 @@ namespace CalleDor.Windows.Print
         {
             ComboBox comboBoxRound = AddRoundCombo(tournament.Rounds.Where(x => x.Tiebreak.Count > 0));
             CheckBox checkBoxIncludeDropped = AddCheck("Include dropped players", true);
-            // Negated as in FormPrintAll: the engine leaves the dropped players out when its flag is true.
-            AddButton("Print", () => Print(printerSettings => tournament.PrintStandingsReport((int)comboBoxRound.SelectedItem, !checkBoxIncludeDropped.Checked, printerSettings)));
+            AddButton("Print", () => Print(printerSettings => tournament.PrintStandingsReport((int)comboBoxRound.SelectedItem, checkBoxIncludeDropped.Checked, printerSettings)));
         }
     }
 }
