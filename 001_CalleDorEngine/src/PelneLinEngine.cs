@@ -413,10 +413,10 @@ namespace CalleDor.Engine
             // ID does not count as a clash with itself.
             if (GlobalPlayers.FirstOrDefault(x => x.PlayerID == newPlayer.PlayerID && !ReferenceEquals(x, original)) != null)
             {
-                // Confirming returns with the roster unchanged. Declining removes the entry being
+                // Declining returns with the roster unchanged. Confirming removes the entry being
                 // edited and keeps the other entry that already holds the new ID. No branch of
                 // this method calls SavePlayersFile.
-                if (OnConfirmationPrompt(string.Format(MyResources.SAME_PLAYER_ID_ERROR, newPlayer.PlayerID), MyResources.TITLE_INFORMATION))
+                if (!OnConfirmationPrompt(string.Format(MyResources.SAME_PLAYER_ID_ERROR, newPlayer.PlayerID), MyResources.TITLE_INFORMATION))
                 {
                     Logger.Write(LogType.Message, "Engine", $"Player editor closed without saving changes");
                     return;

@@ -61,6 +61,11 @@ namespace CalleDor.Tests.Engine
             PelneLinEngine.AddPlayer(new GlobalPlayer { PlayerID = localId, PlayerName = "Ann", PlayerLastName = "Lee" });
             PelneLinEngine.AddPlayer(new GlobalPlayer { PlayerID = "7001", PlayerName = "Bob", PlayerLastName = "Ray" });
             PelneLinEngine.ReplacePlayer(localId, new GlobalPlayer { PlayerID = localId, PlayerName = "Anna", PlayerLastName = "Lee" });
+            // Editing to an ID already listed asks to replace it; "No" leaves both entries.
+            TestEnvironment.ConfirmationAnswer = false;
+            PelneLinEngine.ReplacePlayer(localId, new GlobalPlayer { PlayerID = "7001", PlayerName = "Anna", PlayerLastName = "Lee" });
+            Assert.Equal(new[] { localId, "7001" }, PelneLinEngine.GlobalPlayers.Select(x => x.PlayerID));
+            TestEnvironment.ConfirmationAnswer = true;
             PelneLinEngine.SavePlayersFile();
             PelneLinEngine.RemovePlayer("7001");
 
