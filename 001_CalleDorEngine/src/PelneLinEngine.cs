@@ -237,14 +237,15 @@ namespace CalleDor.Engine
         public static bool LoadPlayersFile()
         {
             var filename = Path.Combine(Settings.Folder, "Players.xml");
-            // A null result means the file is missing or unreadable. Either way it is replaced by
-            // an empty list and saved over Players.xml, and false reports that a fresh roster was
-            // created.
+            // A null result means the file is missing or unreadable. Either way the roster starts
+            // as an empty list, which is saved as Players.xml only when no such file exists, and
+            // false reports that a fresh roster was created.
             GlobalPlayers = LoadPlayersFile(filename);
             if (GlobalPlayers == null)
             {
                 GlobalPlayers = new List<GlobalPlayer>();
-                SavePlayersFile();
+                if (!File.Exists(filename))
+                    SavePlayersFile();
                 return false;
             }
             return true;

@@ -545,6 +545,10 @@ namespace CalleDor.Engine
                 // records.
                 var online_list =
                 PelneLinEngine.GetOnlinePlayers().Select(x => x.PlayerID).ToList();
+                // With no online player there is nothing to update, so nothing is saved either:
+                // after a Players.xml that could not be read, the empty list would replace it.
+                if (online_list.Count == 0)
+                    return true;
 
                 // With a list of strings, TypeNameHandling.Objects adds no $type entries.
                 using (var response =

@@ -90,6 +90,11 @@ namespace CalleDor.Tests.Engine
             PelneLinEngine.ImportPlayers(fromFile);
             Assert.Equal(string.Format(MyResources.ImportPlayersComplete, 6, 0), TestEnvironment.Messages.Last());
             Assert.Equal(8, PelneLinEngine.LoadPlayersFile(Path.Combine(folder, "Players.xml")).Count);
+
+            // A players file that cannot be read is left as it is.
+            File.WriteAllText(Path.Combine(folder, "Players.xml"), "<ArrayOfGlobalPlayer>");
+            Assert.False(PelneLinEngine.LoadPlayersFile());
+            Assert.Equal("<ArrayOfGlobalPlayer>", File.ReadAllText(Path.Combine(folder, "Players.xml")));
         }
 
         [Fact]

@@ -76,6 +76,12 @@ namespace CalleDor.Tests.Online
             Assert.True(await TalraVik.UpdatePlayers());
             Assert.Equal(new[] { "Anna Bianchi", "Local Player" }, PelneLinEngine.GlobalPlayers.Select(x => x.GetName()).OrderBy(x => x));
             Assert.Equal(2, PelneLinEngine.LoadPlayersFile(Path.Combine(Settings.Folder, "Players.xml")).Count);
+
+            // A players file that could not be read at the start is not replaced by the refresh.
+            File.WriteAllText(Path.Combine(Settings.Folder, "Players.xml"), "<ArrayOfGlobalPlayer>");
+            Assert.False(PelneLinEngine.LoadPlayersFile());
+            Assert.True(await TalraVik.UpdatePlayers());
+            Assert.Equal("<ArrayOfGlobalPlayer>", File.ReadAllText(Path.Combine(Settings.Folder, "Players.xml")));
         }
 
         [Fact]
