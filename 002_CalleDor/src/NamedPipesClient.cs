@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.IO.Pipes;
 using System.Security.Principal;
 using System.Text;
@@ -39,6 +40,8 @@ namespace CalleDor
             }
             // Mono cannot wait for the drain; the written bytes still reach the server.
             catch (PlatformNotSupportedException) { }
+            // A pipe the server has closed has nothing left to drain.
+            catch (IOException) { }
 
             finally
             {
@@ -60,8 +63,13 @@ namespace CalleDor
                         taskSource.SetResult(EndWriteCallBack(asyncResult));
                     }
 
-                    catch { }
+                    // A failed write, e.g. to a pipe the server has closed, answers false.
+                    catch { taskSource.SetResult(false); }
                 }, null);
+            }
+            else
+            {
+                taskSource.SetResult(false);
             }
             return taskSource.Task;
         }

@@ -46,6 +46,30 @@ namespace CalleDor.Tests.App
         }
 
         /// <summary>
+        /// Job 4: a second copy whose send finds no running window, or a window that closed after
+        /// the copy connected, gets false instead of waiting for ever, and ends.
+        /// </summary>
+        [Fact]
+        public void SecondCopyGetsFalseWhenTheWindowHasGone()
+        {
+            var unconnected = new NamedPipesClient().SendMessage("/tmp/cup.galrinex");
+            Assert.True(unconnected.Wait(5000));
+            Assert.False(unconnected.Result);
+
+            var server = new NamedPipesServer();
+            server.Start();
+            var client = new NamedPipesClient();
+            client.Start(5000);
+            // The server takes the connection and waits to read; then the window closes.
+            System.Threading.Thread.Sleep(500);
+            server.Stop();
+            var sent = client.SendMessage("/tmp/cup.galrinex");
+            Assert.True(sent.Wait(5000));
+            Assert.False(sent.Result);
+            client.Stop();
+        }
+
+        /// <summary>
         /// Job 3: a file given at the start opens in its own tab.
         /// </summary>
         [Fact]
