@@ -21,11 +21,14 @@ namespace CalleDor
         {
             public readonly byte[] Buffer;
             public readonly StringBuilder StringBuilder;
+            // Keeps the bytes of a character split between two reads until the rest arrives.
+            public readonly Decoder Decoder;
 
             public MessageInfos()
             {
                 Buffer = new byte[BufferSize];
                 StringBuilder = new StringBuilder();
+                Decoder = Encoding.UTF8.GetDecoder();
             }
         }
 
@@ -119,11 +122,20 @@ namespace CalleDor
 
         private void ReadCallBack(IAsyncResult result)
         {
-            int readBytes = pipeServer.EndRead(result);
+            int readBytes;
+            try
+            {
+                readBytes = pipeServer.EndRead(result);
+            }
+
+            // Stop closes the pipe under a pending read, whose end then throws; it counts as a
+            // closed end.
+            catch { readBytes = 0; }
             if (readBytes > 0)
             {
                 var infos = (MessageInfos)result.AsyncState;
-                infos.StringBuilder.Append(Encoding.UTF8.GetString(infos.Buffer, 0, readBytes));
+                var chars = new char[Encoding.UTF8.GetMaxCharCount(readBytes)];
+                infos.StringBuilder.Append(chars, 0, infos.Decoder.GetChars(infos.Buffer, 0, readBytes, chars, 0));
                 // A message longer than BufferSize arrives over several reads, and the same
                 // builder collects every part.
                 if (pipeServer.TransmissionMode == PipeTransmissionMode.Message && !pipeServer.IsMessageComplete)
