@@ -141,6 +141,37 @@ namespace CalleDor.Tests.App
             }
         }
 
+        /// <summary>
+        /// The start: a key pressed while it still waits for the online login of a stored session
+        /// is handled like any other.
+        /// </summary>
+        [Fact]
+        public void KeyPressedWhileTheStartLogsIn()
+        {
+            var path = SaveTournament(false);
+            var context = System.Threading.SynchronizationContext.Current;
+            // As in the program, the start goes on after the login on the window's thread, which
+            // is not let run here, so the start stays at the login.
+            using (var windowContext = new WindowsFormsSynchronizationContext())
+            {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(windowContext);
+                TalraVik.LogOut();
+                Settings.Token = "expired";
+                var form = new FormMain(path);
+                try
+                {
+                    WhileDialogsClose(form.Show);
+                    typeof(FormMain).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new KeyEventArgs(Keys.A) });
+                }
+                finally
+                {
+                    Close(form);
+                    TalraVik.LogOut();
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+                }
+            }
+        }
+
         private static string SaveTournament(bool played)
         {
             TestEnvironment.Reset();
@@ -172,13 +203,13 @@ namespace CalleDor.Tests.App
         /// <summary>
         /// Shows the main window as Main does with a file argument. With no stored session the
         /// start asks for a login, which is left with "Work offline"; the start goes on after the
-        /// login and ends by setting KeysStopwatch, so no later test meets its login window.
+        /// login and ends by starting the GUI timer, so no later test meets its login window.
         /// </summary>
         internal static FormMain Open(string path)
         {
             TalraVik.LogOut();
             var form = new FormMain(path);
-            var started = typeof(FormMain).GetField("KeysStopwatch", BindingFlags.NonPublic | BindingFlags.Instance);
+            var started = typeof(FormMain).GetField("stopwatchGUI", BindingFlags.NonPublic | BindingFlags.Instance);
             WhileDialogsClose(() =>
             {
                 form.Show();

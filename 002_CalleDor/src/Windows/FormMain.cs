@@ -23,7 +23,7 @@ namespace CalleDor.Windows
         /// exceeds 350 ms or when no table number starts with it.
         /// </summary>
         private string PressedKeysSequence = String.Empty;
-        private System.Diagnostics.Stopwatch KeysStopwatch;
+        private System.Diagnostics.Stopwatch KeysStopwatch = new System.Diagnostics.Stopwatch();
         private NamedPipesServer namedPipeServer;
 
         /// <summary>
@@ -57,8 +57,7 @@ namespace CalleDor.Windows
 
         /// <summary>
         /// Startup order: global players and UI first, then the file given at launch, then the
-        /// online login. The login can show a modal login window before the GUI timer and the key
-        /// stopwatch are created.
+        /// online login. The login can show a modal login window before the GUI timer is created.
         /// </summary>
         private async void FormMain_Load(object sender, EventArgs e)
         {
@@ -99,9 +98,6 @@ namespace CalleDor.Windows
             stopwatchGUI.Elapsed += UpdateStopwatch;
             stopwatchGUI.AutoReset = true;
             stopwatchGUI.Enabled = true;
-
-            // FormMain_KeyDown reads this stopwatch on every key press and expects it to be set.
-            KeysStopwatch = new System.Diagnostics.Stopwatch();
 
             UpdateAllPlayers();
         }
