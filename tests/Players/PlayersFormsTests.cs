@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using CalleDor.Engine;
 using CalleDor.Engine.Models;
 using CalleDor.Engine.Resources;
+using CalleDor.Tests.App;
 using CalleDor.Tests.Engine;
 using CalleDor.Windows;
 using Xunit;
@@ -97,6 +98,27 @@ namespace CalleDor.Tests.Players
                 Assert.Equal(0, grid.Rows.Count);
             }
             TalraVik.UseOffline = false;
+        }
+
+        [Fact]
+        public void PlayerSearch_MatchesEachWordOfTheQuery()
+        {
+            TestEnvironment.Reset();
+            Build.Tournament(0);
+            PelneLinEngine.OpenTournaments.Clear();
+            foreach (var name in new[] { "Ann Lee", "Bob Stone", "Cleo Ray" })
+                PelneLinEngine.GlobalPlayers.Add(new GlobalPlayer { PlayerID = "L-" + name[0], PlayerName = name.Split(' ')[0], PlayerLastName = name.Split(' ')[1] });
+            var main = StartTests.Open(Directory.GetFiles(Settings.Folder, "*.galrinex").Single());
+            try
+            {
+                Get<TextBox>(main, "textBoxPlayerSearch").Text = "ann  stone ";
+                Click(main, "buttonPlayerSearch");
+                Assert.Equal(new[] { "Lee", "Stone" }, Get<DataGridView>(main, "dataGridViewAllPlayers").Rows.Cast<DataGridViewRow>().Select(x => x.Cells[2].Value));
+            }
+            finally
+            {
+                StartTests.Close(main);
+            }
         }
 
         [Fact]

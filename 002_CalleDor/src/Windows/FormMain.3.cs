@@ -48,7 +48,7 @@ namespace CalleDor.Windows
             // The query is split into words, and a player matches if any word appears in the first
             // name, last name or ID, ignoring case. For example, "ann 42" finds every player with
             // "ann" in a name plus every player whose ID contains "42".
-            var search_query = textBoxPlayerSearch.Text.Split(' ');
+            var search_query = textBoxPlayerSearch.Text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             List<GlobalPlayer> result = null;
             if (!string.IsNullOrWhiteSpace(textBoxPlayerSearch.Text))
             {
