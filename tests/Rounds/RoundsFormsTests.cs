@@ -52,6 +52,28 @@ namespace CalleDor.Tests.Rounds
         }
 
         [Fact]
+        public void PairingsSearch_PassesOverTheBye()
+        {
+            TestEnvironment.Reset();
+            var t = Build.Tournament(5);
+            Assert.True(t.PairNextRound());
+            PelneLinEngine.SaveTournamentToFile(t);
+            PelneLinEngine.OpenTournaments.Clear();
+            var main = StartTests.Open(Directory.GetFiles(Settings.Folder, "*.galrinex").Single());
+            try
+            {
+                Get<ToolStripButton>(main, "toolStripButtonViewPairings").PerformClick();
+                Get<TextBox>(main, "textBoxPairingsSearchPlayer").Text = "nobody";
+                Assert.Equal(0, Get<DataGridView>(main, "dataGridViewPairings").Rows.Count);
+                Assert.Empty(Get<ComboBox>(main, "comboBoxPairingTable").Items);
+            }
+            finally
+            {
+                StartTests.Close(main);
+            }
+        }
+
+        [Fact]
         public void PlayoffCut_TopFourWithTiedRanksThenBracketsToTheFinal()
         {
             TestEnvironment.Reset();

@@ -40,15 +40,15 @@ namespace CalleDor.Windows
             // search text passed to CompilePairings. An empty or whitespace search matches every
             // pairing. Otherwise it matches when either side's name contains the text, ignoring
             // case. Individual tournaments hold Player entries and others hold Team entries; First
-            // requires both P1 and P2 to be present in Players.
+            // requires P1, and P2 unless it is a bye's "0", to be present in Players.
             var roundTables = currentTournament.Rounds
                     .FirstOrDefault(x => x.RoundNo == selected_value).Pairings
                         .Where(x => (!only_pending || (only_pending && x.Result == PairingResult.None)) && (string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) || (!string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) && ((currentTournament.PlayerMethod == PlayerMethod.Individual &&
                                 (currentTournament.Players.Cast<Player>().First(y => y.ID == x.P1).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) ||
-                                 currentTournament.Players.Cast<Player>().First(y => y.ID == x.P2).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()))) ||
+                                 (x.P2 != "0" && currentTournament.Players.Cast<Player>().First(y => y.ID == x.P2).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower())))) ||
                                (currentTournament.PlayerMethod != PlayerMethod.Individual &&
                                 (currentTournament.Players.Cast<Team>().First(y => y.ID == x.P1).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) ||
-                                 currentTournament.Players.Cast<Team>().First(y => y.ID == x.P2).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower())))))))
+                                 (x.P2 != "0" && currentTournament.Players.Cast<Team>().First(y => y.ID == x.P2).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()))))))))
                     .Select(x => x.TableNumber).ToArray();
             foreach (var t in roundTables)
             {
