@@ -201,22 +201,26 @@ namespace CalleDor.Tests.Players
                     Get<DataGridView>(form, "dataGridViewHistory").Rows.Cast<DataGridViewRow>().Select(r => new[] { r.Cells[0].Value, r.Cells[2].Value, r.Cells[3].Value }));
         }
 
-        [Fact]
-        public void QrCodeReader_ReadsTheFighterIdFromTheCamera()
+        static Bitmap QrCode(string text)
         {
             var pixels = new BarcodeWriterPixelData
             {
                 Format = BarcodeFormat.QR_CODE,
                 Options = new EncodingOptions { Width = 240, Height = 240, Margin = 2 }
-            }.Write("https://example.org/#player#0042");
+            }.Write(text);
+            var bitmap = new Bitmap(pixels.Width, pixels.Height, PixelFormat.Format32bppArgb);
+            var data = bitmap.LockBits(new Rectangle(0, 0, pixels.Width, pixels.Height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+            Marshal.Copy(pixels.Pixels, 0, data.Scan0, pixels.Pixels.Length);
+            bitmap.UnlockBits(data);
+            return bitmap;
+        }
+
+        [Fact]
+        public void QrCodeReader_ReadsTheFighterIdFromTheCamera()
+        {
             var picture = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
-            using (var bitmap = new Bitmap(pixels.Width, pixels.Height, PixelFormat.Format32bppArgb))
-            {
-                var data = bitmap.LockBits(new Rectangle(0, 0, pixels.Width, pixels.Height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
-                Marshal.Copy(pixels.Pixels, 0, data.Scan0, pixels.Pixels.Length);
-                bitmap.UnlockBits(data);
+            using (var bitmap = QrCode("https://example.org/#player#0042"))
                 bitmap.Save(picture, ImageFormat.Png);
-            }
             Environment.SetEnvironmentVariable("CALLEDOR_CAMERA_PICTURE", picture);
             try
             {
@@ -238,6 +242,25 @@ namespace CalleDor.Tests.Players
             {
                 Environment.SetEnvironmentVariable("CALLEDOR_CAMERA_PICTURE", null);
                 File.Delete(picture);
+            }
+        }
+
+        [Fact]
+        public void QrCodeReader_KeepsTheIdWhenTheNextFrameShowsNoCode()
+        {
+            using (var form = new FormQrCodeReader())
+            {
+                form.Show();
+                // The card leaves the camera before the queued close has stopped it.
+                var frame = form.GetType().GetMethod("VideoSourcePlayer_NewFrame", BindingFlags.NonPublic | BindingFlags.Instance);
+                foreach (var image in new[] { QrCode("https://example.org/#player#0042"), new Bitmap(240, 240) })
+                    frame.Invoke(form, new object[] { null, image });
+                var watch = Stopwatch.StartNew();
+                while (form.DialogResult != DialogResult.OK && watch.Elapsed.TotalSeconds < 20)
+                    Application.DoEvents();
+
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.Equal("0042", form.PlayerId);
             }
         }
     }

@@ -80,15 +80,22 @@ namespace CalleDor.Windows
         /// </summary>
         private void VideoSourcePlayer_NewFrame(object sender, ref Bitmap image)
         {
-            if (image != null && QrCodeParser.Parse(image.ToSKBitmap(), QrCodeParser.QrType.FighterId, out fighterId))
+            // A frame that reads no code, arriving before the queued close stops the camera, keeps
+            // the ID already read.
+            using (var frame = image?.ToSKBitmap())
             {
-                SignalToStop();
+                if (frame != null && QrCodeParser.Parse(frame, QrCodeParser.QrType.FighterId, out string id))
+                {
+                    fighterId = id;
+                    SignalToStop();
+                }
             }
         }
 
         private void StartWebcam()
         {
-            if (Devices.Count > 0 && comboBoxCamera.SelectedIndex < Devices.Count)
+            // Devices stays null when the enumeration failed and the "No webcam" item was selected.
+            if (Devices?.Count > 0 && comboBoxCamera.SelectedIndex < Devices.Count)
             {
                 VideoCaptureDevice videoSource = new VideoCaptureDevice(Devices[comboBoxCamera.SelectedIndex].MonikerString);
                 videoSourcePlayer.VideoSource = videoSource;
