@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -154,9 +155,16 @@ namespace CalleDor.Tests.Rounds
             form.GetType().GetMethod("PictureBoxChangeMode_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
             Assert.Equal("Loop", form.GetType().GetField("Mode", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form).ToString());
 
-            // Closing the last tournament closes the window for good and unhooks its events.
+            // Closing the last tournament closes the window for good and unhooks its events, and a
+            // mouse move over where it was no longer reaches it.
             PelneLinEngine.RemoveTournamentFromList(t.EventID);
             Assert.True(form.IsDisposed);
+            var timeHide = form.GetType().GetField("TimeHide", BindingFlags.NonPublic | BindingFlags.Instance);
+            timeHide.SetValue(form, 1);
+            Cursor.Position = new Point(form.Left + 1, form.Top + 1);
+            var move = Message.Create(IntPtr.Zero, 0x0200, IntPtr.Zero, IntPtr.Zero);
+            Application.FilterMessage(ref move);
+            Assert.Equal(1, timeHide.GetValue(form));
         }
     }
 }

@@ -18,6 +18,9 @@ namespace CalleDor.Windows
         // Indicates if the editor (picturebox) are hidden
         private bool EditorHidden;
 
+        // Shows the editor on mouse moves; removed when the form really closes
+        private MouseHandler mouseHandler;
+
         // Indicate if the form can be close
         private bool canClose;
         // Direction of scrol
@@ -47,7 +50,7 @@ namespace CalleDor.Windows
 
         public FormTournamentResult(Point location)
         {
-            MouseHandler mouseHandler = new MouseHandler();
+            mouseHandler = new MouseHandler();
             mouseHandler.MouseMoved += MouseMoved;
             // The filter sees mouse moves for every window of the application thread, including
             // when the cursor is over child controls.
@@ -155,6 +158,7 @@ namespace CalleDor.Windows
                 Tournament.OnTournamentResultRegistered -= Engine_OnTournamentResultRegistered;
                 Tournament.OnTournamentRoundChange -= Engine_OnTournamentRoundChange;
                 Microsoft.Win32.SystemEvents.DisplaySettingsChanged -= SystemEvents_DisplaySettingsChanged;
+                System.Windows.Forms.Application.RemoveMessageFilter(mouseHandler);
             }
         }
 
