@@ -457,6 +457,12 @@ namespace CalleDor.Windows
 
         private void DataGridViewAllPlayers_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            // A double-click on the column header (row -1) is no double-click on a player.
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
+
             if (dataGridViewAllPlayers.SelectedRows.Count > 0)
             {
                 DataGridViewRow selectedRow = dataGridViewAllPlayers.SelectedRows[0];
@@ -578,6 +584,12 @@ namespace CalleDor.Windows
 
         private void DataGridViewEnrolledPlayers_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            // A double-click on the column header (row -1) is no double-click on a player.
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
+
             if (dataGridViewEnrolledPlayers.SelectedRows.Count > 0)
             {
                 DataGridViewRow selectedRow = dataGridViewEnrolledPlayers.SelectedRows[0];
