@@ -412,6 +412,7 @@ namespace CalleDor.Windows
             // The image is anchored to the bottom-right corner. If the box is smaller than the
             // image, the offsets go negative and the top-left part is clipped.
             g.DrawImage(b, pictureBoxDashboardBB.Width - b.Width, pictureBoxDashboardBB.Height - b.Height, b.Width, b.Height);
+            b.Dispose();
         }
 
         private void PictureBoxDashboardBB_Resize(object sender, EventArgs e)

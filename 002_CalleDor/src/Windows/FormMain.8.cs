@@ -124,6 +124,8 @@ namespace CalleDor.Windows
 								var panel = this.GetVisiblePanel();
 								if (panel == PanelType.Pairings)
 								{
+									// Each branch below gives the button a new image; the old one is disposed after.
+									var oldImage = buttonStartPauseTimer.Image;
 									// The live stopwatch drives the display only for the latest
 									// round; any earlier round shows its stored Duration instead.
 									if (tourn.Stopwatch != null && (int)comboBoxPairingRound.SelectedItem == tourn.GetMaxRound())
@@ -167,6 +169,7 @@ namespace CalleDor.Windows
 										buttonStartPauseTimer.Image = (new ImageConverter()).ConvertFrom(MyResources.Run_grey_16x) as Image;
 										toolTips.SetToolTip((Control)buttonStartPauseTimer, MyResources.PlayTimer);
 									}
+									oldImage?.Dispose();
 								}
 								if (tourn.Stopwatch != null && tourn.Stopwatch.IsRunning)
 								{
