@@ -381,12 +381,13 @@ namespace CalleDor.Windows
                 return;
             }
 
+            // The ID is added here on the UI thread, so a second click finds it at once.
+            ValidatingTournaments.Add(tournament.EventID);
             // Validation runs off the UI thread so the window stays responsive. Every control
             // change inside goes through Invoke, because WinForms controls must be touched only
             // from the UI thread.
             Task.Run(async () =>
             {
-                ValidatingTournaments.Add(tournament.EventID);
                 Invoke((Action)(() =>
                 {
                     toolStripStatusLabelUploading.Visible = true;
@@ -394,11 +395,11 @@ namespace CalleDor.Windows
 
                 await tournament.ValidateTournament();
 
-                // The ID is cleared before ClearUI runs, so the refreshed UI can enable validation
-                // again where the tournament allows it.
-                ValidatingTournaments.Remove(tournament.EventID);
                 Invoke((Action)(() =>
                 {
+                    // The ID is cleared before ClearUI runs, so the refreshed UI can enable
+                    // validation again where the tournament allows it.
+                    ValidatingTournaments.Remove(tournament.EventID);
                     ClearUI();
                     toolStripStatusLabelUploading.Visible = false;
                 }));
