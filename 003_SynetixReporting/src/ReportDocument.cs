@@ -250,7 +250,8 @@ namespace Synetix.Reporting
             var settings = new JsonSerializerSettings
             {
                 Formatting = Formatting.Indented,
-                TypeNameHandling = TypeNameHandling.Auto
+                TypeNameHandling = TypeNameHandling.Auto,
+                SerializationBinder = new LayoutBinder()
             };
             /* Register the image converter */
             settings.Converters.Add(new Extensions.ImageConverter());
@@ -493,6 +494,23 @@ namespace Synetix.Reporting
             if (Formulas.TryGetValue(key, out var formula)) return formula;
              /* Return the null value */
             return null;
+        }
+
+        /// <summary>
+        /// Resolves the type names of a report file to the report elements, binding objects
+        /// and formulas of this library only, so a file cannot create any other type.
+        /// </summary>
+        private sealed class LayoutBinder : Newtonsoft.Json.Serialization.DefaultSerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                System.Reflection.Assembly library = typeof(ReportDocument).Assembly;
+                Type type = assemblyName != null && new System.Reflection.AssemblyName(assemblyName).Name == library.GetName().Name
+                    ? library.GetType(typeName) : null;
+                if (type != null && (typeof(ReportElement).IsAssignableFrom(type) || typeof(BindingObject).IsAssignableFrom(type) || typeof(Formula).IsAssignableFrom(type)))
+                    return type;
+                throw new JsonSerializationException($"The report type '{typeName}, {assemblyName}' is not allowed.");
+            }
         }
     }
 }

@@ -5,6 +5,7 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using Newtonsoft.Json;
 using Synetix.Reporting;
 using Synetix.Reporting.Resources;
 using Xunit;
@@ -89,6 +90,15 @@ namespace CalleDor.Tests.Synetix
             Assert.Equal("{Row.Rank}. {Row.Name}", ((global::Synetix.Reporting.Elements.TextObject)report.ReportSections[1].ReportElements.Single()).Text);
             Assert.IsType<global::Synetix.Reporting.Elements.Special.PageCountObject>(report.ReportSections[2].ReportElements.Single());
             Assert.True(report.BindingObjects[1].Validate(Rows(1)));
+        }
+
+        [Fact]
+        public void Parse_RefusesTypesOutsideTheReportLibrary()
+        {
+            var layout = Layout().Replace("\"Text\": \"Final standings\",",
+                "\"Text\": \"Final standings\", \"Tag\": { \"$type\": \"CalleDor.Tests.Synetix.Master, CalleDor.Tests\", \"Title\": \"Cup\" },");
+
+            Assert.Throws<JsonSerializationException>(() => ReportDocument.Parse(layout));
         }
 
         [Fact]
