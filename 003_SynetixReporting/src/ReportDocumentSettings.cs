@@ -190,7 +190,7 @@ namespace Synetix.Reporting
 				Dpi == a.Dpi &&
 				MeasureUnit == a.MeasureUnit &&
 				Margins == a.Margins &&
-				CurrentCulture == a.CurrentCulture;
+				Equals(CurrentCulture, a.CurrentCulture);
 
 		}
 
@@ -207,7 +207,7 @@ namespace Synetix.Reporting
 					this.Dpi.GetHashCode() * 397 +
 					this.MeasureUnit.GetHashCode() * 397 +
 					this.Margins.GetHashCode() * 397 +
-					this.CurrentCulture.GetHashCode() * 397;
+					(this.CurrentCulture?.GetHashCode() ?? 0) * 397;
 			}
 		}
 

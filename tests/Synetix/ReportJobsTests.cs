@@ -2,11 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing.Printing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using Newtonsoft.Json;
 using Synetix.Reporting;
+using Synetix.Reporting.Design;
+using Synetix.Reporting.Output.Data;
 using Synetix.Reporting.Resources;
 using Xunit;
 
@@ -99,6 +102,20 @@ namespace CalleDor.Tests.Synetix
                 "\"Text\": \"Final standings\", \"Tag\": { \"$type\": \"CalleDor.Tests.Synetix.Master, CalleDor.Tests\", \"Title\": \"Cup\" },");
 
             Assert.Throws<JsonSerializationException>(() => ReportDocument.Parse(layout));
+        }
+
+        [Fact]
+        public void Parse_GivesSettingsAndFontsThatCompareByValue()
+        {
+            // A font named without its data; the settings also made in code, and read without a culture.
+            var layout = Layout().Replace("\"ReportSections\": [", "\"FontResources\": { \"Title\": { \"Name\": \"DejaVu Sans\", \"Style\": \"Bold\" } }, \"ReportSections\": [");
+            var first = ReportDocument.Parse(layout);
+            var second = ReportDocument.Parse(layout);
+            var noCulture = ReportDocument.Parse(layout.Replace(", \"CurrentCulture\": \"en-US\"", ""));
+
+            Assert.Equal(first.ReportSettings, new ReportDocumentSettings(794, 1123, 96, ReportMeasureUnit.Pixels, PageOrientation.Portrait, new Margin(48), new CultureInfo("en-US")));
+            Assert.Equal(first.FontResources["Title"], second.FontResources["Title"]);
+            Assert.Equal(2, new HashSet<ReportDocumentSettings> { first.ReportSettings, second.ReportSettings, noCulture.ReportSettings }.Count);
         }
 
         [Fact]

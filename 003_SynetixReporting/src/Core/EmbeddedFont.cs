@@ -42,8 +42,8 @@ namespace Synetix.Reporting.Core
         public static bool operator ==(EmbeddedFont first, EmbeddedFont second)
         {
             // Contents are compared byte by byte, so fonts read from two different files with
-            // identical bytes are equal.
-            return first.Name == second.Name && first.Style == second.Style && first.FontData.SequenceEqual(second.FontData);
+            // identical bytes are equal; fonts without data are equal to each other only.
+            return first.Name == second.Name && first.Style == second.Style && System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(first.FontData, second.FontData);
         }
         public static bool operator !=(EmbeddedFont first, EmbeddedFont second)
         {
@@ -61,7 +61,7 @@ namespace Synetix.Reporting.Core
                 em = (EmbeddedFont)obj;
             }
 
-            if(this.Name.Equals(em.Name) && this.Style.Equals(em.Style) && this.FontData.SequenceEqual(em.FontData))
+            if(this == em)
             {
                 return true;
             }
