@@ -6,6 +6,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Synetix.Reporting;
 using Synetix.Reporting.Design;
@@ -33,9 +34,10 @@ namespace CalleDor.Tests.Synetix
     /// </summary>
     public class ReportJobsTests
     {
-        /// <summary>The layout; <paramref name="formulas"/> goes into the document's formula list
-        /// and <paramref name="rowFormulas"/> into the detail line's.</summary>
-        private static string Layout(string formulas = "", string rowFormulas = "") => $$"""
+        /// <summary>The layout; <paramref name="formulas"/> goes into the document's formula list,
+        /// <paramref name="rowFormulas"/> into the detail line's and <paramref name="rowElements"/>
+        /// before the detail line.</summary>
+        private static string Layout(string formulas = "", string rowFormulas = "", string rowElements = "") => $$"""
             {
               "ReportName": "Standings",
               "ReportSettings": { "Width": 794, "Height": 1123, "Dpi": 96, "MeasureUnit": 0,
@@ -51,7 +53,7 @@ namespace CalleDor.Tests.Synetix
                     "DataSource": { "Master.Title": { "DataSourceName": "CalleDor.Tests.Synetix.Master.Title, CalleDor.Tests" } } },
                   { "$type": "Synetix.Reporting.Elements.TextObject, Synetix.Reporting", "Text": "Final standings",
                     "FontName": "DejaVu Sans", "FontStyle": "Book", "FontSize": 10, "Position": { "X": 0, "Y": 44 }, "Width": 698, "Height": 16 } ] },
-                { "Name": "Body", "SectionType": 1, "Height": 20, "ReportElements": [
+                { "Name": "Body", "SectionType": 1, "Height": 20, "ReportElements": [ {{rowElements}}
                   { "$type": "Synetix.Reporting.Elements.TextObject, Synetix.Reporting", "Text": "{Row.Rank}. {Row.Name}",
                     "FontName": "DejaVu Sans", "FontStyle": "Book", "FontSize": 10, "Width": 698, "Height": 20,
                     "Formulas": { {{rowFormulas}} },
@@ -159,6 +161,33 @@ namespace CalleDor.Tests.Synetix
 
             Assert.Equal(Enumerable.Range(1, pages).Select(i => $"Page {i} of {pages}"), lines.Where(x => x.StartsWith("Page")));
             Assert.Equal($"{Math.Min(rows, 46)}. Player {Math.Min(rows, 46)}", lines[lines.IndexOf($"Page 1 of {pages}") - 1]);
+        }
+
+        [Fact]
+        public void Export_DrawsARowTallerThanThePageOnAPageOfItsOwn()
+        {
+            var layout = Layout().Replace("\"SectionType\": 1, \"Height\": 20", "\"SectionType\": 1, \"Height\": 2000");
+
+            var export = Task.Run(() => Export(ReportDocument.Parse(layout), Rows(2), Masters("Cup")));
+
+            Assert.True(export.Wait(TimeSpan.FromSeconds(60)), "The export never ended.");
+            Assert.Equal(new[] { "1. Player 1", "2. Player 2" }, export.Result.Where(x => x.Contains("Player")));
+            Assert.Equal(new[] { "Page 1 of 2", "Page 2 of 2" }, export.Result.Where(x => x.StartsWith("Page")));
+        }
+
+        [Fact]
+        public void Export_KeepsTheLastRowOfAShorterSourceAndLeavesOutAHiddenSection()
+        {
+            var layout = Layout(rowElements: """
+                { "$type": "Synetix.Reporting.Elements.TextObject, Synetix.Reporting", "Text": "{Master.Title}",
+                  "FontName": "DejaVu Sans", "FontStyle": "Book", "FontSize": 10, "Position": { "X": 600, "Y": 0 }, "Width": 98, "Height": 20,
+                  "DataSource": { "Master.Title": { "DataSourceName": "CalleDor.Tests.Synetix.Master.Title, CalleDor.Tests" } } },
+                """).Replace("{ \"Name\": \"Footer\",", "{ \"Name\": \"Footer\", \"Visible\": false,");
+
+            var lines = Export(ReportDocument.Parse(layout), Masters("Cup"), Rows(3));
+
+            Assert.Equal(new[] { "Cup", "Final standings", "1. Player 1 Cup", "2. Player 2 Cup", "3. Player 3 Cup" },
+                lines.Select(x => string.Join(" ", x.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))));
         }
 
         [Theory]

@@ -140,9 +140,10 @@ namespace Synetix.Reporting.Design
 				// A row is drawn only if the space used so far plus one more designed row height
 				// stays below sectionHeight. For example, with a section height of 300, a row
 				// height of 50 and no growth, rows end at 50, 100, 150, 200 and 250, so five rows
-				// fit; a sixth would need exactly 300 and is not drawn.
+				// fit; a sixth would need exactly 300 and is not drawn. The first row of a page
+				// is always drawn, since a row too tall for an empty page fits no other page.
 				while (currentIteration < numberOfDetails 
-					&& sectionHeight > (increaseHeight + Height.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100 * (rowIteration + 1)))
+					&& sectionHeight > (rowIteration == 0 ? 0 : increaseHeight + Height.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100 * (rowIteration + 1)))
 				{
 					// Tạo dữ liệu nguồn
 					object[] rowDataSource = null;
@@ -175,13 +176,13 @@ namespace Synetix.Reporting.Design
 					bool noDraw = false;
 					// Before drawing, each growable text object is measured with this row's data.
 					// If its grown height would pass the section end, the row is left for the next
-					// page instead of being cut off.
+					// page instead of being cut off, unless it is the page's first row.
 					foreach (Elements.TextObject item in ReportElements.Where(x =>
 						(x.GetType().IsSubclassOf(typeof(Elements.TextObject)) || x.GetType() == typeof(Elements.TextObject))
 						&& ((Elements.TextObject)x).CanGrow))
 					{
 						Vector2 size = item.GetPrintDrawSizes(e, document, rowDataSource);
-						if ((size.Y + increaseHeight
+						if (rowIteration > 0 && (size.Y + increaseHeight
 							+ Height.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100 * (rowIteration + 1))
 							> sectionHeight)
 						{
@@ -296,6 +297,8 @@ namespace Synetix.Reporting.Design
 			in object bindingSource, float topOffset, float sectionHeight, out bool newPage, ref int currentIteration)
 		{
 			newPage = false;
+			if (!CanRender)
+				return;
 			if (this.SectionType == SectionType.FillHeight && bindingSource?.GetType().IsArray == true)
 			{
 				// Lấy số hàng chi tiết lớn nhất
@@ -343,7 +346,7 @@ namespace Synetix.Reporting.Design
 				float increaseHeight = 0;
 				int rowIteration = 0;
 				while (currentIteration < numberOfDetails
-					&& sectionHeight > increaseHeight + this.Height.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72 * (rowIteration + 1))
+					&& sectionHeight > (rowIteration == 0 ? 0 : increaseHeight + this.Height.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72 * (rowIteration + 1)))
 				{
 					// Tạo dữ liệu nguồn
 					object[] rowDataSource = null;
@@ -352,15 +355,18 @@ namespace Synetix.Reporting.Design
 					{
 						// Lấy current row
 						object currentDataRow = null;
-						// Unlike printing, an exhausted source contributes nothing to the row
-						// here, so later sources shift to lower indexes in the row array.
+						// As in printing, an exhausted source repeats its last row.
 						if (dataSourceArray[i] is System.Collections.IList list)
 							currentDataRow = list.Count <= currentIteration
-								? null
+								? list.Count > 0
+									? list[list.Count - 1]
+									: null
 								: list[currentIteration];
 						else if (dataSourceArray[i] is System.ComponentModel.IListSource listSource)
 							currentDataRow = listSource.GetList().Count <= currentIteration
-								? null
+								? listSource.GetList().Count > 0
+									? listSource.GetList()[listSource.GetList().Count - 1]
+									: null
 								: listSource.GetList()[currentIteration];
 						if (currentDataRow != null)
 							rowSource.Add(currentDataRow);
@@ -376,7 +382,7 @@ namespace Synetix.Reporting.Design
 						// The fit check uses the same rule as printing, but sizes are measured by
 						// the PDF layout.
 						Vector2 size = item.GetPdfDrawSizes(pdf, document, rowDataSource);
-						if (size.Y + increaseHeight + Height.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72 * (rowIteration + 1) > sectionHeight)
+						if (rowIteration > 0 && size.Y + increaseHeight + Height.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72 * (rowIteration + 1) > sectionHeight)
 						{
 							noDraw = true;
 							break;
