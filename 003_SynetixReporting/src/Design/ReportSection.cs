@@ -129,9 +129,9 @@ namespace Synetix.Reporting.Design
 				{
 					// Print coordinates are in hundredths of an inch, so inch values below are
 					// multiplied by 100. For example, a 0.5 inch section height gives 50.
-					SolidBrush brush = new SolidBrush(BackgroundColor);
-					e.Graphics.FillRectangle(brush, new RectangleF(e.MarginBounds.X, e.MarginBounds.Y + topOffset,
-						e.MarginBounds.Width, sectionHeight));
+					using (SolidBrush brush = new SolidBrush(BackgroundColor))
+						e.Graphics.FillRectangle(brush, new RectangleF(e.MarginBounds.X, e.MarginBounds.Y + topOffset,
+							e.MarginBounds.Width, sectionHeight));
 				}
 
 				// Lặp qua từng row được xác định
@@ -236,9 +236,9 @@ namespace Synetix.Reporting.Design
 				// Vẽ background trước (nếu có)
 				if (BackgroundColor != Color.Transparent)
 				{
-					SolidBrush brush = new SolidBrush(BackgroundColor);
-					e.Graphics.FillRectangle(brush, new RectangleF(e.MarginBounds.X, e.MarginBounds.Y + topOffset,
-						e.MarginBounds.Width, Height.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100));
+					using (SolidBrush brush = new SolidBrush(BackgroundColor))
+						e.Graphics.FillRectangle(brush, new RectangleF(e.MarginBounds.X, e.MarginBounds.Y + topOffset,
+							e.MarginBounds.Width, Height.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100));
 				}
 
 				// Tạo dữ liệu nguồn
