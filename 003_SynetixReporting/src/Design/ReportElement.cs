@@ -185,9 +185,11 @@ namespace Synetix.Reporting.Design {
                 foreach (var item in (object[])source) {
                     evaluatedSources.Add(item);
                 }
+            } else {
+                evaluatedSources.Add(source);
             }
-            // Any source that is not an array yields an empty argument list, so a single object
-            // passed here never reaches the formulas; a null source throws before this check.
+            // A source that is not an array is the single row the formulas see; a null source
+            // throws before this check.
             var sources = evaluatedSources.ToArray();
             EvaluateFormulas(in document, in sources);
         }

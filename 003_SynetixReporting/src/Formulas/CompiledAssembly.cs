@@ -53,7 +53,8 @@ namespace Synetix.Reporting.Formulas
         /// </summary>
         /// <param name="document">The report definition.</param>
         /// <returns>
-        /// Always false.
+        /// True if the formulas compiled into a new assembly; false if there are none to compile
+        /// or they do not compile.
         /// </returns>
         public bool Compile(in ReportDocument document)
         {
@@ -120,10 +121,14 @@ namespace Synetix.Reporting.Formulas
 
                     MemoryStream stream = new MemoryStream();
 
+                    // The assembly of earlier formulas is dropped, so a failed build leaves none.
+                    AssemblyData = null;
+                    _assembly = null;
                     if(compilation.Emit(stream).Success)
                     {
                         stream.Seek(0, SeekOrigin.Begin);
                         AssemblyData = stream.ToArray();
+                        return true;
                     }
                 }
             }
@@ -139,7 +144,7 @@ namespace Synetix.Reporting.Formulas
         /// <returns>The result of evaluating the C# script</returns>
         public object ExecuteFunction(string name, in ReportDocument document,params object[] parameters)
         {
-            MethodInfo method = Assembly.GetType("CompiledFormulas" + document.ID).GetMethod(name);
+            MethodInfo method = Assembly?.GetType("CompiledFormulas" + document.ID)?.GetMethod(name);
             if (method == null)
             {
                 throw new MissingMethodException("CompiledFormulas" + document.ID, name);
