@@ -39,21 +39,25 @@ namespace Synetix.Reporting
             /* Retrieve the current culture and change it.*/
             CultureInfo currentCulture = CultureInfo.CurrentCulture;
             CultureInfo.CurrentCulture = ReportSettings.CurrentCulture;
+            try
+            {
+                /* The page in points */
+                PageSize pageSize = new PageSize(
+                    Mathf.ToInches(ReportSettings.Width, ReportSettings.MeasureUnit, ReportSettings.Dpi) * 72,
+                    Mathf.ToInches(ReportSettings.Height, ReportSettings.MeasureUnit, ReportSettings.Dpi) * 72);
 
-            /* The page in points */
-            PageSize pageSize = new PageSize(
-                Mathf.ToInches(ReportSettings.Width, ReportSettings.MeasureUnit, ReportSettings.Dpi) * 72,
-                Mathf.ToInches(ReportSettings.Height, ReportSettings.MeasureUnit, ReportSettings.Dpi) * 72);
-
-            /* A counting pass tells the page count objects the total */
-            DataSource = dataSources;
-            TotalPrintingPages = ExportPages(new iText.Layout.Document(new iTextPDF(new iTextWriter(new MemoryStream())), pageSize), pageSize);
-            iText.Layout.Document pdf = new iText.Layout.Document(new iTextPDF(new iTextWriter(path)), pageSize);
-            ExportPages(pdf, pageSize);
-            pdf.Close();
-
-            /* Restore default culture */
-            CultureInfo.CurrentCulture = currentCulture;
+                /* A counting pass tells the page count objects the total */
+                DataSource = dataSources;
+                TotalPrintingPages = ExportPages(new iText.Layout.Document(new iTextPDF(new iTextWriter(new MemoryStream())), pageSize), pageSize);
+                iText.Layout.Document pdf = new iText.Layout.Document(new iTextPDF(new iTextWriter(path)), pageSize);
+                ExportPages(pdf, pageSize);
+                pdf.Close();
+            }
+            finally
+            {
+                /* Restore default culture */
+                CultureInfo.CurrentCulture = currentCulture;
+            }
         }
 
         /// <summary>Writes every page of the report into the PDF.</summary>

@@ -282,44 +282,48 @@ namespace Synetix.Reporting
             /* Retrieve the current culture and change it.*/
             CultureInfo currentCulture = CultureInfo.CurrentCulture;
             CultureInfo.CurrentCulture = ReportSettings.CurrentCulture;
-
-            /* Create the print document */
-            PrintDocument document = new PrintDocument
+            try
             {
-                PrinterSettings = printerSettings,
-                DocumentName = ReportName,
-            };
+                /* Create the print document */
+                PrintDocument document = new PrintDocument
+                {
+                    PrinterSettings = printerSettings,
+                    DocumentName = ReportName,
+                };
 
-            /* Prepare the paper dimension */
-            float pWidth = Mathf.ToInches(ReportSettings.Width, ReportSettings.MeasureUnit, ReportSettings.Dpi) * 100;
-            float pHeight = Mathf.ToInches(ReportSettings.Height, ReportSettings.MeasureUnit, ReportSettings.Dpi) * 100;
+                /* Prepare the paper dimension */
+                float pWidth = Mathf.ToInches(ReportSettings.Width, ReportSettings.MeasureUnit, ReportSettings.Dpi) * 100;
+                float pHeight = Mathf.ToInches(ReportSettings.Height, ReportSettings.MeasureUnit, ReportSettings.Dpi) * 100;
 
-            /* Prepare the paper settings */
-            document.DefaultPageSettings.PaperSize = new PaperSize(
-                $"{pWidth / 100.00f:F2} x {pHeight / 100.00f:F2}",
-                (Int32)pWidth,
-                (Int32)pHeight);
+                /* Prepare the paper settings */
+                document.DefaultPageSettings.PaperSize = new PaperSize(
+                    $"{pWidth / 100.00f:F2} x {pHeight / 100.00f:F2}",
+                    (Int32)pWidth,
+                    (Int32)pHeight);
 
-            /* Prepare the measures */
-            document.DefaultPageSettings.Margins = new Margins(
-                (Int32)(Mathf.ToInches(ReportSettings.Margins.Left, ReportSettings.MeasureUnit, ReportSettings.Dpi) * 100),
-                (Int32)(Mathf.ToInches(ReportSettings.Margins.Right, ReportSettings.MeasureUnit, ReportSettings.Dpi) * 100),
-                (Int32)(Mathf.ToInches(ReportSettings.Margins.Top, ReportSettings.MeasureUnit, ReportSettings.Dpi) * 100),
-                (Int32)(Mathf.ToInches(ReportSettings.Margins.Bottom, ReportSettings.MeasureUnit, ReportSettings.Dpi) * 100));
+                /* Prepare the measures */
+                document.DefaultPageSettings.Margins = new Margins(
+                    (Int32)(Mathf.ToInches(ReportSettings.Margins.Left, ReportSettings.MeasureUnit, ReportSettings.Dpi) * 100),
+                    (Int32)(Mathf.ToInches(ReportSettings.Margins.Right, ReportSettings.MeasureUnit, ReportSettings.Dpi) * 100),
+                    (Int32)(Mathf.ToInches(ReportSettings.Margins.Top, ReportSettings.MeasureUnit, ReportSettings.Dpi) * 100),
+                    (Int32)(Mathf.ToInches(ReportSettings.Margins.Bottom, ReportSettings.MeasureUnit, ReportSettings.Dpi) * 100));
 
-            /* Register the print page event handler */
-            document.PrintPage += Document_PrintPage;
+                /* Register the print page event handler */
+                document.PrintPage += Document_PrintPage;
 
-            /* Prepare for the print */
-            DataSource = dataSources;
-            CurrentPrintingPage = 0;
-            TotalPrintingPages = GetPageCount(document);
+                /* Prepare for the print */
+                DataSource = dataSources;
+                CurrentPrintingPage = 0;
+                TotalPrintingPages = GetPageCount(document);
 
-            /* print the document */
-            document.Print();
-
-            /* Restore default culture */
-            CultureInfo.CurrentCulture = currentCulture;
+                /* print the document */
+                document.Print();
+            }
+            finally
+            {
+                /* Restore default culture */
+                CultureInfo.CurrentCulture = currentCulture;
+            }
 
             // Force a immediate garbage collection
             GC.Collect(GC.MaxGeneration, GCCollectionMode.Forced);
