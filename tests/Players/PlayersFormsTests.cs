@@ -12,6 +12,7 @@ using CalleDor.Engine.Models;
 using CalleDor.Engine.Resources;
 using CalleDor.Tests.App;
 using CalleDor.Tests.Engine;
+using CalleDor.Tests.Reports;
 using CalleDor.Windows;
 using Xunit;
 using ZXing;
@@ -67,6 +68,23 @@ namespace CalleDor.Tests.Players
 
             Assert.Equal(new object[] { "Autumn Cup", EventType.DraftFight, id, PlayerMethod.TwoPlayersTeam },
                 new object[] { t.TournamentName, t.EventType, t.EventID, t.PlayerMethod });
+        }
+
+        [Fact]
+        public void EditTournament_OfATypeNoLongerOffered_KeepsItsType()
+        {
+            TestEnvironment.Reset();
+            // Store events can no longer be created, only edited.
+            var t = Build.Tournament(2, type: TournamentType.StoreEvent);
+            using (var form = new FormTournamentSettings(t.EventID))
+            {
+                form.Show();
+                Get<TextBox>(form, "textBoxTournamentName").Text = "Autumn Cup";
+                Assert.Empty(Dialogs.While(() => Click(form, "buttonConfirm")));
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+
+            Assert.Equal(new object[] { "Autumn Cup", TournamentType.StoreEvent }, new object[] { t.TournamentName, t.T_Type });
         }
 
         [Fact]

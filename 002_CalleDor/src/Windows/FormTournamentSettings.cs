@@ -116,12 +116,16 @@ namespace CalleDor.Windows
 				comboBoxPairing.SelectedIndex = (int)Tournament.PairingMethod;
 				comboBoxPlayer.SelectedIndex = (int)Tournament.PlayerMethod;
 
-				// A type removed from the filtered list cannot be selected by value, so only its
-				// display name is written to the combo text.
+				// A type removed from the filtered list is put back for this tournament alone, so
+				// it stays selected and the tournament keeps it on confirm.
 				if (filteredList.ContainsKey(Tournament.T_Type))
 					comboBoxTournamentType.SelectedValue = Tournament.T_Type;
 				else
-					comboBoxTournamentType.Text = EnumDictionary.TournamentTypeNames[Tournament.T_Type];
+				{
+					filteredList.Add(Tournament.T_Type, EnumDictionary.TournamentTypeNames[Tournament.T_Type]);
+					comboBoxTournamentType.DataSource = new BindingSource(filteredList, null);
+					comboBoxTournamentType.SelectedValue = Tournament.T_Type;
+				}
 
 				comboBoxType.SelectedIndex = (int)Tournament.EventType;
 				checkBoxAutoNotifications.Checked = Tournament.AutoNotification;
