@@ -194,6 +194,27 @@ namespace CalleDor.Tests.Players
         }
 
         [Fact]
+        public void Staff_EditedRoleThenCancel_LeavesTheJudgesAsTheyWere()
+        {
+            TestEnvironment.Reset();
+            var t = Build.Tournament(2);
+            t.Judges.Add(new Staff { PlayerID = "9001", PlayerName = "Jo", PlayerLastName = "Judge", StaffType = StaffType.HeadJudge });
+            using (var form = new FormStaff(t.EventID))
+            {
+                form.Show();
+                Get<DataGridView>(form, "dataGridViewStaff").Rows[0].Selected = true;
+                Click(form, "buttonEdit");
+                Get<ComboBox>(form, "comboBoxStaffRole").SelectedIndex = (int)StaffType.Scorekeeper;
+                Click(form, "buttonConfirmAddEdit");
+                // The dialog's list, taken only after OK, has the new role.
+                Assert.Equal(StaffType.Scorekeeper, form.StaffMembers.Single().StaffType);
+                Click(form, "buttonCancel");
+            }
+
+            Assert.Equal(StaffType.HeadJudge, t.Judges.Single().StaffType);
+        }
+
+        [Fact]
         public void MatchHistory_ListsTableOpponentAndResultOfEachRound()
         {
             TestEnvironment.Reset();

@@ -147,9 +147,17 @@ namespace CalleDor.Windows
             }
             if (editIndex != null)
             {
-                // ToList copies references, so this also changes the Staff object held in
-                // tournament.Judges.
-                StaffMembers[editIndex.Value].StaffType = (StaffType)comboBoxStaffRole.SelectedIndex;
+                // ToList copies references, so the edit goes to a copy; the Staff object held in
+                // tournament.Judges changes only when the caller takes this list after OK.
+                Staff member = StaffMembers[editIndex.Value];
+                StaffMembers[editIndex.Value] = new Staff()
+                {
+                    PlayerID = member.PlayerID,
+                    PlayerName = member.PlayerName,
+                    PlayerLastName = member.PlayerLastName,
+                    PlayerUsername = member.PlayerUsername,
+                    StaffType = (StaffType)comboBoxStaffRole.SelectedIndex
+                };
             }
             else
             {
