@@ -140,6 +140,21 @@ namespace CalleDor.Tests.Players
         }
 
         [Fact]
+        public void AddPlayer_DoubleClickOnTheOnlineResultsHeader_ChoosesNobody()
+        {
+            TestEnvironment.Reset();
+            TalraVik.UseOffline = false;
+            using (var form = new FormPlayerInfo())
+            {
+                form.Show();
+                // A double-click on a column header (row -1), with no row selected as after a search.
+                form.GetType().GetMethod("DataGridViewOnlinePlayers_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(form, new object[] { Get<DataGridView>(form, "dataGridViewOnlinePlayers"), new DataGridViewCellEventArgs(0, -1) });
+                Assert.NotEqual(DialogResult.OK, form.DialogResult);
+            }
+        }
+
+        [Fact]
         public void SeatAndStartingTable_AreStored()
         {
             TestEnvironment.Reset();

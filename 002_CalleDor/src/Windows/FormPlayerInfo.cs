@@ -348,9 +348,10 @@ namespace CalleDor.Windows
 
         private void DataGridViewOnlinePlayers_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            // Double-clicking a result acts as confirm. The null EventArgs is not used by the
-            // handler.
-            ButtonConfirm_Click(sender, null);
+            // Double-clicking a selected result acts as confirm; a header (row -1) or a grid with
+            // no row selected gives no player. The null EventArgs is not used by the handler.
+            if (e.RowIndex >= 0 && dataGridViewOnlinePlayers.SelectedRows.Count > 0)
+                ButtonConfirm_Click(sender, null);
         }
 
         private void ButtonConfirm_Click(object sender, EventArgs e)
