@@ -169,7 +169,7 @@ namespace CalleDor.Windows
                 else
                 {
                     // A judge id that is no longer in tournament.Judges leaves the judge blank.
-                    // Saving without choosing one then stores an empty judge.
+                    // Saving without choosing one then keeps the stored id (selectedStaffID).
                     this.comboBoxJudge.SelectedIndex = -1;
                 }
 
@@ -219,9 +219,10 @@ namespace CalleDor.Windows
                     }
                     else
                     {
-                        // An empty string means no judge. ReloadPenalties finds no match for it
-                        // and shows a blank cell.
-                        enrolled.Judge = string.Empty;
+                        // On an edit the judge is blank only when the penalty had none or its
+                        // judge is no longer in tournament.Judges, so the stored id is kept.
+                        // ReloadPenalties finds no match for it and shows a blank cell.
+                        enrolled.Judge = this.selectedStaffID;
                     }
                     Logger.Write(LogType.Message, "Penalties", "Updating penalty for player " + this.selectedID);
                 }
@@ -294,7 +295,9 @@ namespace CalleDor.Windows
 
         private void ButtonCancel_Click(object sender, EventArgs e)
         {
-            if (this.comboBoxRounds.SelectedIndex != -1 || this.comboBoxPlayers.SelectedIndex != -1 || this.comboBoxInfractions.SelectedIndex != -1 || this.comboBoxPenalties.SelectedIndex != -1 || !string.IsNullOrWhiteSpace(this.textBoxNotes.Text))
+            // As in FormPenalties_FormClosing, a fixed enrollee's player selection is no unsaved
+            // input.
+            if (this.comboBoxRounds.SelectedIndex != -1 || (this.comboBoxPlayers.SelectedIndex != -1 && string.IsNullOrWhiteSpace(this.permanentPID)) || this.comboBoxInfractions.SelectedIndex != -1 || this.comboBoxPenalties.SelectedIndex != -1 || !string.IsNullOrWhiteSpace(this.textBoxNotes.Text))
             {
                 if (MessageBox.Show(MyResources.PenaltyAbortWithData, MyResources.TITLE_INFORMATION, MessageBoxButtons.YesNo, MessageBoxIcon.Information) != DialogResult.Yes)
                     return;
