@@ -45,8 +45,8 @@ namespace CalleDor.Windows
         // Start cut using minimum needed points
         public bool StartWithMinPoints => radioButtonMinPoints.Checked;
         /// <summary>
-        /// The text box holds only digits but has no length limit, so int.Parse can still throw
-        /// OverflowException on a long entry. The same applies to HowManyPlayersValue.
+        /// The text box holds only digits but has no length limit; OK is refused for an entry
+        /// beyond int, so after OK int.Parse succeeds. The same applies to HowManyPlayersValue.
         /// </summary>
         public int MinPointsValue => int.Parse(textBoxMinPoints.Text);
 
@@ -60,11 +60,11 @@ namespace CalleDor.Windows
 
         private void ButtonOk_Click(object sender, EventArgs e)
         {
-            // OK needs a value only for the active mode. Text boxes are checked for non-empty, not
-            // for int range.
+            // OK needs a value only for the active mode. Text boxes must hold a number that fits
+            // an int, as the value properties parse it.
             if ((radioButtonTop.Checked && comboBoxTop.SelectedIndex != -1)
-                || (radioButtonMinPoints.Checked && !string.IsNullOrWhiteSpace(textBoxMinPoints.Text))
-                || (radioButtonXPlayers.Checked && !string.IsNullOrWhiteSpace(textBoxXPlayers.Text)))
+                || (radioButtonMinPoints.Checked && int.TryParse(textBoxMinPoints.Text, out _))
+                || (radioButtonXPlayers.Checked && int.TryParse(textBoxXPlayers.Text, out _)))
             {
                 if (MessageBox.Show(MyResources.StartCut, MyResources.TITLE_INFORMATION,
                     MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
