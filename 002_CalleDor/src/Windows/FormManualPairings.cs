@@ -138,8 +138,10 @@ namespace CalleDor.Windows
 
         private void DataGridViewPairings_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            // Double-clicking a match splits it, the same as the split button.
-            ButtonSplitSelectedMatch_Click(sender, null);
+            // Double-clicking a match splits it, the same as the split button. A header (row -1)
+            // is no match.
+            if (e.RowIndex >= 0)
+                ButtonSplitSelectedMatch_Click(sender, null);
         }
 
         private void DataGridViewPairings_SelectionChanged(object sender, EventArgs e)
