@@ -187,9 +187,11 @@ namespace CalleDor.Windows {
 
             if( !checkBoxLogger.Checked ) {
                 if( MessageBox.Show( MyResources.OptionsDisableLogs, MyResources.TITLE_INFORMATION, MessageBoxButtons.YesNo, MessageBoxIcon.Information ) != DialogResult.Yes ) {
-                    // Re-checking the box runs this handler again through the else branch, which
-                    // resets verbosity to the first entry.
+                    // The handler is detached while the box is re-checked, so the else branch
+                    // does not reset verbosity to the first entry.
+                    checkBoxLogger.CheckedChanged -= CheckBoxLogger_CheckedChanged;
                     checkBoxLogger.Checked = true;
+                    checkBoxLogger.CheckedChanged += CheckBoxLogger_CheckedChanged;
                 }
                 else {
                     // SaveChanges casts this index directly, so saving with logging off stores -1
