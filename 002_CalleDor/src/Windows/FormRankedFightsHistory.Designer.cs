@@ -10,6 +10,11 @@ namespace CalleDor.Windows
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                BoldFont.Dispose();
+                RegularFont.Dispose();
+            }
             base.Dispose(disposing);
         }
 

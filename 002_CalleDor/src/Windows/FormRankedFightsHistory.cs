@@ -16,10 +16,16 @@ namespace CalleDor.Windows
         /// </summary>
         bool IsLoading;
         private readonly List<RankedPlay> History = new List<RankedPlay>();
+        /// <summary>
+        /// Shared by the name cells of every row and reload, and disposed with the form.
+        /// </summary>
+        private readonly Font BoldFont, RegularFont;
 
         public FormRankedFightsHistory()
         {
             InitializeComponent();
+            BoldFont = new Font(dataGridViewData.DefaultCellStyle.Font, FontStyle.Bold);
+            RegularFont = new Font(dataGridViewData.DefaultCellStyle.Font, FontStyle.Regular);
 
             for (int i = 1; i <= 12; ++i)
                 comboBoxMonth.Items.Add(CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(i));
@@ -92,24 +98,24 @@ namespace CalleDor.Windows
                         if (rShip.Result == PairingResult.Player1Win)
                             newRow.Cells[1].Style = new DataGridViewCellStyle(dataGridViewData.DefaultCellStyle)
                             {
-                                Font = new Font(dataGridViewData.DefaultCellStyle.Font, FontStyle.Bold)
+                                Font = BoldFont
                             };
                         else
                             newRow.Cells[1].Style = new DataGridViewCellStyle(dataGridViewData.DefaultCellStyle)
                             {
-                                Font = new Font(dataGridViewData.DefaultCellStyle.Font, FontStyle.Regular)
+                                Font = RegularFont
                             };
 
                         newRow.Cells[2].Value = rShip.Player2.GetName(NameOrderOptions.LastName_First);
                         if (rShip.Result == PairingResult.Player2Win)
                             newRow.Cells[2].Style = new DataGridViewCellStyle(dataGridViewData.DefaultCellStyle)
                             {
-                                Font = new Font(dataGridViewData.DefaultCellStyle.Font, FontStyle.Bold)
+                                Font = BoldFont
                             };
                         else
                             newRow.Cells[2].Style = new DataGridViewCellStyle(dataGridViewData.DefaultCellStyle)
                             {
-                                Font = new Font(dataGridViewData.DefaultCellStyle.Font, FontStyle.Regular)
+                                Font = RegularFont
                             };
 
                         newRow.Cells[3].Value = EnumDictionary.PairingResultNames[rShip.Result];

@@ -40,10 +40,12 @@ namespace CalleDor.Windows.Controls
 
         private void RowDetails_Paint(object sender, PaintEventArgs e)
         {
-            Pen borderPen = new Pen(Color.DarkGray, 1f);
-            // Drawn at Height - 1 because a line at Height would fall outside the control and not
-            // show.
-            e.Graphics.DrawLine(borderPen, new Point(0, Height - 1), new Point(Width, Height - 1));
+            using( Pen borderPen = new Pen(Color.DarkGray, 1f) )
+            {
+                // Drawn at Height - 1 because a line at Height would fall outside the control and
+                // not show.
+                e.Graphics.DrawLine(borderPen, new Point(0, Height - 1), new Point(Width, Height - 1));
+            }
         } // SetData ==============================================================
 
         public void SetData(string player1, string player2, int player1Points, int player2Points, string player1ID, string player2ID, int table, PairingResult Winner)
