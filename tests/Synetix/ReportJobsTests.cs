@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.Globalization;
 using System.IO;
@@ -35,9 +36,9 @@ namespace CalleDor.Tests.Synetix
     public class ReportJobsTests
     {
         /// <summary>The layout; <paramref name="formulas"/> goes into the document's formula list,
-        /// <paramref name="rowFormulas"/> into the detail line's and <paramref name="rowElements"/>
-        /// before the detail line.</summary>
-        private static string Layout(string formulas = "", string rowFormulas = "", string rowElements = "") => $$"""
+        /// <paramref name="rowFormulas"/> into the detail line's, and <paramref name="header"/> and
+        /// <paramref name="row"/> after the header's and the row's elements.</summary>
+        private static string Layout(string formulas = "", string rowFormulas = "", string header = "", string row = "") => $$"""
             {
               "ReportName": "Standings",
               "ReportSettings": { "Width": 794, "Height": 1123, "Dpi": 96, "MeasureUnit": 0,
@@ -52,13 +53,13 @@ namespace CalleDor.Tests.Synetix
                     "FontName": "DejaVu Sans", "FontStyle": "Bold", "FontSize": 16, "Width": 698, "Height": 30,
                     "DataSource": { "Master.Title": { "DataSourceName": "CalleDor.Tests.Synetix.Master.Title, CalleDor.Tests" } } },
                   { "$type": "Synetix.Reporting.Elements.TextObject, Synetix.Reporting", "Text": "Final standings",
-                    "FontName": "DejaVu Sans", "FontStyle": "Book", "FontSize": 10, "Position": { "X": 0, "Y": 44 }, "Width": 698, "Height": 16 } ] },
-                { "Name": "Body", "SectionType": 1, "Height": 20, "ReportElements": [ {{rowElements}}
+                    "FontName": "DejaVu Sans", "FontStyle": "Book", "FontSize": 10, "Position": { "X": 0, "Y": 44 }, "Width": 698, "Height": 16 }{{header}} ] },
+                { "Name": "Body", "SectionType": 1, "Height": 20, "ReportElements": [
                   { "$type": "Synetix.Reporting.Elements.TextObject, Synetix.Reporting", "Text": "{Row.Rank}. {Row.Name}",
                     "FontName": "DejaVu Sans", "FontStyle": "Book", "FontSize": 10, "Width": 698, "Height": 20,
                     "Formulas": { {{rowFormulas}} },
                     "DataSource": { "Row.Rank": { "DataSourceName": "CalleDor.Tests.Synetix.Row.Rank, CalleDor.Tests" },
-                                    "Row.Name": { "DataSourceName": "CalleDor.Tests.Synetix.Row.Name, CalleDor.Tests" } } } ] },
+                                    "Row.Name": { "DataSourceName": "CalleDor.Tests.Synetix.Row.Name, CalleDor.Tests" } } }{{row}} ] },
                 { "Name": "Footer", "SectionType": 2, "Height": 30, "ReportElements": [
                   { "$type": "Synetix.Reporting.Elements.Special.PageCountObject, Synetix.Reporting", "Format": 0,
                     "FontName": "DejaVu Sans", "FontStyle": "Book", "FontSize": 9, "HorizontalAlignment": 2, "Width": 698, "Height": 20 } ] } ]
@@ -75,6 +76,48 @@ namespace CalleDor.Tests.Synetix
             var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".pdf");
             report.Export(path, sources);
             return PdfLines(path);
+        }
+
+        /// <summary>The job cups-pdf printed into ~/PDF of the printing user since then, found by its
+        /// title line.</summary>
+        private static string Printed(string title, DateTime since)
+        {
+            var home = File.ReadLines("/etc/passwd").Select(l => l.Split(':')).First(f => f[0] == Environment.UserName)[5];
+            string path = null;
+            for (int i = 0; i < 120 && path == null; i++, Thread.Sleep(500))
+                path = Directory.GetFiles(Path.Combine(home, "PDF"), "*.pdf").Where(f => File.GetLastWriteTime(f) >= since)
+                    .FirstOrDefault(f => PdfLines(f).Any(l => l.Replace(" ", "") == title.Replace(" ", "")));
+            return path;
+        }
+
+        /// <summary>The bounds (left, top, right, bottom, in points from the page's top left) of the
+        /// first page's pixels near each colour.</summary>
+        private static Dictionary<Color, int[]> Bounds(string path, params Color[] colours)
+        {
+            var ppm = new MemoryStream();
+            using (var process = Process.Start(new ProcessStartInfo("pdftoppm", $"-r 72 -f 1 -l 1 \"{path}\"") { RedirectStandardOutput = true, UseShellExecute = false }))
+                process.StandardOutput.BaseStream.CopyTo(ppm);
+            var pixels = ppm.ToArray();
+            // A binary PPM: "P6\n<width> <height>\n255\n" and then three bytes a pixel.
+            var header = System.Text.Encoding.ASCII.GetString(pixels, 0, 30).Split('\n');
+            int width = int.Parse(header[1].Split(' ')[0]), start = header[0].Length + header[1].Length + header[2].Length + 3;
+            var bounds = colours.ToDictionary(c => c, c => new[] { int.MaxValue, int.MaxValue, -1, -1 });
+            for (int i = start; i + 2 < pixels.Length; i += 3)
+                foreach (var c in colours.Where(c => Math.Abs(pixels[i] - c.R) < 40 && Math.Abs(pixels[i + 1] - c.G) < 40 && Math.Abs(pixels[i + 2] - c.B) < 40))
+                {
+                    int x = (i - start) / 3 % width, y = (i - start) / 3 / width;
+                    var b = bounds[c];
+                    b[0] = Math.Min(b[0], x); b[1] = Math.Min(b[1], y); b[2] = Math.Max(b[2], x); b[3] = Math.Max(b[3], y);
+                }
+            return bounds;
+        }
+
+        private static Bitmap Solid(Color colour)
+        {
+            var image = new Bitmap(8, 8);
+            using (var g = Graphics.FromImage(image))
+                g.Clear(colour);
+            return image;
         }
 
         private static List<string> PdfLines(string path)
@@ -138,17 +181,73 @@ namespace CalleDor.Tests.Synetix
 
             ReportDocument.Parse(Layout()).Print(new PrinterSettings(), Masters(title), Rows(60));
 
-            // cups-pdf writes each job into ~/PDF of the printing user.
-            var home = File.ReadLines("/etc/passwd").Select(l => l.Split(':')).First(f => f[0] == Environment.UserName)[5];
-            List<string> lines = null;
-            for (int i = 0; i < 120 && lines == null; i++, Thread.Sleep(500))
-                lines = Directory.GetFiles(Path.Combine(home, "PDF"), "*.pdf").Where(f => File.GetLastWriteTime(f) >= since)
-                    .Select(PdfLines).FirstOrDefault(x => x.Any(l => l.Replace(" ", "") == title.Replace(" ", "")));
-            Assert.NotNull(lines);
+            var path = Printed(title, since);
+            Assert.NotNull(path);
+            var lines = PdfLines(path);
             Assert.Equal(Enumerable.Range(1, 60).Select(i => $"{i}. Player {i}"), lines.Where(x => x.Contains("Player")));
             // A line low in the header and a right-aligned page count were lost to libgdiplus' text units.
             Assert.Contains("Final standings", lines);
             Assert.Contains("Page 2 of 2", lines);
+        }
+
+        /// <summary>
+        /// Shapes turned about their Center, a framed picture, and rows that may grow: the export
+        /// places them where the print does.
+        /// </summary>
+        [Fact]
+        public void Export_PlacesShapesAndGrowingRowsAsPrintDoes()
+        {
+            static string Shape(string type, string colour, int x, int y, int rotation, string more = "") =>
+                $$"""
+                , { "$type": "Synetix.Reporting.Elements.{{type}}, Synetix.Reporting", "BackgroundColor": "{{colour}}", "StrokeWidth": 0,
+                    "Position": { "X": {{x}}, "Y": {{y}} }, "Center": { "X": 30, "Y": 40 }, "Width": 100, "Height": 60, "Rotation": {{rotation}}{{more}} }
+                """;
+            var header = Shape("BoxObject", "Red", 350, 80, 0) + Shape("CircleObject", "Lime", 550, 80, 0)
+                + Shape("ImageObject", "Yellow", 350, 250, 0, """, "ImageKey": "blue", "ImageSize": 1, "Margins": { "Top": 20, "Bottom": 20, "Left": 20, "Right": 20, "Formulas": {} }""")
+                + Shape("BoxObject", "Magenta", 350, 450, 30) + Shape("CircleObject", "Orange", 550, 450, 60)
+                + Shape("ImageObject", "White", 550, 250, 45, """, "ImageKey": "green", "ImageSize": 1""");
+            var report = ReportDocument.Parse(Layout(header: header).Replace("\"Width\": 698, \"Height\": 20,", "\"CanGrow\": true, \"Width\": 698, \"Height\": 20,"));
+            foreach (var colour in new[] { Color.Blue, Color.Green })
+                report.ImageResources[colour.Name.ToLower()] = Solid(colour);
+            var title = "Shapes " + Guid.NewGuid().ToString("N").Replace('f', 'x');
+            var exported = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".pdf");
+            var since = DateTime.Now.AddSeconds(-2);
+
+            report.Export(exported, Rows(50), Masters(title));
+            report.Print(new PrinterSettings(), Masters(title), Rows(50));
+
+            var printed = Printed(title, since);
+            Assert.NotNull(printed);
+            var colours = new[] { Color.Red, Color.Lime, Color.Yellow, Color.Blue, Color.Magenta, Color.Orange, Color.Green };
+            var expected = Bounds(printed, colours);
+            var actual = Bounds(exported, colours);
+            var moved = colours.Where(c => expected[c].Zip(actual[c], (a, b) => Math.Abs(a - b)).Any(d => d > 2))
+                .Select(c => $"{c.Name}: printed {string.Join(",", expected[c])}, exported {string.Join(",", actual[c])}").ToList();
+            Assert.True(moved.Count == 0, string.Join("; ", moved));
+            // The rows on each page, as the page count line ends the page.
+            string Pages(string path) => string.Join(" ", PdfLines(path).Where(x => x.Contains("Player") || x.StartsWith("Page")).Select(x => x.Split('.')[0]));
+            Assert.Equal(Pages(printed), Pages(exported));
+        }
+
+        [Fact]
+        public void Export_AppliesEachRowsFormulasToThatRow()
+        {
+            var report = ReportDocument.Parse(Layout("""
+                "Label": { "$type": "Synetix.Reporting.Formulas.CSharpFormula, Synetix.Reporting", "Compiled": true, "Text": "return \"Rank \" + dataSource[\"Row\"].Rank;" },
+                "Picture": { "$type": "Synetix.Reporting.Formulas.CSharpFormula, Synetix.Reporting", "Compiled": true, "Text": "return dataSource[\"Row\"].Rank == 2 ? \"blue\" : \"green\";" }
+                """, "\"Text\": \"Label\"", row: """
+                , { "$type": "Synetix.Reporting.Elements.ImageObject, Synetix.Reporting", "ImageKey": "green", "ImageSize": 1,
+                    "Position": { "X": 400, "Y": 0 }, "Width": 40, "Height": 15, "Formulas": { "ImageKey": "Picture" } }
+                """));
+            report.ImageResources["blue"] = Solid(Color.Blue);
+            report.ImageResources["green"] = Solid(Color.Green);
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".pdf");
+
+            report.Export(path, Rows(3), Masters("Cup"));
+
+            Assert.Equal(new[] { "Rank 1", "Rank 2", "Rank 3" }, PdfLines(path).Where(x => x.StartsWith("Rank") || x.Contains("Player")));
+            // The second row starts 48 + 60 + 20 px (96 pt) from the top of the page.
+            Assert.InRange(Bounds(path, Color.Blue)[Color.Blue][1], 95, 97);
         }
 
         [Theory]
@@ -178,10 +277,10 @@ namespace CalleDor.Tests.Synetix
         [Fact]
         public void Export_KeepsTheLastRowOfAShorterSourceAndLeavesOutAHiddenSection()
         {
-            var layout = Layout(rowElements: """
-                { "$type": "Synetix.Reporting.Elements.TextObject, Synetix.Reporting", "Text": "{Master.Title}",
+            var layout = Layout(row: """
+                , { "$type": "Synetix.Reporting.Elements.TextObject, Synetix.Reporting", "Text": "{Master.Title}",
                   "FontName": "DejaVu Sans", "FontStyle": "Book", "FontSize": 10, "Position": { "X": 600, "Y": 0 }, "Width": 98, "Height": 20,
-                  "DataSource": { "Master.Title": { "DataSourceName": "CalleDor.Tests.Synetix.Master.Title, CalleDor.Tests" } } },
+                  "DataSource": { "Master.Title": { "DataSourceName": "CalleDor.Tests.Synetix.Master.Title, CalleDor.Tests" } } }
                 """).Replace("{ \"Name\": \"Footer\",", "{ \"Name\": \"Footer\", \"Visible\": false,");
 
             var lines = Export(ReportDocument.Parse(layout), Masters("Cup"), Rows(3));

@@ -325,7 +325,7 @@ namespace Synetix.Reporting.Elements
             // added to the XObject.
             Vector2 position = new Vector2(
                 (Position.X - (Center.X) + document.ReportSettings.Margins.Left).ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72f - (StrokeWidth / 2),
-                (-Position.Y - document.ReportSettings.Margins.Top - Height).ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72f - topOffset
+                (-Position.Y + Center.Y - document.ReportSettings.Margins.Top - Height).ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72f - topOffset
                 + page.GetPageSize().GetHeight() - StrokeWidth / 2);
 
             // 0.017453292 is pi/180, converting degrees to radians. The angle is negated because
@@ -336,9 +336,10 @@ namespace Synetix.Reporting.Elements
                 float x = position.X;
                 float y = position.Y;
                 // iText rotates the image about its lower-left corner. Rotating the position about
-                // the top-left corner (y + Height) keeps that corner fixed, so the box appears to
-                // turn about its top edge.
-                Vector2 center = new Vector2(x, y + Height.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72f);
+                // the Center point (Center.X right of and Center.Y below the top-left corner) keeps
+                // that point fixed, so the box turns about its Center as it does in print.
+                Vector2 center = new Vector2(x + Center.X.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72f,
+                    y + (Height - Center.Y).ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72f);
                 position.X = (x - center.X) * Mathf.Cos(-Rotation * 0.017453292f) - (y - center.Y)
                              * Mathf.Sin(-Rotation * 0.017453292f) + center.X;
                 position.Y = (x - center.X) * Mathf.Sin(-Rotation * 0.017453292f) + (y - center.Y)

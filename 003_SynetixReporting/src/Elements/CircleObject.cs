@@ -270,7 +270,7 @@ namespace Synetix.Reporting.Elements
             var xy = new Vector2(
                 (Position.X - Center.X + (float)document.ReportSettings.Margins.Left).ToInches(
                     document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72f - StrokeWidth / 2,
-                (-Position.Y - (float)document.ReportSettings.Margins.Top - Height).ToInches(
+                (-Position.Y + Center.Y - (float)document.ReportSettings.Margins.Top - Height).ToInches(
                     document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72f - topOffset +
                 last.GetPageSize().GetHeight() - StrokeWidth / 2);
 
@@ -282,13 +282,13 @@ namespace Synetix.Reporting.Elements
                 var processingX = xy.X;
                 var processingY = xy.Y;
                 var center =
-                    new Vector2(processingX,
+                    new Vector2(processingX + Center.X.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72f,
                         processingY +
-                        Height.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) *
+                        (Height - Center.Y).ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) *
                         72f);
-                // Rotates the lower-left anchor about a point one element height above it, using
-                // the negated angle to match the image's rotation. With Rotation 90 and a height
-                // of 72 points, the anchor moves from (x, y) to (x + 72, y + 72).
+                // Rotates the lower-left anchor about the Center point, which print turns about,
+                // using the negated angle to match the image's rotation. With Rotation 90, a zero
+                // Center and a height of 72 points, the anchor moves from (x, y) to (x - 72, y + 72).
                 xy.X = (processingX - center.X) *
                        Mathf.Cos(-Rotation * (float)Math.PI / 180) -
                        (processingY - center.Y) *

@@ -112,10 +112,10 @@ namespace Synetix.Reporting.Elements
         /// <param name="topOffset">The top offset value</param>
         internal override void DrawPrint(PrintPageEventArgs e, in ReportDocument document, in object bindingSource, float topOffset)
         {
-            // Binding runs before formulas and the render check on each draw, so the image in use
-            // is resolved again for every row or page.
-            this.BindData(document, bindingSource);
+            // Formulas run before binding and the render check on each draw, so the image in use
+            // is resolved again for every row or page from this row's Image and ImageKey.
             this.EvaluateFormulas(document, bindingSource);
+            this.BindData(document, bindingSource);
             if (!this.CanRender)
             {
                 return;
@@ -225,8 +225,8 @@ namespace Synetix.Reporting.Elements
         /// <param name="topOffset">The top offset</param>
         internal override void DrawPdf(Document pdf, in ReportDocument document, in object bindingSource, float topOffset)
         {
-            this.BindData(document, bindingSource);
             this.EvaluateFormulas(document, bindingSource);
+            this.BindData(document, bindingSource);
             if (!this.CanRender)
             {
                 return;
@@ -259,8 +259,8 @@ namespace Synetix.Reporting.Elements
             // Background, image and border are drawn into it in its own coordinates, and it is
             // then placed on the page as a single image.
             var formObject = new PdfFormXObject(
-                new Rectangle(width + this.Margins.Left + this.Margins.Right
-                + (this.Border.CanDraw() ? this.Border.Width : 0), height + this.Margins.Top + this.Margins.Bottom
+                new Rectangle(width + (Mathf.ToInches(this.Margins.Left + this.Margins.Right, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72)
+                + (this.Border.CanDraw() ? this.Border.Width : 0), height + (Mathf.ToInches(this.Margins.Top + this.Margins.Bottom, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72)
                 + (this.Border.CanDraw() ? this.Border.Width : 0)));
             var canvas = new PdfCanvas(formObject, pdf.GetPdfDocument());
             if (this.Margins != Margin.Zero && this.BackgroundColor != Color.Transparent)
@@ -273,8 +273,8 @@ namespace Synetix.Reporting.Elements
                 canvas.Rectangle(
                         0,
                         0,
-                        width + this.Margins.Left + this.Margins.Right + (this.Border.CanDraw() ? this.Border.Width : 0),
-                        height + this.Margins.Top + this.Margins.Bottom + (this.Border.CanDraw() ? this.Border.Width : 0))
+                        width + (Mathf.ToInches(this.Margins.Left + this.Margins.Right, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72) + (this.Border.CanDraw() ? this.Border.Width : 0),
+                        height + (Mathf.ToInches(this.Margins.Top + this.Margins.Bottom, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72) + (this.Border.CanDraw() ? this.Border.Width : 0))
                     .ClosePath()
                     .Fill();
             }
@@ -283,14 +283,14 @@ namespace Synetix.Reporting.Elements
                 .AddImage(
                         ImageDataFactory.Create(this._givenImage.ToByteArray()),
                         new Rectangle(
-                                this.Margins.Left,
-                                this.Margins.Bottom,
+                                Mathf.ToInches(this.Margins.Left, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72,
+                                Mathf.ToInches(this.Margins.Bottom, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72,
                                 width,
                                 height),
                         false);
             if (this.Border.CanDraw())
             {
-                this.Border.DrawPdf(canvas, width + this.Margins.Left + this.Margins.Right, height + this.Margins.Top + this.Margins.Bottom);
+                this.Border.DrawPdf(canvas, width + (Mathf.ToInches(this.Margins.Left + this.Margins.Right, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72), height + (Mathf.ToInches(this.Margins.Top + this.Margins.Bottom, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72));
             }
 
             // The canvas must be released before the form object is wrapped as a layout image, so
@@ -301,12 +301,13 @@ namespace Synetix.Reporting.Elements
 
             // Half the border width is taken off so the border line, drawn centred on the frame
             // edge, stays inside the placed area.
-            float positionX = (Mathf.ToInches(this.Position.X - this.Center.X + document.ReportSettings.Margins.Left, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72) - (this.Border.CanDraw() ? this.Border.Width / 2 : 0);
+            float positionX = (Mathf.ToInches(this.Position.X - this.Center.X - this.Margins.Left + document.ReportSettings.Margins.Left, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72) - (this.Border.CanDraw() ? this.Border.Width / 2 : 0);
             // PDF y runs upward from the page bottom, so the report's downward Y is negated and
-            // the page height is added back. Subtracting height puts the anchor at the image's
-            // lower-left corner. For example, on a 792 pt page, Y = 1 in with no margins, offset
-            // or border, and height 72 gives 792 - 72 - 72 = 648.
-            float position = (Mathf.ToInches(-this.Position.Y - document.ReportSettings.Margins.Top, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72) - height - topOffset + page.GetPageSize().GetHeight();
+            // the page height is added back. Subtracting height and the bottom margin puts the
+            // anchor at the lower-left corner of the framed area, as print lays it out around
+            // Position - Center. For example, on a 792 pt page, Y = 1 in with no margins, offset,
+            // Center or border, and height 72 gives 792 - 72 - 72 = 648.
+            float position = (Mathf.ToInches(-this.Position.Y + this.Center.Y - this.Margins.Bottom - document.ReportSettings.Margins.Top, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72) - height - topOffset + page.GetPageSize().GetHeight();
             var vector = new Vector2(
                 positionX,
                 position - (this.Border.CanDraw() ? this.Border.Width / 2 : 0));
@@ -317,14 +318,16 @@ namespace Synetix.Reporting.Elements
                 // 90 becomes -1.5708 radians here.
                 element.SetRotationAngle(-this.Rotation * 0.017453292f);
                 // iText rotates the image about its own lower-left anchor, but the print path
-                // pivots at the top. The anchor point is therefore moved round the top-left corner
-                // (baseX, baseY + height), so the top edge stays where the unrotated image had it.
+                // pivots at Position, Center inside the image. The anchor point is therefore moved
+                // round that point, so it stays where the unrotated image had it.
                 float baseX = vector.X;
                 float baseY = vector.Y;
-                var rotationCenter = new Vector2(baseX, baseY + height);
+                var rotationCenter = new Vector2(baseX + (Mathf.ToInches(this.Center.X + this.Margins.Left, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72),
+                    baseY + height + (Mathf.ToInches(this.Margins.Bottom - this.Center.Y, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72));
                 // This is the standard 2D rotation of (base - centre) by the angle, translated
-                // back by the centre. Because the x offset is zero, only the height term moves the
-                // point. For 90° and height 72, the anchor moves 72 points to the left along x.
+                // back by the centre. With a zero Center and no margins the x offset is zero, so
+                // only the height term moves the point. For 90° and height 72, the anchor moves 72
+                // points to the left along x.
                 vector.X = ((baseX - rotationCenter.X) * Mathf.Cos(-this.Rotation * 0.017453292f)) - ((baseY - rotationCenter.Y) * Mathf.Sin(-this.Rotation * 0.017453292f)) +
                            rotationCenter.X;
                 vector.Y = ((baseX - rotationCenter.X) * Mathf.Sin(-this.Rotation * 0.017453292f)) + ((baseY - rotationCenter.Y) * Mathf.Cos(-this.Rotation * 0.017453292f)) +

@@ -136,8 +136,8 @@ namespace Synetix.Reporting.Elements
         /// <param name="topOffset">Top offset size in current page. Use by report page system.</param>
         internal override void DrawPrint(PrintPageEventArgs e, in ReportDocument document, in object bindingSource, float topOffset)
         {
-            BindData(document, bindingSource);
             EvaluateFormulas(document, bindingSource);
+            BindData(document, bindingSource);
 
             if (!CanRender)
                 return;
@@ -330,8 +330,8 @@ namespace Synetix.Reporting.Elements
         /// <param name="topOffset">Top offset size in current page. Use by report page system.</param>
         internal override void DrawPdf(iText.Layout.Document pdf, in ReportDocument document, in object bindingSource, float topOffset)
         {
-            BindData(document, bindingSource);
             EvaluateFormulas(document, bindingSource);
+            BindData(document, bindingSource);
 
             if (!CanRender)
                 return;
@@ -468,7 +468,7 @@ namespace Synetix.Reporting.Elements
             x = x.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72 - (Border.CanDraw() ? Border.Width / 2 : 0);
             // PDF y grows upward from the bottom of the page, so the top-down Position is negated
             // and the page height is added back below.
-            var y = -Position.Y - document.ReportSettings.Margins.Top - Margins.Bottom + Margins.Top;
+            var y = -Position.Y + Center.Y - document.ReportSettings.Margins.Top - Margins.Bottom + Margins.Top;
             // Fixed positions are set by the lower-left corner, so the element height is
             // subtracted. For example, on an 842 pt page with Position.Y of 1 inch, no margins, no
             // topOffset and a 20 pt height, y = -72 - 20 + 842 = 750.
@@ -489,10 +489,11 @@ namespace Synetix.Reporting.Elements
                 
                 var originalX = elementPosition.X;
                 var originalY = elementPosition.Y;
-                // iText rotates about the lower-left corner, so the corner is moved around a pivot
-                // one margin in from the left and the element height plus the bottom margin up.
-                var newRotationCenter = new Vector2(x: elementPosition.X + (Margins.Left).ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72,
-                                                    y: elementPosition.Y + spaceBelowBaseLine + (Margins.Bottom).ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72);
+                // iText rotates about the lower-left corner, so the corner is moved around the pivot
+                // print turns about: Center plus one margin in from the left, and the element height
+                // plus the bottom margin less Center.Y up.
+                var newRotationCenter = new Vector2(x: elementPosition.X + (Center.X + Margins.Left).ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72,
+                                                    y: elementPosition.Y + spaceBelowBaseLine + (Margins.Bottom - Center.Y).ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72);
                 // This is a standard 2D rotation of the corner about the pivot. At 90 degrees, cos
                 // = 0 and sin = -1, so a corner 10 pt left of the pivot lands 10 pt above it.
                 elementPosition.X = ((originalX - newRotationCenter.X) * Mathf.Cos(-Rotation * 0.0174532925f)) - ((originalY - newRotationCenter.Y) * Mathf.Sin(-Rotation * 0.0174532925f)) + newRotationCenter.X;
@@ -669,8 +670,8 @@ namespace Synetix.Reporting.Elements
             if (CanGrow)
             {
                 // Binding happens only when CanGrow is set, since the fixed size needs no text.
-                BindData(document, bindingSource);
                 EvaluateFormulas(document, bindingSource);
+                BindData(document, bindingSource);
                 
                 if (!CanRender)
                     return Vector2.Zero;
@@ -721,8 +722,8 @@ namespace Synetix.Reporting.Elements
             var height = Height.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72;
             if (CanGrow)
             {
-                BindData(document, bindingSource);
                 EvaluateFormulas(document, bindingSource);
+                BindData(document, bindingSource);
                 if (!CanRender)
                     return Vector2.Zero;
                 var textValue = new Paragraph(_givenText);
@@ -799,11 +800,11 @@ namespace Synetix.Reporting.Elements
 
                 #endregion
 
-                // Unlike the other overload, this height is the laid-out text height alone,
-                // without the designed Height as a minimum.
+                // As in the other overload, the laid-out text height never goes below the
+                // designed Height.
                 height = textValue.CreateRendererSubTree().SetParent(pdf.GetRenderer()).Layout(new LayoutContext(new LayoutArea(1, new iText.Kernel.Geom.Rectangle(width,
                     document.ReportSettings.Height.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72)))).GetOccupiedArea().GetBBox()
-                    .GetHeight();
+                    .GetHeight().Max(height);
 
             }
             return new Vector2(width, height);
@@ -845,8 +846,8 @@ namespace Synetix.Reporting.Elements
             if (Formulas.ContainsKey(nameof(VerticalAlignment)))
                 VerticalAlignment = document.GetFormulaByKey(Formulas[nameof(VerticalAlignment)]).Evaluate<VerticalElementAlignment>(document, source);
 
-            // A Text formula changes Text, while the text already bound for this pass stays in
-            // _givenText.
+            // A Text formula changes Text before BindData fills _givenText from it, so its
+            // placeholders are filled from the same row.
             if (Formulas.ContainsKey(nameof(Text)))
                 Text = document.GetFormulaByKey(Formulas[nameof(Text)]).EvaluateString(document, source);
 
