@@ -130,40 +130,44 @@ namespace Synetix.Reporting.Design
         {
             if (CanDraw()) {
                 if (this.TopBorder != BorderStyle.None) {
-                    e.Graphics.DrawLine(this.TopBorder.CreatePen(this.BorderColor, this.Width), rect.X, rect.Y, rect.X + rect.Width, rect.Y);
+                    using var pen = this.TopBorder.CreatePen(this.BorderColor, this.Width);
+                    e.Graphics.DrawLine(pen, rect.X, rect.Y, rect.X + rect.Width, rect.Y);
 
                     if (this.TopBorder == BorderStyle.Double) {
-                        e.Graphics.DrawLine(this.TopBorder.CreatePen(this.BorderColor, this.Width),
+                        e.Graphics.DrawLine(pen,
                             rect.X + (this.LeftBorder == BorderStyle.Double ? 3 * this.Width : 0), rect.Y + 3 * Width,
                             rect.X + rect.Width - (this.RightBorder == BorderStyle.Double ? 3 * this.Width : 0), rect.Y + 3 * Width);
                     }
                 }
 
                 if (this.BottomBorder != BorderStyle.None) {
-                    e.Graphics.DrawLine(this.BottomBorder.CreatePen(this.BorderColor, this.Width), rect.X, rect.Y + rect.Height, rect.X + rect.Width, rect.Y + rect.Height);
+                    using var pen = this.BottomBorder.CreatePen(this.BorderColor, this.Width);
+                    e.Graphics.DrawLine(pen, rect.X, rect.Y + rect.Height, rect.X + rect.Width, rect.Y + rect.Height);
 
                     if (this.BottomBorder == BorderStyle.Double) {
-                        e.Graphics.DrawLine(this.BottomBorder.CreatePen(this.BorderColor, this.Width),
+                        e.Graphics.DrawLine(pen,
                             rect.X + (this.LeftBorder == BorderStyle.Double ? 3 * this.Width : 0), rect.Y + rect.Height - 3 * Width,
                             rect.X + rect.Width - (this.RightBorder == BorderStyle.Double ? 3 * this.Width : 0), rect.Y + rect.Height - 3 * Width);
                     }
                 }
 
                 if (this.LeftBorder != BorderStyle.None) {
-                    e.Graphics.DrawLine(this.LeftBorder.CreatePen(this.BorderColor, this.Width), rect.X, rect.Y, rect.X, rect.Y + rect.Height);
+                    using var pen = this.LeftBorder.CreatePen(this.BorderColor, this.Width);
+                    e.Graphics.DrawLine(pen, rect.X, rect.Y, rect.X, rect.Y + rect.Height);
 
                     if (this.LeftBorder == BorderStyle.Double) {
-                        e.Graphics.DrawLine(this.LeftBorder.CreatePen(this.BorderColor, this.Width),
+                        e.Graphics.DrawLine(pen,
                             rect.X + 3 * this.Width, rect.Y + (this.TopBorder == BorderStyle.Double ? 3 * this.Width : 0),
                             rect.X + 3 * this.Width, rect.Y + rect.Height - (this.BottomBorder == BorderStyle.Double ? 3 * this.Width : 0));
                     }
                 }
 
                 if (this.RightBorder != BorderStyle.None) {
-                    e.Graphics.DrawLine(this.RightBorder.CreatePen(this.BorderColor, this.Width), rect.X + rect.Width, rect.Y, rect.X + rect.Width, rect.Y + rect.Height);
+                    using var pen = this.RightBorder.CreatePen(this.BorderColor, this.Width);
+                    e.Graphics.DrawLine(pen, rect.X + rect.Width, rect.Y, rect.X + rect.Width, rect.Y + rect.Height);
 
                     if (this.RightBorder == BorderStyle.Double) {
-                        e.Graphics.DrawLine(this.RightBorder.CreatePen(this.BorderColor, this.Width),
+                        e.Graphics.DrawLine(pen,
                             rect.X + rect.Width - 3 * this.Width, rect.Y + (this.TopBorder == BorderStyle.Double ? 3 * this.Width : 0),
                             rect.X + rect.Width - 3 * this.Width, rect.Y + rect.Height - (this.BottomBorder == BorderStyle.Double ? 3 * this.Width : 0));
                     }

@@ -141,7 +141,8 @@ namespace Synetix.Reporting.Elements
                 // background.
                 if (BackgroundColor != Color.Transparent)
                 {
-                    e.Graphics.FillRoundRectangle(new SolidBrush(BackgroundColor), 
+                    using var brush = new SolidBrush(BackgroundColor);
+                    e.Graphics.FillRoundRectangle(brush, 
                 boxRectangle,
                 TopLeftBorderRadius.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100,
                 TopRightBorderRadius.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100,
@@ -153,7 +154,7 @@ namespace Synetix.Reporting.Elements
                 {
                     // Stroke width goes to the pen in report units unconverted, while the geometry
                     // is converted to hundredths of an inch.
-                    Pen pen = GdiExtensions.CreatePen(BorderStyle, StrokeColor, StrokeWidth);
+                    using Pen pen = GdiExtensions.CreatePen(BorderStyle, StrokeColor, StrokeWidth);
                     e.Graphics.DrawRoundRectangle(pen, 
                         boxRectangle,
                         TopLeftBorderRadius.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100,
@@ -195,7 +196,8 @@ namespace Synetix.Reporting.Elements
 
                 if (BackgroundColor != Color.Transparent)
                 {
-                    e.Graphics.FillRoundRectangle(new SolidBrush(BackgroundColor), 
+                    using var brush = new SolidBrush(BackgroundColor);
+                    e.Graphics.FillRoundRectangle(brush, 
                 boxRectangle,
                 TopLeftBorderRadius.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100,
                 TopRightBorderRadius.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100,
@@ -205,7 +207,7 @@ namespace Synetix.Reporting.Elements
 
                 if (StrokeColor != Color.Transparent && StrokeWidth != 0 && BorderStyle != BorderStyle.None)
                 {
-                    Pen pen = GdiExtensions.CreatePen(BorderStyle, StrokeColor, StrokeWidth);
+                    using Pen pen = GdiExtensions.CreatePen(BorderStyle, StrokeColor, StrokeWidth);
                     e.Graphics.DrawRoundRectangle(pen, 
                         boxRectangle,
                         TopLeftBorderRadius.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100,

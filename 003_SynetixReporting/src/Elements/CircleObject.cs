@@ -106,12 +106,12 @@ namespace Synetix.Reporting.Elements
                 // Fill comes before the outline so the stroke stays visible on top of the
                 // background.
                 if (BackgroundColor != Color.Transparent)
-                    e.Graphics.FillEllipse(new SolidBrush(BackgroundColor), rectF);
+                    using (var brush = new SolidBrush(BackgroundColor)) e.Graphics.FillEllipse(brush, rectF);
 
                 // draw ellipse if border is visible
                 if (StrokeColor != Color.Transparent && StrokeWidth != 0 && BorderStyle != BorderStyle.None)
                 {
-                    var pen = BorderStyle.CreatePen(StrokeColor, StrokeWidth);
+                    using var pen = BorderStyle.CreatePen(StrokeColor, StrokeWidth);
                     e.Graphics.DrawEllipse(pen, rectF);
 
                     // draw second ellipse
@@ -150,11 +150,11 @@ namespace Synetix.Reporting.Elements
                     Height.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100);
 
                 if (BackgroundColor != Color.Transparent)
-                    e.Graphics.FillEllipse(new SolidBrush(BackgroundColor), rectF);
+                    using (var brush = new SolidBrush(BackgroundColor)) e.Graphics.FillEllipse(brush, rectF);
 
                 if (StrokeColor != Color.Transparent && StrokeWidth != 0 && BorderStyle != BorderStyle.None)
                 {
-                    var pen = BorderStyle.CreatePen(StrokeColor, StrokeWidth);
+                    using var pen = BorderStyle.CreatePen(StrokeColor, StrokeWidth);
                     e.Graphics.DrawEllipse(pen, rectF);
 
                     // draw second ellipse

@@ -151,7 +151,8 @@ namespace Synetix.Reporting.Elements
                 // not transparent. Without margins, the image covers the whole fill area.
                 if (this.Margins != Margin.Zero && this.BackgroundColor != Color.Transparent)
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(this.BackgroundColor), Mathf.ToInches(this.Position.X - this.Center.X - this.Margins.Left, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100,
+                    using var brush = new SolidBrush(this.BackgroundColor);
+                    e.Graphics.FillRectangle(brush, Mathf.ToInches(this.Position.X - this.Center.X - this.Margins.Left, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100,
                         Mathf.ToInches(this.Position.Y - this.Center.Y - this.Margins.Top, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100,
                         width + (Mathf.ToInches(this.Margins.Left + this.Margins.Right, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100),
                         height + (Mathf.ToInches(this.Margins.Top + this.Margins.Bottom, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100));
@@ -184,8 +185,9 @@ namespace Synetix.Reporting.Elements
                 e.Graphics.RotateTransform(this.Rotation);
                 if (this.Margins != Margin.Zero && this.BackgroundColor != Color.Transparent)
                 {
+                    using var brush = new SolidBrush(this.BackgroundColor);
                     e.Graphics.FillRectangle(
-                        new SolidBrush(this.BackgroundColor),
+                        brush,
                         Mathf.ToInches(-this.Center.X - this.Margins.Left, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100,
                         Mathf.ToInches(-this.Center.Y - this.Margins.Top, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100,
                         width + (Mathf.ToInches(this.Margins.Left + this.Margins.Right, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100),
@@ -394,7 +396,7 @@ namespace Synetix.Reporting.Elements
             {
                 // For an array source, the first item that yields an image wins and the rest are
                 // ignored.
-                foreach (var item in (object[])source)
+                foreach (var item in (Array)source)
                 {
                     if (this.InnerDataBinding(item))
                     {

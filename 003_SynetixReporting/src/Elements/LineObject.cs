@@ -115,7 +115,7 @@ namespace Synetix.Reporting.Elements
             // elements start from the untouched origin.
             e.Graphics.TranslateTransform(e.MarginBounds.X, e.MarginBounds.Y + topOffset);
 
-            var pen = Extensions.GdiExtensions.CreatePen(StrokeStyle, BackgroundColor, StrokeWidth);
+            using var pen = Extensions.GdiExtensions.CreatePen(StrokeStyle, BackgroundColor, StrokeWidth);
             // The printer graphics use hundredths of an inch by default, hence ToInches * 100. For
             // example, 0.5 inch becomes 50.
             e.Graphics.DrawLine(pen, Mathf.ToInches(Position.X, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100,

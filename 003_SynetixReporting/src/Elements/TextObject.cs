@@ -156,13 +156,14 @@ namespace Synetix.Reporting.Elements
                 fontStyle |= System.Drawing.FontStyle.Underline;
             // FontSize is taken in points whatever the report's MeasureUnit is, so the same number
             // is used here and for the PDF.
-            var textFont = new Font(FontName, FontSize * 100 / 72, fontStyle, GraphicsUnit.World);
+            using var textFont = new Font(FontName, FontSize * 100 / 72, fontStyle, GraphicsUnit.World);
             // libgdiplus lays text out in device units (points on a printer) whatever the PageUnit, so
             // the element draws with the Point unit and hundredths of an inch scaled to points; the font
             // is sized in those hundredths (World) so that the scale keeps it at FontSize points.
             e.Graphics.PageUnit = GraphicsUnit.Point;
             e.Graphics.ScaleTransform(0.72f, 0.72f);
-            var textFormat = new System.Drawing.StringFormat();
+            using var textFormat = new System.Drawing.StringFormat();
+            using var textBrush = new SolidBrush(TextColor);
             float width, height;
 
             // Any VerticalAlignment outside these three leaves StringFormat's default (Near),
@@ -224,7 +225,8 @@ namespace Synetix.Reporting.Elements
                 // margins widen the filled area around the text box.
                 if (BackgroundColor != Color.Transparent)
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(BackgroundColor),
+                    using var brush = new SolidBrush(BackgroundColor);
+                    e.Graphics.FillRectangle(brush,
           ((Position.X - Center.X) - Margins.Left).ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100,
 
             ((Position.Y - Center.Y) - Margins.Top).ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100,
@@ -256,7 +258,7 @@ namespace Synetix.Reporting.Elements
                 // Whitespace-only text is not drawn, but the background and border above still
                 // are.
                 if (!string.IsNullOrWhiteSpace(_givenText))
-                    e.Graphics.DrawString(_givenText, textFont, new SolidBrush(TextColor), new RectangleF(
+                    e.Graphics.DrawString(_givenText, textFont, textBrush, new RectangleF(
 
             (Position.X - Center.X).ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100,
             (Position.Y - Center.Y).ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100,
@@ -278,7 +280,8 @@ namespace Synetix.Reporting.Elements
 
                 if (BackgroundColor != Color.Transparent)
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(BackgroundColor),
+                    using var brush = new SolidBrush(BackgroundColor);
+                    e.Graphics.FillRectangle(brush,
                        (-Center.X - Margins.Left).ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100,
 
               (-Center.Y - Margins.Top).ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100,
@@ -307,7 +310,7 @@ namespace Synetix.Reporting.Elements
                 #region Draw text
 
                 if (!string.IsNullOrWhiteSpace(_givenText))
-                    e.Graphics.DrawString(_givenText, textFont, new SolidBrush(TextColor), new RectangleF(
+                    e.Graphics.DrawString(_givenText, textFont, textBrush, new RectangleF(
 
             -Center.X.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100,
             -Center.Y.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 100,
@@ -593,7 +596,7 @@ namespace Synetix.Reporting.Elements
             {
                 // For an array, binding stops at the first item whose type matches any data
                 // source.
-                foreach (var item in (object[])source)
+                foreach (var item in (Array)source)
                 {
                     if (InnerDataBinding(item))
                         break;
@@ -687,7 +690,7 @@ namespace Synetix.Reporting.Elements
                     fontStyle |= System.Drawing.FontStyle.Italic;
                 if (Underline)
                     fontStyle |= System.Drawing.FontStyle.Underline;
-                var textFont = new Font(FontName, FontSize, fontStyle, GraphicsUnit.Point);
+                using var textFont = new Font(FontName, FontSize, fontStyle, GraphicsUnit.Point);
                 var maxSize = e.Graphics.MeasureString(_givenText, textFont, (int)width);
                 height = maxSize.Height.Max(height);
             }
