@@ -203,7 +203,7 @@ namespace CalleDor.Tests.Synetix
                     "Position": { "X": {{x}}, "Y": {{y}} }, "Center": { "X": 30, "Y": 40 }, "Width": 100, "Height": 60, "Rotation": {{rotation}}{{more}} }
                 """;
             var header = Shape("BoxObject", "Red", 350, 80, 0) + Shape("CircleObject", "Lime", 550, 80, 0)
-                + Shape("ImageObject", "Yellow", 350, 250, 0, """, "ImageKey": "blue", "ImageSize": 1, "Margins": { "Top": 20, "Bottom": 20, "Left": 20, "Right": 20, "Formulas": {} }""")
+                + Shape("ImageObject", "Yellow", 350, 250, 0, """, "ImageKey": "blue", "ImageSize": 1, "Margins": { "Top": 20, "Bottom": 20, "Left": 20, "Right": 20 }""")
                 + Shape("BoxObject", "Magenta", 350, 450, 30) + Shape("CircleObject", "Orange", 550, 450, 60)
                 + Shape("ImageObject", "White", 550, 250, 45, """, "ImageKey": "green", "ImageSize": 1""");
             var report = ReportDocument.Parse(Layout(header: header).Replace("\"Width\": 698, \"Height\": 20,", "\"CanGrow\": true, \"Width\": 698, \"Height\": 20,"));
@@ -248,6 +248,24 @@ namespace CalleDor.Tests.Synetix
             Assert.Equal(new[] { "Rank 1", "Rank 2", "Rank 3" }, PdfLines(path).Where(x => x.StartsWith("Rank") || x.Contains("Player")));
             // The second row starts 48 + 60 + 20 px (96 pt) from the top of the page.
             Assert.InRange(Bounds(path, Color.Blue)[Color.Blue][1], 95, 97);
+        }
+
+        [Fact]
+        public void Export_DrawsTheBorderItsFormulaGives()
+        {
+            var report = ReportDocument.Parse(Layout("""
+                "Frame": { "$type": "Synetix.Reporting.Formulas.Formula, Synetix.Reporting", "Text": "Red" }
+                """, header: """
+                , { "$type": "Synetix.Reporting.Elements.TextObject, Synetix.Reporting", "Text": "Framed", "FontName": "DejaVu Sans", "FontStyle": "Book",
+                    "Position": { "X": 400, "Y": 0 }, "Width": 100, "Height": 30,
+                    "Border": { "BorderColor": "Black", "Width": 2, "TopBorder": 1, "BottomBorder": 1, "LeftBorder": 1, "RightBorder": 1, "Formulas": { "BorderColor": "Frame" } } }
+                """));
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".pdf");
+
+            report.Export(path, Rows(1), Masters("Cup"));
+
+            // The frame's left edge is 48 + 400 px (336 pt) from the page's left.
+            Assert.InRange(Bounds(path, Color.Red)[Color.Red][0], 334, 337);
         }
 
         [Theory]

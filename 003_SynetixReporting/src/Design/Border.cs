@@ -284,11 +284,12 @@ namespace Synetix.Reporting.Design
         /// <summary>
         /// Replaces each property that has a formula entry with that formula's result for source,
         /// while properties without an entry keep their value. This changes the instance in place,
-        /// so call it on the stored field or variable rather than on a copy. Formulas must not be
-        /// null.
+        /// so call it on the stored field or variable rather than on a copy. A border read without
+        /// a formula list has a null Formulas and keeps every value.
         /// </summary>
         internal void EvaluateFormulas(in ReportDocument document, in object[] source)
         {
+            if (this.Formulas == null) return;
             if (this.Formulas.ContainsKey("BorderColor")) {
                 this.BorderColor = document.GetFormulaByKey(this.Formulas["BorderColor"]).EvaluateColor(document, source);
             }

@@ -113,10 +113,12 @@ namespace Synetix.Reporting.Design
 
         /// <summary>
         /// Overwrites only the sides that have a formula entry, in place, so call it on the stored
-        /// field or variable rather than on a copy.
+        /// field or variable rather than on a copy. Margins read without a formula list have a null
+        /// Formulas and keep every side.
         /// </summary>
         internal void EvaluateFormulas(in ReportDocument document, in object[] source)
         {
+            if (this.Formulas == null) return;
             if (this.Formulas.ContainsKey("Top")) {
                 this.Top = document.GetFormulaByKey(this.Formulas["Top"]).EvaluateFloat(document, source);
             }

@@ -490,8 +490,14 @@ namespace Synetix.Reporting.Elements
                 this.ImageSize = document.GetFormulaByKey(this.Formulas[nameof(this.ImageSize)]).Evaluate<ImageSize>(document, source);
             }
 
-            this.Border.EvaluateFormulas(document, source);
-            this.Margins.EvaluateFormulas(document, source);
+            // Border and Margins are structs, so their formulas are applied to copies that are then
+            // stored back.
+            var border = this.Border;
+            border.EvaluateFormulas(document, source);
+            this.Border = border;
+            var margins = this.Margins;
+            margins.EvaluateFormulas(document, source);
+            this.Margins = margins;
         }
     }
 }

@@ -821,7 +821,11 @@ namespace Synetix.Reporting.Elements
             // The base formulas are evaluated first. The Border and Margins then evaluate their
             // own formulas, so nested values are resolved before drawing.
             base.EvaluateFormulas(document, source);
-            Border.EvaluateFormulas(document, source);
+            // Border and Margins are structs, so their formulas are applied to copies that are
+            // then stored back.
+            var border = Border;
+            border.EvaluateFormulas(document, source);
+            Border = border;
 
             if (Formulas.ContainsKey(nameof(FontName)))
                 FontName = document.GetFormulaByKey(Formulas[nameof(FontName)]).EvaluateString(document, source);
@@ -838,7 +842,9 @@ namespace Synetix.Reporting.Elements
             if (Formulas.ContainsKey(nameof(CanGrow)))
                 CanGrow = document.GetFormulaByKey(Formulas[nameof(CanGrow)]).EvaluateBool(document, source);
 
-            Margins.EvaluateFormulas(document, source);
+            var margins = Margins;
+            margins.EvaluateFormulas(document, source);
+            Margins = margins;
 
             if (Formulas.ContainsKey(nameof(TextColor)))
                 TextColor = document.GetFormulaByKey(Formulas[nameof(TextColor)]).EvaluateColor(document, source);
