@@ -180,9 +180,8 @@ namespace Synetix.Reporting.Design {
         protected void EvaluateFormulas(in ReportDocument document, in object source) {
             var evaluatedSources = new List<object>();
             if (source.GetType().IsArray) {
-                // The cast assumes a reference-type element array; a value-type array such as
-                // int[] fails the cast at run time.
-                foreach (var item in (object[])source) {
+                // Any element array, a value-type one such as int[] too, gives its items.
+                foreach (var item in (Array)source) {
                     evaluatedSources.Add(item);
                 }
             } else {
