@@ -135,8 +135,8 @@ namespace Synetix.Reporting.Design
 
                     if (this.TopBorder == BorderStyle.Double) {
                         e.Graphics.DrawLine(pen,
-                            rect.X + (this.LeftBorder == BorderStyle.Double ? 3 * this.Width : 0), rect.Y + 3 * Width,
-                            rect.X + rect.Width - (this.RightBorder == BorderStyle.Double ? 3 * this.Width : 0), rect.Y + 3 * Width);
+                            rect.X + (this.LeftBorder == BorderStyle.Double ? DOUBLE_BORDER_SPACING * this.Width : 0), rect.Y + DOUBLE_BORDER_SPACING * Width,
+                            rect.X + rect.Width - (this.RightBorder == BorderStyle.Double ? DOUBLE_BORDER_SPACING * this.Width : 0), rect.Y + DOUBLE_BORDER_SPACING * Width);
                     }
                 }
 
@@ -146,8 +146,8 @@ namespace Synetix.Reporting.Design
 
                     if (this.BottomBorder == BorderStyle.Double) {
                         e.Graphics.DrawLine(pen,
-                            rect.X + (this.LeftBorder == BorderStyle.Double ? 3 * this.Width : 0), rect.Y + rect.Height - 3 * Width,
-                            rect.X + rect.Width - (this.RightBorder == BorderStyle.Double ? 3 * this.Width : 0), rect.Y + rect.Height - 3 * Width);
+                            rect.X + (this.LeftBorder == BorderStyle.Double ? DOUBLE_BORDER_SPACING * this.Width : 0), rect.Y + rect.Height - DOUBLE_BORDER_SPACING * Width,
+                            rect.X + rect.Width - (this.RightBorder == BorderStyle.Double ? DOUBLE_BORDER_SPACING * this.Width : 0), rect.Y + rect.Height - DOUBLE_BORDER_SPACING * Width);
                     }
                 }
 
@@ -157,8 +157,8 @@ namespace Synetix.Reporting.Design
 
                     if (this.LeftBorder == BorderStyle.Double) {
                         e.Graphics.DrawLine(pen,
-                            rect.X + 3 * this.Width, rect.Y + (this.TopBorder == BorderStyle.Double ? 3 * this.Width : 0),
-                            rect.X + 3 * this.Width, rect.Y + rect.Height - (this.BottomBorder == BorderStyle.Double ? 3 * this.Width : 0));
+                            rect.X + DOUBLE_BORDER_SPACING * this.Width, rect.Y + (this.TopBorder == BorderStyle.Double ? DOUBLE_BORDER_SPACING * this.Width : 0),
+                            rect.X + DOUBLE_BORDER_SPACING * this.Width, rect.Y + rect.Height - (this.BottomBorder == BorderStyle.Double ? DOUBLE_BORDER_SPACING * this.Width : 0));
                     }
                 }
 
@@ -168,8 +168,8 @@ namespace Synetix.Reporting.Design
 
                     if (this.RightBorder == BorderStyle.Double) {
                         e.Graphics.DrawLine(pen,
-                            rect.X + rect.Width - 3 * this.Width, rect.Y + (this.TopBorder == BorderStyle.Double ? 3 * this.Width : 0),
-                            rect.X + rect.Width - 3 * this.Width, rect.Y + rect.Height - (this.BottomBorder == BorderStyle.Double ? 3 * this.Width : 0));
+                            rect.X + rect.Width - DOUBLE_BORDER_SPACING * this.Width, rect.Y + (this.TopBorder == BorderStyle.Double ? DOUBLE_BORDER_SPACING * this.Width : 0),
+                            rect.X + rect.Width - DOUBLE_BORDER_SPACING * this.Width, rect.Y + rect.Height - (this.BottomBorder == BorderStyle.Double ? DOUBLE_BORDER_SPACING * this.Width : 0));
                     }
                 }
             }
@@ -199,8 +199,8 @@ namespace Synetix.Reporting.Design
                     if (this.TopBorder == BorderStyle.Double) {
                         // Inner line of a double top, 3 * Width below the outer line. It is
                         // shortened at either end where the neighbouring side is also double.
-                        canvas.MoveTo(Width / 2 + (this.LeftBorder == BorderStyle.Double ? 3 * Width : 0), height - 3 * Width - Width / 2)
-                            .LineTo(width - Width / 2 - (this.RightBorder == BorderStyle.Double ? 3 * Width : 0), height - 3 * Width - Width / 2)
+                        canvas.MoveTo(Width / 2 + (this.LeftBorder == BorderStyle.Double ? DOUBLE_BORDER_SPACING * Width : 0), height - DOUBLE_BORDER_SPACING * Width - Width / 2)
+                            .LineTo(width - Width / 2 - (this.RightBorder == BorderStyle.Double ? DOUBLE_BORDER_SPACING * Width : 0), height - DOUBLE_BORDER_SPACING * Width - Width / 2)
                             .ClosePathStroke();
                     }
                 }
@@ -210,8 +210,8 @@ namespace Synetix.Reporting.Design
                     canvas.MoveTo(Width / 2, Width / 2).LineTo(width - Width / 2, Width / 2).ClosePathStroke();
 
                     if(this.BottomBorder == BorderStyle.Double) {
-                        canvas.MoveTo(Width / 2 + (this.LeftBorder == BorderStyle.Double ? 3 * Width : 0), 3 * Width + Width / 2)
-                            .LineTo(width - Width / 2 - (this.RightBorder == BorderStyle.Double ? 3 * Width : 0), 3 * Width + Width / 2)
+                        canvas.MoveTo(Width / 2 + (this.LeftBorder == BorderStyle.Double ? DOUBLE_BORDER_SPACING * Width : 0), DOUBLE_BORDER_SPACING * Width + Width / 2)
+                            .LineTo(width - Width / 2 - (this.RightBorder == BorderStyle.Double ? DOUBLE_BORDER_SPACING * Width : 0), DOUBLE_BORDER_SPACING * Width + Width / 2)
                             .ClosePathStroke();
                     }
                 }
@@ -221,8 +221,8 @@ namespace Synetix.Reporting.Design
                     canvas.MoveTo(Width / 2, height - Width / 2).LineTo(Width / 2, Width / 2).ClosePathStroke();
 
                     if (this.LeftBorder == BorderStyle.Double) {
-                        canvas.MoveTo(Width / 2 + 3 * Width, height - (this.TopBorder == BorderStyle.Double ? 3 * Width : 0) - Width / 2)
-                            .LineTo(Width / 2 + 3 * Width, (this.BottomBorder == BorderStyle.Double ? 3 * Width : 0) + Width / 2)
+                        canvas.MoveTo(Width / 2 + DOUBLE_BORDER_SPACING * Width, height - (this.TopBorder == BorderStyle.Double ? DOUBLE_BORDER_SPACING * Width : 0) - Width / 2)
+                            .LineTo(Width / 2 + DOUBLE_BORDER_SPACING * Width, (this.BottomBorder == BorderStyle.Double ? DOUBLE_BORDER_SPACING * Width : 0) + Width / 2)
                             .ClosePathStroke();
                     }
                 }
@@ -232,8 +232,8 @@ namespace Synetix.Reporting.Design
                     canvas.MoveTo(width - Width / 2, height - Width / 2).LineTo(width - Width / 2, Width / 2).ClosePathStroke();
 
                     if (this.RightBorder == BorderStyle.Double) {
-                        canvas.MoveTo(width - Width / 2 - 3 * Width, height - (this.TopBorder == BorderStyle.Double ? 3 * Width : 0) - Width / 2)
-                            .LineTo(width - Width / 2 - 3 * Width, (this.BottomBorder == BorderStyle.Double ? 3 * Width : 0) + Width / 2)
+                        canvas.MoveTo(width - Width / 2 - DOUBLE_BORDER_SPACING * Width, height - (this.TopBorder == BorderStyle.Double ? DOUBLE_BORDER_SPACING * Width : 0) - Width / 2)
+                            .LineTo(width - Width / 2 - DOUBLE_BORDER_SPACING * Width, (this.BottomBorder == BorderStyle.Double ? DOUBLE_BORDER_SPACING * Width : 0) + Width / 2)
                             .ClosePathStroke();
                     }
                 }
