@@ -430,7 +430,7 @@ namespace Synetix.Reporting
                 /* Check if is a section */
                 if (element as ReportSection != null)
                 {
-                    ((ReportSection)element).ClearDataSources();
+                    element.ClearDataSources();
                     InnerClearBindings((ReportSection)element);
                 }
                 else element.ClearDataSources();

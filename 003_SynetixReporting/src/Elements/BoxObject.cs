@@ -255,7 +255,7 @@ namespace Synetix.Reporting.Elements
                 Height.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72f + StrokeWidth));
             var boxCanvas = new PdfCanvas(box, pdf.GetPdfDocument());
             boxCanvas.SetLineWidth(StrokeWidth);
-            boxCanvas.SetStrokeColor(new DeviceRgb((int)StrokeColor.R, (int)StrokeColor.G, (int)StrokeColor.B));
+            boxCanvas.SetStrokeColor(new DeviceRgb(StrokeColor.R, StrokeColor.G, StrokeColor.B));
             // The fill colour is set even when the background is transparent. It is only used in
             // the branches below that call Fill or FillStroke.
             boxCanvas.SetFillColor(new DeviceRgb(BackgroundColor.R, BackgroundColor.G, BackgroundColor.B));

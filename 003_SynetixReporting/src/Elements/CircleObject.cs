@@ -268,9 +268,9 @@ namespace Synetix.Reporting.Elements
             // offset and its height gives the lower edge. The half stroke is subtracted from both
             // coordinates because the ellipse was drawn inset by half a stroke inside the XObject.
             var xy = new Vector2(
-                (Position.X - Center.X + (float)document.ReportSettings.Margins.Left).ToInches(
+                (Position.X - Center.X + document.ReportSettings.Margins.Left).ToInches(
                     document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72f - StrokeWidth / 2,
-                (-Position.Y + Center.Y - (float)document.ReportSettings.Margins.Top - Height).ToInches(
+                (-Position.Y + Center.Y - document.ReportSettings.Margins.Top - Height).ToInches(
                     document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72f - topOffset +
                 last.GetPageSize().GetHeight() - StrokeWidth / 2);
 
