@@ -402,7 +402,7 @@ namespace Synetix.Reporting
             if (BindingObjects == null)
             {
                 BindingObjects = new List<BindingObject>();
-                foreach (ReportSection e in ReportSections) InnerClearBindings(e);
+                foreach (ReportSection section in ReportSections) InnerClearBindings(section);
             }
 
             /* Check the object is not repeated */
@@ -417,15 +417,15 @@ namespace Synetix.Reporting
             /* Normal clean */
             BindingObjects = null;
             /* Extended clean */
-            foreach (ReportSection e in ReportSections)
-                InnerClearBindings(e);
+            foreach (ReportSection section in ReportSections)
+                InnerClearBindings(section);
         }
 
         /// <summary>Executes the inner clearing for the bindings.</summary>
-        /// <param name="e">The element to be cleared.</param>
-        private void InnerClearBindings(ReportSection e)
+        /// <param name="section">The section to be cleared.</param>
+        private void InnerClearBindings(ReportSection section)
         {
-            foreach (ReportElement element in e.ReportElements)
+            foreach (ReportElement element in section.ReportElements)
             {
                 /* Check if is a section */
                 if (element as ReportSection != null)
@@ -459,8 +459,8 @@ namespace Synetix.Reporting
                         String.Format(ReportResources.DataSourceMultiplicity,
                         BindingObjects.Count, dataSources.Length), "dataSources");
 
-                /* Prepare the marching list */
-                List<Int32> marching = new List<Int32>();
+                /* Prepare the matching list */
+                List<Int32> matching = new List<Int32>();
 
                 /* Evaluate each binding object against each
                  * data source. */
@@ -473,11 +473,11 @@ namespace Synetix.Reporting
                     for (int j = 0; j < dataSources.Length; j++)
                     {
                         /* Check validity */
-                        if (!marching.Contains(j) &&
+                        if (!matching.Contains(j) &&
                             BindingObjects[i].Validate(dataSources[j]))
                         {   
                             /* Store the result and mark found */
-                            marching.Add(j);
+                            matching.Add(j);
                             found = true;
                             break;
                         }

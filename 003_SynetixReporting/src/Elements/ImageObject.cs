@@ -309,10 +309,10 @@ namespace Synetix.Reporting.Elements
             // anchor at the lower-left corner of the framed area, as print lays it out around
             // Position - Center. For example, on a 792 pt page, Y = 1 in with no margins, offset,
             // Center or border, and height 72 gives 792 - 72 - 72 = 648.
-            float position = (Mathf.ToInches(-this.Position.Y + this.Center.Y - this.Margins.Bottom - document.ReportSettings.Margins.Top, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72) - height - topOffset + page.GetPageSize().GetHeight();
+            float positionY = (Mathf.ToInches(-this.Position.Y + this.Center.Y - this.Margins.Bottom - document.ReportSettings.Margins.Top, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72) - height - topOffset + page.GetPageSize().GetHeight();
             var vector = new Vector2(
                 positionX,
-                position - (this.Border.CanDraw() ? this.Border.Width / 2 : 0));
+                positionY - (this.Border.CanDraw() ? this.Border.Width / 2 : 0));
             if (this.Rotation != 0)
             {
                 // The angle is negated and converted from degrees to radians (0.017453292 is
@@ -432,7 +432,7 @@ namespace Synetix.Reporting.Elements
                         }
                     }
 
-                    object tmpSource = null;
+                    object value = null;
                     var properties = itemType.GetProperties(BindingFlags.Instance | BindingFlags.Public);
                     var fields = itemType.GetFields(BindingFlags.Instance | BindingFlags.Public);
                     var pi = properties.FirstOrDefault(x => x.Name == source.Value.DataSourceFieldName);
@@ -440,20 +440,20 @@ namespace Synetix.Reporting.Elements
                     // A public property takes precedence over a public field of the same name.
                     if (pi != null)
                     {
-                        tmpSource = pi.GetValue(item, null);
+                        value = pi.GetValue(item, null);
                     }
                     else if (fi != null)
                     {
-                        tmpSource = fi.GetValue(item);
+                        value = fi.GetValue(item);
                     }
 
-                    if (tmpSource != null)
+                    if (value != null)
                     {
                         // Values that are not an Image are ignored, and the loop moves on to the
                         // next binding instead of ending.
-                        if (tmpSource is Image source1)
+                        if (value is Image image)
                         {
-                            this._givenImage = source1;
+                            this._givenImage = image;
                             return true;
                         }
                     }

@@ -68,9 +68,9 @@ namespace Synetix.Reporting.Formulas
                     {
                         string textInFormula = formula.Value.Text;
                         var matches = Regex.Matches(textInFormula, "dataSource\\[\"(\\w)+\"\\]").Cast<Match>().Select(x => x.Value).Distinct().ToList();
-                        foreach (var ma in matches)
+                        foreach (var match in matches)
                         {
-                            textInFormula = textInFormula.Replace(ma, "((" + Regex.Match(ma, "\\[\"(\\w)+\"\\]").Value.Replace("[\"", "").Replace("\"]", "") + ")model." + ma + ")");
+                            textInFormula = textInFormula.Replace(match, "((" + Regex.Match(match, "\\[\"(\\w)+\"\\]").Value.Replace("[\"", "").Replace("\"]", "") + ")model." + match + ")");
                         }
 
                         formulaContent += "public static object " + formula.Key + "(Formula.EvaluationModel model){" + textInFormula + "}";
@@ -78,29 +78,29 @@ namespace Synetix.Reporting.Formulas
 
                     formulaContent += "}";
 
-                    CSharpCompilationOptions _compilation = new CSharpCompilationOptions(OutputKind.DynamicallyLinkedLibrary);
+                    CSharpCompilationOptions options = new CSharpCompilationOptions(OutputKind.DynamicallyLinkedLibrary);
 
-                    Assembly toCompile = typeof(Formula).GetTypeInfo().Assembly;
+                    Assembly library = typeof(Formula).GetTypeInfo().Assembly;
 
-                    PortableExecutableReference reference = MetadataReference.CreateFromFile(toCompile.Location);
+                    PortableExecutableReference reference = MetadataReference.CreateFromFile(library.Location);
 
-                    CSharpCompilation compilation = CSharpCompilation.Create("CompiledFormulas" + document.ID,options:_compilation)
+                    CSharpCompilation compilation = CSharpCompilation.Create("CompiledFormulas" + document.ID,options:options)
                         .AddReferences(reference);
 
                     // The formulas compile against the framework assemblies this library runs on.
-                    foreach (string dll in toCompile.GetReferencedAssemblies().Select(x => Assembly.Load(x).Location))
+                    foreach (string dll in library.GetReferencedAssemblies().Select(x => Assembly.Load(x).Location))
                     {
                         compilation = compilation.AddReferences(MetadataReference.CreateFromFile(dll));
                     }
 
-                    List<MetadataReference> list = new List<MetadataReference>();
+                    List<MetadataReference> bindingReferences = new List<MetadataReference>();
                     List<string> namespaces = new List<string>();
                     if(document.BindingObjects != null && document.BindingObjects.Count > 0)
                     {
                         foreach (var bindingObject in document.BindingObjects.Where(x => x is DotNetBindingObject))
                         {
                             PortableExecutableReference bindingObjectRef = MetadataReference.CreateFromFile(((DotNetBindingObject)bindingObject).GetBindingType().Assembly.Location);
-                            list.Add(bindingObjectRef);
+                            bindingReferences.Add(bindingObjectRef);
                             if(!namespaces.Contains(((DotNetBindingObject)bindingObject).GetBindingType().Namespace))
                             {
                                 namespaces.Add(((DotNetBindingObject)bindingObject).GetBindingType().Namespace);
@@ -108,7 +108,7 @@ namespace Synetix.Reporting.Formulas
                         }
                         
                     }
-                    compilation = compilation.AddReferences(list);
+                    compilation = compilation.AddReferences(bindingReferences);
 
                     foreach(string ns in namespaces)
                     {
