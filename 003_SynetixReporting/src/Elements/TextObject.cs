@@ -353,12 +353,12 @@ namespace Synetix.Reporting.Elements
             textValue.SetCharacterSpacing(0.1f);
 
             // Detect font by name and style
-            var ctFont = document.GetFont(FontName + " " + FontStyle);
+            var font = document.GetFont(FontName + " " + FontStyle);
 
             // Fonts are cached on the document under "FontName FontStyle", for example "Arial
             // Bold". Only the first element to use a combination pays for scanning the font
             // folders.
-            if (ctFont == null)
+            if (font == null)
             {
                 // Pre-registered font is not exist. Trying to register font
 
@@ -388,8 +388,8 @@ namespace Synetix.Reporting.Elements
                             iText.Kernel.Font.PdfFontFactory.Register(fontFilePath, $"{FontName} {FontStyle}");
                         // Identity-H with embedding keeps every Unicode glyph of the text usable
                         // in the PDF.
-                        ctFont = iText.Kernel.Font.PdfFontFactory.CreateRegisteredFont($"{FontName} {FontStyle}", "Identity-H", true);
-                        document.SetFont(ctFont, $"{FontName} {FontStyle}");
+                        font = iText.Kernel.Font.PdfFontFactory.CreateRegisteredFont($"{FontName} {FontStyle}", "Identity-H", true);
+                        document.SetFont(font, $"{FontName} {FontStyle}");
                         break;
                     }
                 }
@@ -397,12 +397,12 @@ namespace Synetix.Reporting.Elements
 
             // When no installed font matches, the element is skipped entirely and the PDF simply
             // lacks it.
-            if (ctFont == null)
+            if (font == null)
             {
                 // Unable to find matched font
                 return;
             }
-            textValue.SetFont(ctFont);
+            textValue.SetFont(font);
 
             textValue.SetFontSize(FontSize);
 
@@ -446,7 +446,7 @@ namespace Synetix.Reporting.Elements
             var textWidth = Width.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72;
            
 
-            #region Prepare text ctFont, size and color
+            #region Prepare text font, size and color
 
             // No computing padding. In iText text object uses baseline-position (none bounding box)
             textValue.SetMargin(0);
@@ -461,7 +461,7 @@ namespace Synetix.Reporting.Elements
 
             // Y of GetPdfDrawSizes is the element height, the larger of Height and the laid-out
             // text height. It is what the position and the border height below are built from.
-            var spaceBelowBaseLine = GetPdfDrawSizes(pdf, textValue, document).Y;
+            var elementHeight = GetPdfDrawSizes(pdf, textValue, document).Y;
             
             // The report page margin is added here because iText positions are relative to the
             // page edge, unlike the print path, which translates by MarginBounds.
@@ -475,7 +475,7 @@ namespace Synetix.Reporting.Elements
             // Fixed positions are set by the lower-left corner, so the element height is
             // subtracted. For example, on an 842 pt page with Position.Y of 1 inch, no margins, no
             // topOffset and a 20 pt height, y = -72 - 20 + 842 = 750.
-            y = y.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72 - spaceBelowBaseLine - topOffset +
+            y = y.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72 - elementHeight - topOffset +
                 activePage.GetPageSize().GetHeight() - (Border.CanDraw() ? Border.Width / 2 : 0);
             var elementPosition = new Vector2(x, y);
 
@@ -496,7 +496,7 @@ namespace Synetix.Reporting.Elements
                 // print turns about: Center plus one margin in from the left, and the element height
                 // plus the bottom margin less Center.Y up.
                 var newRotationCenter = new Vector2(x: elementPosition.X + (Center.X + Margins.Left).ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72,
-                                                    y: elementPosition.Y + spaceBelowBaseLine + (Margins.Bottom - Center.Y).ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72);
+                                                    y: elementPosition.Y + elementHeight + (Margins.Bottom - Center.Y).ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72);
                 // This is a standard 2D rotation of the corner about the pivot. At 90 degrees, cos
                 // = 0 and sin = -1, so a corner 10 pt left of the pivot lands 10 pt above it.
                 elementPosition.X = ((originalX - newRotationCenter.X) * Mathf.Cos(-Rotation * 0.0174532925f)) - ((originalY - newRotationCenter.Y) * Mathf.Sin(-Rotation * 0.0174532925f)) + newRotationCenter.X;
@@ -534,11 +534,11 @@ namespace Synetix.Reporting.Elements
                 // clipped.
                 var borderFormX = new PdfFormXObject(
                     new iText.Kernel.Geom.Rectangle(textWidth + (Margins.Left + Margins.Right).ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72 + Border.Width,
-                        spaceBelowBaseLine + (Margins.Top + Margins.Bottom).ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72 +
+                        elementHeight + (Margins.Top + Margins.Bottom).ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72 +
                         Border.Width));
                 var borderCanvas = new PdfCanvas(borderFormX, pdf.GetPdfDocument());
                 Border.DrawPdf(borderCanvas, textWidth + (Margins.Left + Margins.Right).ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72,
-                    spaceBelowBaseLine + (Margins.Top + Margins.Bottom).ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72);
+                    elementHeight + (Margins.Top + Margins.Bottom).ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72);
                 // The canvas is released before the form is wrapped in an image, so its drawing is
                 // complete before it is placed.
                 borderCanvas.Release();
@@ -735,9 +735,9 @@ namespace Synetix.Reporting.Elements
                 textValue.SetCharacterSpacing(0.1f);
 
                 // Detect font by name and style
-                var ctFont = document.GetFont(FontName + " " + FontStyle);
+                var font = document.GetFont(FontName + " " + FontStyle);
 
-                if (ctFont == null)
+                if (font == null)
                 {
                     // Pre-registered font is not exist. Trying to register font
 
@@ -755,19 +755,19 @@ namespace Synetix.Reporting.Elements
                         {
                             if (!iText.Kernel.Font.PdfFontFactory.IsRegistered($"{FontName} {FontStyle}"))
                                 iText.Kernel.Font.PdfFontFactory.Register(fontFilePath, $"{FontName} {FontStyle}");
-                            ctFont = iText.Kernel.Font.PdfFontFactory.CreateRegisteredFont($"{FontName} {FontStyle}", "Identity-H", true);
-                            document.SetFont(ctFont, $"{FontName} {FontStyle}");
+                            font = iText.Kernel.Font.PdfFontFactory.CreateRegisteredFont($"{FontName} {FontStyle}", "Identity-H", true);
+                            document.SetFont(font, $"{FontName} {FontStyle}");
                             break;
                         }
                     }
                 }
 
-                if (ctFont == null)
+                if (font == null)
                 {
                     // Unable to find matched font
                     return Vector2.Zero;
                 }
-                textValue.SetFont(ctFont);
+                textValue.SetFont(font);
 
                 textValue.SetFontSize(FontSize);
 
@@ -794,7 +794,7 @@ namespace Synetix.Reporting.Elements
                 var textWidth = Width.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72;
 
 
-                #region Prepare text ctFont, size and color
+                #region Prepare text font, size and color
 
                 // No computing padding. In iText text object uses baseline-position (none bounding box)
                 textValue.SetMargin(0);
