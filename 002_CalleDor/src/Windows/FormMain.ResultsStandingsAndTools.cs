@@ -348,7 +348,7 @@ namespace CalleDor.Windows
 					{
 						// Only the bracket option sets PlayoffRound, to the round after the last
 						// one. Example: last round 5 gives PlayoffRound 6.
-						t.StartPlayoff(frm.BracketsValue, DropReason.Top, this._playoff);
+						t.StartPlayoff(frm.BracketsValue, DropReason.Top, this.SelectPlayoffPlayersOfSameRank);
 						t.PlayoffRound = t.Rounds.Max(x => x.RoundNo) + 1;
 					}
 
@@ -356,12 +356,12 @@ namespace CalleDor.Windows
 					{
 						// The cut size is the count of players whose Win is at least the minimum.
 						// Example: seven players with Win 4 or more and a minimum of 4 cut at 7.
-						t.StartPlayoff(t.Players.Count(x => x.Win >= frm.MinPointsValue), DropReason.Cut, this._playoff);
+						t.StartPlayoff(t.Players.Count(x => x.Win >= frm.MinPointsValue), DropReason.Cut, this.SelectPlayoffPlayersOfSameRank);
 					}
 
 					if(frm.StartWithXPlayers)
 					{
-						t.StartPlayoff(frm.HowManyPlayersValue, DropReason.Cut, this._playoff);	
+						t.StartPlayoff(frm.HowManyPlayersValue, DropReason.Cut, this.SelectPlayoffPlayersOfSameRank);	
 					}
 
 					this.PairNextRound();
@@ -377,7 +377,7 @@ namespace CalleDor.Windows
 		/// <param name="sameRank">Players that have the same rank with their characteristics</param>
 		/// <param name="selectable">Players that may get into the playoff bracket</param>
 		/// <returns>Array with the selected players of the list input on method call</returns>
-		private int[] _playoff(List<string> sameRank, int selectable)
+		private int[] SelectPlayoffPlayersOfSameRank(List<string> sameRank, int selectable)
 		{
 			using (FormPlayoffCutSameRank frm = new FormPlayoffCutSameRank(sameRank.ToArray(), selectable))
 			{
