@@ -96,13 +96,13 @@ namespace CalleDor.Windows
             }
             else if (dataGridViewEnrolledPlayers.SelectedRows.Count > 0)
             {
-                var globalPlayer = dataGridViewEnrolledPlayers.SelectedRows[0];
+                var enrolledPlayer = dataGridViewEnrolledPlayers.SelectedRows[0];
 
                 EnrollPlayer(new Player()
                 {
-                    ID = globalPlayer.Cells[0].Value as string,
-                    PlayerName = globalPlayer.Cells[1].Value as string,
-                    PlayerLastName = globalPlayer.Cells[2].Value as string
+                    ID = enrolledPlayer.Cells[0].Value as string,
+                    PlayerName = enrolledPlayer.Cells[1].Value as string,
+                    PlayerLastName = enrolledPlayer.Cells[2].Value as string
                 }, true);
             }
             else
@@ -139,7 +139,7 @@ namespace CalleDor.Windows
             // opened.
             if (!currentTournament.Consolidated)
             {
-                GlobalPlayers(true);
+                AddGlobalPlayer(true);
             }
             else
             {

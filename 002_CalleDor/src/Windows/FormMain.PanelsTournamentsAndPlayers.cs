@@ -700,7 +700,7 @@ namespace CalleDor.Windows
             Logger.Write(LogType.Message, "Main", "Loading enrolled players completed");
         }
 
-        private void GlobalPlayers(bool fastAdd)
+        private void AddGlobalPlayer(bool fastAdd)
         {
             using (FormPlayerInfo form = new FormPlayerInfo())
             {

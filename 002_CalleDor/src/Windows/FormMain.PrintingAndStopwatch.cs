@@ -24,13 +24,12 @@ namespace CalleDor.Windows
 				RankedPlay play = PelneLinEngine.RankedFights.FirstOrDefault(x => x.Id == (row.Cells[0].Value as string) );
 				if (play!=null && MessageBox.Show(MyResources.CancelRankedFight, MyResources.TITLE_INFORMATION, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
 				{
-					var ret = await PelneLinEngine.CancelRankedFight(play.Id);
-					if (ret)
+					if (await PelneLinEngine.CancelRankedFight(play.Id))
 					{
 						MessageBox.Show(MyResources.CancelRankedFightOk, MyResources.TITLE_INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Information);
 					}
 					// The list is refreshed whether or not the cancellation succeeded.
-					await UpdatedRankedFights(false);
+					await UpdateRankedFights(false);
 				}
 			}
 		}
@@ -136,7 +135,7 @@ namespace CalleDor.Windows
 										if (tourn.Stopwatch.IsRunning)
 										{
 											buttonStartPauseTimer.Image = (new ImageConverter()).ConvertFrom(MyResources.Pause_grey_16x) as Image;
-											toolTips.SetToolTip((Control)buttonStartPauseTimer, MyResources.PauseTimer);
+											toolTips.SetToolTip(buttonStartPauseTimer, MyResources.PauseTimer);
 											// Reset is blocked while the stopwatch runs, so a
 											// running clock can only be paused first.
 											buttonResetTimer.Enabled = false;
@@ -144,7 +143,7 @@ namespace CalleDor.Windows
 										else
 										{
 											buttonStartPauseTimer.Image = (new ImageConverter()).ConvertFrom(MyResources.Run_grey_16x) as Image;
-											toolTips.SetToolTip((Control)buttonStartPauseTimer, MyResources.PlayTimer);
+											toolTips.SetToolTip(buttonStartPauseTimer, MyResources.PlayTimer);
 											buttonResetTimer.Enabled = true;
 										}
 										buttonStartPauseTimer.Enabled = true;
@@ -152,8 +151,7 @@ namespace CalleDor.Windows
 									else
 									{
 										var round = tourn.Rounds.FirstOrDefault(x => x.RoundNo == (int)comboBoxPairingRound.SelectedItem);
-										var timer = round.Duration;
-										this.UpdateStopwatchGUI(timer);
+										this.UpdateStopwatchGUI(round.Duration);
 										// Start/reset stay enabled only on the latest round while
 										// at least one pairing still has no result.
 										if ((int)comboBoxPairingRound.SelectedItem == tourn.GetMaxRound() && round.Pairings.Any(x => x.Result == PairingResult.None))
@@ -167,7 +165,7 @@ namespace CalleDor.Windows
 											buttonResetTimer.Enabled = false;
 										}
 										buttonStartPauseTimer.Image = (new ImageConverter()).ConvertFrom(MyResources.Run_grey_16x) as Image;
-										toolTips.SetToolTip((Control)buttonStartPauseTimer, MyResources.PlayTimer);
+										toolTips.SetToolTip(buttonStartPauseTimer, MyResources.PlayTimer);
 									}
 									oldImage?.Dispose();
 								}

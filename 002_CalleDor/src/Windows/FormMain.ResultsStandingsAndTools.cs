@@ -512,7 +512,7 @@ namespace CalleDor.Windows
 			MessageBox.Show(MyResources.RankedFights_Disabled, MyResources.TITLE_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 		
-		private async Task UpdatedRankedFights(bool syncAgain)
+		private async Task UpdateRankedFights(bool syncAgain)
 		{
 			Logger.Write(LogType.Message, "Main", "Compiling ranked fights on UI");
 			// The panel stays disabled while fights are loaded, blocking input during the sync.
@@ -569,21 +569,21 @@ namespace CalleDor.Windows
 			if(this.dataGridViewCurrentRankedFights.SelectedRows.Count > 0)
 			{
 				var r = this.dataGridViewCurrentRankedFights.SelectedRows[0];
-				var r2 = PelneLinEngine.RankedFights.FirstOrDefault(x => x.Id == r.Cells[0].Value as string);
-				if(r2 != null)
+				var fight = PelneLinEngine.RankedFights.FirstOrDefault(x => x.Id == r.Cells[0].Value as string);
+				if(fight != null)
 				{
 					// The confirmation names Player1 only for Player1Win; any other result names
 					// Player2.
-					if (MessageBox.Show(string.Format(MyResources.ConfirmRankedResult, (result == PairingResult.Player1Win ? r2.Player1 : r2.Player2).GetName(NameOrderOptions.FirstName_First)), MyResources.TITLE_INFORMATION, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+					if (MessageBox.Show(string.Format(MyResources.ConfirmRankedResult, (result == PairingResult.Player1Win ? fight.Player1 : fight.Player2).GetName(NameOrderOptions.FirstName_First)), MyResources.TITLE_INFORMATION, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
 					{
-						if(await PelneLinEngine.RegisterRankedResult(r2.Id, result))
+						if(await PelneLinEngine.RegisterRankedResult(fight.Id, result))
 						{
 							MessageBox.Show(MyResources.RankedResultOk, MyResources.TITLE_INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Information);
 						}
 
 						// The list is redrawn from the cache, without a sync, whether or not
 						// registration succeeded.
-						await this.UpdatedRankedFights(false);
+						await this.UpdateRankedFights(false);
 					}
 				}
 			}

@@ -116,7 +116,7 @@ namespace CalleDor.Windows
                     if (dataGridViewCurrentRankedFights.Rows.Count > 0)
                         dataGridViewCurrentRankedFights.Rows[0].Selected = true;
 
-                    await UpdatedRankedFights(true);
+                    await UpdateRankedFights(true);
                 }
                 else
                 {
@@ -134,13 +134,13 @@ namespace CalleDor.Windows
             {
                 // Refresh only when the dialog reports OK; cancelling makes no sync call.
                 if (frm.ShowDialog() == DialogResult.OK)
-                    await UpdatedRankedFights(false);
+                    await UpdateRankedFights(false);
             }
         }
 
         private async void ButtonSyncRankedFights_Click(object sender, EventArgs e)
         {
-            await UpdatedRankedFights(true);
+            await UpdateRankedFights(true);
         }
 
         private void ButtonRankedFightsHistory_Click(object sender, EventArgs e)

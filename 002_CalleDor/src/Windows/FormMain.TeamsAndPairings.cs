@@ -291,7 +291,6 @@ namespace CalleDor.Windows
                                                                                       (x.P2 != "0" && t.Players.Cast<Team>().First(y => y.ID == x.P2).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower())))))))))))
             {
                 var row = (DataGridViewRow)dataGridViewPairings.Rows[0].Clone();
-                var pair = p;
                 // Points come from the previous round's tiebreak wins, so round 3 shows the wins
                 // after round 2, and round 1 shows 0 because there is no round 0.
                 var prevRound = t.Rounds.FirstOrDefault(x => x.RoundNo == roundNumber - 1);
@@ -299,8 +298,8 @@ namespace CalleDor.Windows
                 // Check method for current pairing
                 if (t.PlayerMethod == PlayerMethod.Individual)
                 {
-                    var p1 = (Player)t.Players.FirstOrDefault(x => x.ID == pair.P1);
-                    var p2 = pair.P2 == "0" ? null : (Player)t.Players.FirstOrDefault(x => x.ID == pair.P2);
+                    var p1 = (Player)t.Players.FirstOrDefault(x => x.ID == p.P1);
+                    var p2 = p.P2 == "0" ? null : (Player)t.Players.FirstOrDefault(x => x.ID == p.P2);
 
                     // Set player names
                     row.Cells[1].Value = p1.GetName(NameOrderOptions.LastName_First) + " - " + string.Format(MyResources.POINTS, prevRound?.Tiebreak.FirstOrDefault(x => x.ID == p1.ID).Win ?? 0);
@@ -318,8 +317,8 @@ namespace CalleDor.Windows
                 }
                 else
                 {
-                    var t1 = (Team)t.Players.FirstOrDefault(x => x.ID == pair.P1);
-                    var t2 = pair.P2 == "0" ? null : (Team)t.Players.FirstOrDefault(x => x.ID == pair.P2);
+                    var t1 = (Team)t.Players.FirstOrDefault(x => x.ID == p.P1);
+                    var t2 = p.P2 == "0" ? null : (Team)t.Players.FirstOrDefault(x => x.ID == p.P2);
 
                     row.Cells[1].Value = string.Empty;
                     row.Cells[2].Value = t1.TeamName + " (";
@@ -361,8 +360,8 @@ namespace CalleDor.Windows
                     dataGridViewPairings.Columns[4].Visible = true;
                 }
 
-                row.Cells[0].Value = pair.TableNumber;
-                row.Cells[5].Value = EnumDictionary.PairingResultNames[pair.Result];
+                row.Cells[0].Value = p.TableNumber;
+                row.Cells[5].Value = EnumDictionary.PairingResultNames[p.Result];
 
                 // Add row
                 dataGridViewPairings.Rows.Add(row);

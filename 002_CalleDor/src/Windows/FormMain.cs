@@ -159,13 +159,13 @@ namespace CalleDor.Windows
                         // Keys.D0..D9 have codes 48..57 and Keys.NumPad0..NumPad9 have 96..105, so
                         // a code below 96 is a top-row digit. Both map to 0..9: D7 (55) and
                         // NumPad7 (103) each give 7.
-                        if (key - 96 < 0)
+                        if (key - (int)Keys.NumPad0 < 0)
                         {
-                            key -= 48;
+                            key -= (int)Keys.D0;
                         }
                         else
                         {
-                            key -= 96;
+                            key -= (int)Keys.NumPad0;
                         }
 
                         // Digits typed less than 350 ms apart build one table number, so pressing
