@@ -380,9 +380,9 @@ namespace CalleDor.Windows
             // The dashboard is logged by label because its tab name is not a tournament name.
             Logger.Write(LogType.Message, "Main", "The current context is now \"" + (tabControlTournamentTabs.SelectedIndex == 0 ? "Dashboard" : tabControlTournamentTabs.SelectedTab.Name) + "\"");
 
-            // ClearUI runs after the panel switch so the new context starts with no leftover
-            // selection or input.
-            ClearUI();
+            // UpdateUI runs after the panel switch so the menus, toolbar and status bar match the
+            // new context.
+            UpdateUI();
         }
 
         private void ButtonNewTournament_Click(object sender, EventArgs e)
@@ -783,7 +783,7 @@ namespace CalleDor.Windows
                             CompileEnrolledPlayers(t);
                             // Clearing the search text shows the rebuilt global list unfiltered.
                             textBoxPlayerSearch.Text = String.Empty;
-                            ClearUI();
+                            UpdateUI();
                         }
                         else
                         {
@@ -812,7 +812,7 @@ namespace CalleDor.Windows
                     Logger.Write(LogType.Message, "Main", "Player " + dataGridViewAllPlayers.SelectedRows[0].Cells[0].Value + " removed from global players list");
                     CompileGlobalPlayers(null);
                     textBoxPlayerSearch.Text = String.Empty;
-                    ClearUI();
+                    UpdateUI();
                 }
             }
         }
@@ -879,7 +879,7 @@ namespace CalleDor.Windows
                         // The tournament is saved after the seat dialog closes, whatever the
                         // dialog returns.
                         PelneLinEngine.SaveTournamentToFile(GetCurrentTournament());
-                        ClearUI();
+                        UpdateUI();
                     }
                 }
             }

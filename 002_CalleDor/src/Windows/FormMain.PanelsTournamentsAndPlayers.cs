@@ -211,8 +211,8 @@ namespace CalleDor.Windows
             panelStandings.Visible = type == PanelType.Standings;
             panelRankedFights.Visible = type == PanelType.RankedFights;
 
-            /* Clear UI for panel switch */
-            ClearUI();
+            /* Update UI for panel switch */
+            UpdateUI();
         }
 
         /// <summary>
@@ -397,10 +397,10 @@ namespace CalleDor.Windows
 
                 Invoke((Action)(() =>
                 {
-                    // The ID is cleared before ClearUI runs, so the refreshed UI can enable
+                    // The ID is cleared before UpdateUI runs, so the refreshed UI can enable
                     // validation again where the tournament allows it.
                     ValidatingTournaments.Remove(tournament.EventID);
-                    ClearUI();
+                    UpdateUI();
                     toolStripStatusLabelUploading.Visible = false;
                 }));
             });
@@ -441,7 +441,7 @@ namespace CalleDor.Windows
                         // Saved whatever the dialog result is, so edits made inside the form are
                         // persisted even without OK.
                         PelneLinEngine.SaveTournamentToFile(tournament);
-                        ClearUI();
+                        UpdateUI();
                     }
                 }
             }
@@ -460,7 +460,7 @@ namespace CalleDor.Windows
             using (FormPenalties form = new FormPenalties(GetCurrentTournamentID(), pid))
             {
                 form.ShowDialog();
-                ClearUI();
+                UpdateUI();
             }
         }
 
@@ -495,7 +495,7 @@ namespace CalleDor.Windows
                 if (playersXML != null)
                 {
                     PelneLinEngine.ImportPlayers(playersXML);
-                    ClearUI();
+                    UpdateUI();
 
                     if (tabControlTournamentTabs.TabCount > 1)
                     {
@@ -513,7 +513,7 @@ namespace CalleDor.Windows
                 PelneLinEngine.LoadTournamentFromFile(openTournamentDialog.FileName, false, out Tournament tournament))
             {
                 PelneLinEngine.ImportPlayers(tournament);
-                ClearUI();
+                UpdateUI();
 
                 if (tabControlTournamentTabs.TabCount > 1)
                 {
@@ -737,7 +737,7 @@ namespace CalleDor.Windows
             if (tournament.EnrollPlayer(player, askConfirm))
             {
                 CompileEnrolledPlayers(tournament);
-                ClearUI();
+                UpdateUI();
             }
         }
 
@@ -750,7 +750,7 @@ namespace CalleDor.Windows
             {
                 /* Reload Dropped players and clear information */
                 CompileEnrolledPlayers(tournament);
-                ClearUI();
+                UpdateUI();
             }
         }
 

@@ -221,7 +221,7 @@ namespace CalleDor.Windows
                 }
 			}
 			
-			this.ClearUI();
+			this.UpdateUI();
 		}
 
 		private void CompileStandings(int round)
@@ -468,7 +468,7 @@ namespace CalleDor.Windows
 				frm.ShowDialog();
 			}
 
-			this.ClearUI();
+			this.UpdateUI();
 		}
 		
 		private void ShowSoftwareInformations()

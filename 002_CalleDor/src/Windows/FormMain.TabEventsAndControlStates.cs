@@ -246,7 +246,7 @@ namespace CalleDor.Windows
         /// Enables or disables menu, toolbar, status-bar and timer controls to match the selected
         /// tab and, for a tournament tab, that tournament's state.
         /// </summary>
-        private void ClearUI()
+        private void UpdateUI()
         {
             // The first tab and the ranked-fights tab carry no tournament, so every tournament
             // action is disabled and the status labels and timer are hidden.

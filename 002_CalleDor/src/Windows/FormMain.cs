@@ -48,7 +48,7 @@ namespace CalleDor.Windows
 
         /// <summary>
         /// The file is only remembered here. It is opened in FormMain_Load, after the global
-        /// players are compiled and the UI is cleared.
+        /// players are compiled and the UI is updated.
         /// </summary>
         public FormMain(string filename) : this()
         {
@@ -62,7 +62,7 @@ namespace CalleDor.Windows
         private async void FormMain_Load(object sender, EventArgs e)
         {
             CompileGlobalPlayers(null);
-            ClearUI();
+            UpdateUI();
 
             if (_filename != null)
             {
@@ -88,7 +88,7 @@ namespace CalleDor.Windows
             }
             catch { }
 
-            ClearUI();
+            UpdateUI();
 
             CheckUpdates();
 
