@@ -96,10 +96,10 @@ public partial class FormPrintAll : Form
         {
             if (tournament.PlayerMethod == PlayerMethod.Individual)
             {
-                // The casts assume every entry is a Player when PlayerMethod is Players, and a
+                // The casts assume every entry is a Player when PlayerMethod is Individual, and a
                 // Team otherwise. A mismatch throws InvalidCastException.
-                IEnumerable<EnrollmentInfo> model = tournament.Players.Where(x => x.Penalties.Count > 0).OrderBy(x => ((Player)x).PlayerLastName).ThenBy(x => ((Player)x).PlayerName).ThenBy(x => x.ID);
-                foreach (Player item in model)
+                IEnumerable<EnrollmentInfo> players = tournament.Players.Where(x => x.Penalties.Count > 0).OrderBy(x => ((Player)x).PlayerLastName).ThenBy(x => ((Player)x).PlayerName).ThenBy(x => x.ID);
+                foreach (Player item in players)
                 {
                     _ = comboBoxPlayerPenalties.Items.Add(item.GetName(NameOrderOptions.LastName_First) + $" ({item.ID})");
                 }

@@ -18,7 +18,7 @@ namespace CalleDor.Windows
         /// Entrants taken out of a match and not yet re-paired. It starts empty, so at load every
         /// entrant is still in a match.
         /// </summary>
-        private List<EnrollmentInfo> players = null;
+        private List<EnrollmentInfo> unpairedPlayers = null;
 
         private GroupBox groupBoxCurrentMatches;
         private DataGridView dataGridViewPairings;
@@ -81,12 +81,12 @@ namespace CalleDor.Windows
             {
                 DataGridViewRow row = dataGridViewPairings.SelectedRows[0];
                 // The table column holds the int set in CompilePairings.
-                int tab = (int)row.Cells[0].Value;
+                int table = (int)row.Cells[0].Value;
 
-                SplitOne(tab);
+                SplitOne(table);
                 // Removed only after SplitOne, which needs to find the pairing by its table
                 // number.
-                Pairings.RemoveAll(x => x.TableNumber == tab);
+                Pairings.RemoveAll(x => x.TableNumber == table);
                 CompilePairings();
                 CompileUnpairedPlayers();
             }
@@ -177,10 +177,10 @@ namespace CalleDor.Windows
             Logger.Write(LogType.Message, "Pairings", "Splitting between " + p.P1 + " and " + p.P2);
 
             // Moves the entrants back to the unpaired list. The opponent is skipped for a bye.
-            players.Add(t.Players.FirstOrDefault(x => x.ID == p.P1));
+            unpairedPlayers.Add(t.Players.FirstOrDefault(x => x.ID == p.P1));
             if (p.P2 != "0")
             {
-                players.Add(t.Players.FirstOrDefault(x => x.ID == p.P2));
+                unpairedPlayers.Add(t.Players.FirstOrDefault(x => x.ID == p.P2));
             }
         }
 
@@ -210,7 +210,7 @@ namespace CalleDor.Windows
                     Manual = true
                 });
             // Removes both entrants from the unpaired list; for a bye only p1 is removed.
-            players.RemoveAll(x => x.ID == p1 || x.ID == p2);
+            unpairedPlayers.RemoveAll(x => x.ID == p1 || x.ID == p2);
             CompilePairings();
             CompileUnpairedPlayers();
         }
@@ -306,14 +306,14 @@ namespace CalleDor.Windows
 
         private void CompileUnpairedPlayers()
         {
-            if (players == null)
+            if (unpairedPlayers == null)
             {
-                players = new List<EnrollmentInfo>();
+                unpairedPlayers = new List<EnrollmentInfo>();
             }
 
             dataGridViewPlayers.Rows.Clear();
             dataGridViewPlayers.AllowUserToAddRows = true;
-            foreach (EnrollmentInfo player in players)
+            foreach (EnrollmentInfo player in unpairedPlayers)
             {
                 // The same template clone as in CompilePairings, so AllowUserToAddRows must be on
                 // here too.
@@ -349,7 +349,7 @@ namespace CalleDor.Windows
             // Rebuilt rows start unticked, so the pair and bye buttons are reset to match.
             EnablePair();
             // Confirm is allowed only once no entrant is left unpaired.
-            buttonConfirm.Enabled = players.Count == 0;
+            buttonConfirm.Enabled = unpairedPlayers.Count == 0;
         }
 
         protected override void Dispose(bool disposing)

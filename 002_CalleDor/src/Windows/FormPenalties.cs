@@ -203,26 +203,26 @@ namespace CalleDor.Windows
                 {
                     // An edit replaces fields on the existing entry in place. Its position comes
                     // from column 7 of the row that was double-clicked.
-                    var enrolled = this.tournament.Players.FirstOrDefault(x => x.ID == this.selectedID).Penalties.Skip(this.selectedPenaltyID.Value).FirstOrDefault();
-                    enrolled.Description = this.textBoxNotes.Text;
+                    var penalty = this.tournament.Players.FirstOrDefault(x => x.ID == this.selectedID).Penalties.Skip(this.selectedPenaltyID.Value).FirstOrDefault();
+                    penalty.Description = this.textBoxNotes.Text;
                     // The combo index is cast directly to the enum. This relies on InfractionNames
                     // being listed in enum order starting at zero, the same order used to fill
                     // comboBoxInfractions.
-                    enrolled.Infraction = (Infraction)this.comboBoxInfractions.SelectedIndex;
-                    enrolled.Round = (int)this.comboBoxRounds.SelectedItem;
-                    enrolled.TypeOfPenalty = (Penalty)this.comboBoxPenalties.SelectedIndex;
+                    penalty.Infraction = (Infraction)this.comboBoxInfractions.SelectedIndex;
+                    penalty.Round = (int)this.comboBoxRounds.SelectedItem;
+                    penalty.TypeOfPenalty = (Penalty)this.comboBoxPenalties.SelectedIndex;
                     if (this.comboBoxJudge.SelectedIndex != -1)
                     {
                         // Judge items were added in tournament.Judges order, so the combo index is
                         // also the list index.
-                        enrolled.Judge = this.tournament.Judges[this.comboBoxJudge.SelectedIndex].PlayerID;
+                        penalty.Judge = this.tournament.Judges[this.comboBoxJudge.SelectedIndex].PlayerID;
                     }
                     else
                     {
                         // On an edit the judge is blank only when the penalty had none or its
                         // judge is no longer in tournament.Judges, so the stored id is kept.
                         // ReloadPenalties finds no match for it and shows a blank cell.
-                        enrolled.Judge = this.selectedStaffID;
+                        penalty.Judge = this.selectedStaffID;
                     }
                     Logger.Write(LogType.Message, "Penalties", "Updating penalty for player " + this.selectedID);
                 }
@@ -397,7 +397,7 @@ namespace CalleDor.Windows
             this.dataGridViewPenalties.AllowUserToAddRows = true;
             foreach (var player in this.tournament.Players.Where(x => x.Penalties.Count > 0))
             {
-                var games = 0;
+                var penaltyIndex = 0;
                 foreach (var penalty in player.Penalties)
                 {
                     DataGridViewRow row = (DataGridViewRow)this.dataGridViewPenalties.Rows[0].Clone();
@@ -422,11 +422,11 @@ namespace CalleDor.Windows
                     // counted from 0 (three penalties get 0, 1, 2). Edit, save and delete index
                     // the list with it, so it has to come from the cell and not from the row's
                     // place in the sorted grid.
-                    row.Cells[7].Value = games;
+                    row.Cells[7].Value = penaltyIndex;
                     row.Cells[8].Value = penalty.Judge;
 
                     this.dataGridViewPenalties.Rows.Add(row);
-                    games++;
+                    penaltyIndex++;
                 }
             }
             this.dataGridViewPenalties.AllowUserToAddRows = false;

@@ -474,8 +474,7 @@ namespace CalleDor.Windows
             {
                 if ((form.ShowDialog() == DialogResult.OK))
                 {
-                    var playerId = form.PlayerId;
-                    textBoxSearchPlayerOnline.Text = playerId;
+                    textBoxSearchPlayerOnline.Text = form.PlayerId;
                     // Calls the async handler without awaiting it. The search finishes after this
                     // method returns.
                     ButtonSearchPlayerOnline_Click(null, null);

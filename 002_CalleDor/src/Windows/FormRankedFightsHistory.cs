@@ -87,15 +87,15 @@ namespace CalleDor.Windows
                 dataGridViewData.AllowUserToAddRows = true;
 
                 if (rankedPlays != null)
-                    foreach (RankedPlay rShip in rankedPlays)
+                    foreach (RankedPlay rankedPlay in rankedPlays)
                     {
                         // Every cell's value and style is set below, so nothing from the cloned
                         // row stays.
                         DataGridViewRow newRow = (DataGridViewRow)dataGridViewData.Rows[0].Clone();
-                        newRow.Cells[0].Value = rShip.DataSfida;
+                        newRow.Cells[0].Value = rankedPlay.DataSfida;
 
-                        newRow.Cells[1].Value = rShip.Player1.GetName(NameOrderOptions.LastName_First);
-                        if (rShip.Result == PairingResult.Player1Win)
+                        newRow.Cells[1].Value = rankedPlay.Player1.GetName(NameOrderOptions.LastName_First);
+                        if (rankedPlay.Result == PairingResult.Player1Win)
                             newRow.Cells[1].Style = new DataGridViewCellStyle(dataGridViewData.DefaultCellStyle)
                             {
                                 Font = BoldFont
@@ -106,8 +106,8 @@ namespace CalleDor.Windows
                                 Font = RegularFont
                             };
 
-                        newRow.Cells[2].Value = rShip.Player2.GetName(NameOrderOptions.LastName_First);
-                        if (rShip.Result == PairingResult.Player2Win)
+                        newRow.Cells[2].Value = rankedPlay.Player2.GetName(NameOrderOptions.LastName_First);
+                        if (rankedPlay.Result == PairingResult.Player2Win)
                             newRow.Cells[2].Style = new DataGridViewCellStyle(dataGridViewData.DefaultCellStyle)
                             {
                                 Font = BoldFont
@@ -118,7 +118,7 @@ namespace CalleDor.Windows
                                 Font = RegularFont
                             };
 
-                        newRow.Cells[3].Value = EnumDictionary.PairingResultNames[rShip.Result];
+                        newRow.Cells[3].Value = EnumDictionary.PairingResultNames[rankedPlay.Result];
 
                         dataGridViewData.Rows.Add(newRow);
                     }

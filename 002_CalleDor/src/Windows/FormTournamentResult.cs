@@ -256,15 +256,15 @@ namespace CalleDor.Windows
                 EnumDictionary.PairingMethodNames[tTournament.PairingMethod], tTournament.EventID);
             // Updates the round timers
 
-            // The round number, order by descending 
-            var RoundNumber = tTournament.Rounds.OrderByDescending(x => x.RoundNo).FirstOrDefault();
+            // The latest round
+            var lastRound = tTournament.Rounds.OrderByDescending(x => x.RoundNo).FirstOrDefault();
             // FirstOrDefault gives null when the tournament has no rounds. A finished round's
             // Duration is cut to its first 8 characters, so it must be at least that long.
-            if (RoundNumber != null)
+            if (lastRound != null)
             {
                 // The current round over
-                if (!string.IsNullOrWhiteSpace(RoundNumber.Duration))
-                    labelRoundTimer.Text = RoundNumber.Duration.Substring(0, 8);
+                if (!string.IsNullOrWhiteSpace(lastRound.Duration))
+                    labelRoundTimer.Text = lastRound.Duration.Substring(0, 8);
                 // The current round running 
                 else if (tTournament.Stopwatch != null)
                     labelRoundTimer.Text = tTournament.Stopwatch.Elapsed.ToString(@"hh\:mm\:ss");
@@ -288,8 +288,8 @@ namespace CalleDor.Windows
             // Obtains the current tournament
             Tournament tournament = PelneLinEngine.OpenTournaments[CurrentTournamentIndex];
 
-            // The round number, order by descending 
-            var RoundNumber = tournament.Rounds.OrderByDescending(x => x.RoundNo).FirstOrDefault();
+            // The latest round
+            var lastRound = tournament.Rounds.OrderByDescending(x => x.RoundNo).FirstOrDefault();
             // Reset the rows when change tournaments or round
             if (reset)
             {
@@ -297,10 +297,10 @@ namespace CalleDor.Windows
                 panelContainer.Controls.Clear();
 
                 // If the round number is not null, the round controls are added
-                if (RoundNumber != null)
+                if (lastRound != null)
                 {
                     // Add the row that represent the pairings in the current round order by table number
-                    foreach (Pairing Pairing in RoundNumber.Pairings.OrderByDescending(x => x.TableNumber))
+                    foreach (Pairing Pairing in lastRound.Pairings.OrderByDescending(x => x.TableNumber))
                     {
                         // Dock Top stacks each newly added row above the earlier ones. Adding
                         // pairings in descending table order therefore shows the lowest table
@@ -336,11 +336,11 @@ namespace CalleDor.Windows
             // Update the results of the pairings
             else
             {
-                // The round number, is not null
-                if (RoundNumber != null)
+                // The latest round is not null
+                if (lastRound != null)
                 {
                     // Update the result of each round editing the rowDetails control in the table number
-                    foreach (Pairing Pairing in RoundNumber.Pairings.OrderByDescending(x => x.TableNumber))
+                    foreach (Pairing Pairing in lastRound.Pairings.OrderByDescending(x => x.TableNumber))
                     {
                         // Gets the row to be updated
                         RowDetails rd = panelContainer.Controls.Cast<RowDetails>().Where(control => control.Table == Pairing.TableNumber).SingleOrDefault();

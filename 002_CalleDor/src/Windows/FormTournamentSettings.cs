@@ -147,19 +147,19 @@ namespace CalleDor.Windows
 		}
 		void ComboBoxPairing_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			// The case numbers follow the order of PairingMethodNames.
-			switch (comboBoxPairing.SelectedIndex)
+			// The combo lists PairingMethodNames in enum order, so its index is the PairingMethod.
+			switch ((PairingMethod)comboBoxPairing.SelectedIndex)
 			{
-				case 0:
+				case PairingMethod.SwissDraw:
 					textBoxPairingInformation.Text = MyResources.PairingMethodSwiss;
 					break;
-				case 1:
+				case PairingMethod.SingleElimination:
 					textBoxPairingInformation.Text = MyResources.PairingMethodSingleElimination;
 					break;
-				case 2:
+				case PairingMethod.DoubleSwissElimination:
 					textBoxPairingInformation.Text = MyResources.PairingMethodDoubleSwissElimination;
 					break;
-				case 3:
+				case PairingMethod.RoundRobin:
 					textBoxPairingInformation.Text = MyResources.PairingMethodRoundRobin;
 					break;
 				default:
