@@ -72,9 +72,9 @@ namespace CalleDor.Windows
         private void TournamentsHistoryToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // The history dialog is modal and is disposed as soon as it closes.
-            using(var ggd = new FormTournamentsHistory())
+            using(var form = new FormTournamentsHistory())
             {
-                ggd.ShowDialog();
+                form.ShowDialog();
             }
         }
 

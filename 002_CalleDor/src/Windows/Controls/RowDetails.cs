@@ -24,19 +24,19 @@ namespace CalleDor.Windows.Controls
         {
             get;
             private set;
-        } // RowDetails() ==============================================================
+        }
 
         public RowDetails()
         {
             InitializeComponent();
-        } // RowDetails_Resize ==============================================================
+        }
         
         private void RowDetails_Resize(object sender, EventArgs e)
         {
             // Both player panels stretch to where the points column starts, so names never run
             // under the points.
             panelPlayer2.Width = panelPlayer1.Width = labelPlayer1Points.Location.X;
-        } // RowDetails_Paint ==============================================================
+        }
 
         private void RowDetails_Paint(object sender, PaintEventArgs e)
         {
@@ -46,7 +46,7 @@ namespace CalleDor.Windows.Controls
                 // not show.
                 e.Graphics.DrawLine(borderPen, new Point(0, Height - 1), new Point(Width, Height - 1));
             }
-        } // SetData ==============================================================
+        }
 
         public void SetData(string player1, string player2, int player1Points, int player2Points, string player1ID, string player2ID, int table, PairingResult Winner)
         {
@@ -79,7 +79,7 @@ namespace CalleDor.Windows.Controls
             }
 
             Table = table;
-        } // Dispose ==============================================================
+        }
 
         protected override void Dispose(bool disposing)
         {
@@ -88,7 +88,7 @@ namespace CalleDor.Windows.Controls
                 components.Dispose();
             }
             base.Dispose(disposing);
-        } // InitializeComponent ==============================================================
+        }
 
         private void InitializeComponent()
         {
