@@ -146,9 +146,9 @@ namespace CalleDor.Windows
         /// </summary>
         private void TextBoxNumberOnly_TextChanged(object sender, EventArgs e)
         {
-            string str = ((TextBox)sender).Text,
-                   str2 = Regex.Replace(str, "[^0-9]", "");
-            if (str2 != str) ((TextBox)sender).Text = str2;
+            string text = ((TextBox)sender).Text,
+                   digits = Regex.Replace(text, "[^0-9]", "");
+            if (digits != text) ((TextBox)sender).Text = digits;
         }
 
         #endregion
