@@ -1156,8 +1156,8 @@ namespace CalleDor.Engine.Models
         /// </summary>
         /// <param name="maxPlayers">Attended Players</param>
         /// <param name="dropreason">People who are not attended to get this DropReason</param>
-        /// <param name="SameTiebreak">A function for the same tiebreak case of the match</param>
-        public void StartPlayoff(int maxPlayers, DropReason dropreason, Func<List<string>, int, int[]> SameTiebreak)
+        /// <param name="sameTiebreak">A function for the same tiebreak case of the match</param>
+        public void StartPlayoff(int maxPlayers, DropReason dropreason, Func<List<string>, int, int[]> sameTiebreak)
         {
             Logger.Write(LogType.Message, "Tournament", $"Applying playoff cut");
 
@@ -1178,24 +1178,24 @@ namespace CalleDor.Engine.Models
                 // The last two 1's are scope of sameTiebreak
                 else if (i + 1 == maxPlayers && i + 1 < players.Count())
                 {
-                    var four = players[i];
+                    var lastInCut = players[i];
                     var firstLower = players[i + 1];
 
-                    if (four.Rank == firstLower.Rank)
+                    if (lastInCut.Rank == firstLower.Rank)
                     {
                         //the index indicates the rest of points can fight
-                        var Senmen = new List<string>();
+                        var tiedNames = new List<string>();
 
                         // selectable counts the tied players up to and including the last one
                         // inside the cut, which is the number of places left for the group. With
                         // the group at indices 6 to 9 and a cut of 8, selectable is 2.
                         int selectable = 0;
-                        bool idx = false;
+                        bool lastInCutSeen = false;
                         for (int j = 0; j < players.Count(); j++)
                         {
                             EnrollmentInfo thisInRow = players[j];
 
-                            if (thisInRow.Rank == four.Rank)
+                            if (thisInRow.Rank == lastInCut.Rank)
                             {
                                 string name = string.Empty;
 
@@ -1208,42 +1208,42 @@ namespace CalleDor.Engine.Models
                                     name = ((Team)thisInRow).TeamName + " (" + thisInRow.ID + ")";
                                 }
 
-                                Senmen.Add(name);
+                                tiedNames.Add(name);
 
-                                if (!idx)
+                                if (!lastInCutSeen)
                                 {
                                     selectable++;
 
-                                    if (thisInRow == four)
+                                    if (thisInRow == lastInCut)
                                     {
-                                        idx = true;
+                                        lastInCutSeen = true;
                                     }
                                 }
                             }
 
                             // Players are sorted by Rank, so the tied group is contiguous and the
                             // scan can stop at its end.
-                            if (idx && thisInRow.Rank != four.Rank)
+                            if (lastInCutSeen && thisInRow.Rank != lastInCut.Rank)
                             {
                                 break;
                             }
                         }
 
                         //the whole list must be exclusively selected from the scope of sameTiebreak. And all other should be rest
-                        int[] point = SameTiebreak(Senmen, selectable);
+                        int[] keptIndices = sameTiebreak(tiedNames, selectable);
                         // A null answer ends the cut before anyone is dropped, because drops only
                         // happen at indices from maxPlayers upward.
-                        if (point == null)
+                        if (keptIndices == null)
                         {
                             return;
                         }
 
-                        // point must list the group indices to keep in ascending order; every
+                        // keptIndices must list the group indices in ascending order; every
                         // other member of the group is dropped. How many are kept is whatever the
                         // callback returns.
-                        for (int j = 0, counter = 0; j < Senmen.Count; j++)
+                        for (int j = 0, counter = 0; j < tiedNames.Count; j++)
                         {
-                            if (counter >= point.Count() || point[counter] != j)
+                            if (counter >= keptIndices.Count() || keptIndices[counter] != j)
                             {
                                 // Maps a group index back to players: i - selectable + 1 is the
                                 // group's first index, so j = 0 is index 6 in the example.
@@ -1259,7 +1259,7 @@ namespace CalleDor.Engine.Models
 
                         // Jumps past the rest of the tied group, which has already been handled
                         // here.
-                        i += Senmen.Count - selectable;
+                        i += tiedNames.Count - selectable;
                     }
                 }
             }
