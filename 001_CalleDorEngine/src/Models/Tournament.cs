@@ -292,7 +292,7 @@ namespace CalleDor.Engine.Models
         /// <returns></returns>
         public bool PairNextRound(bool recalLast = false)
         {
-            bool dirtyWantPlayoff = false;
+            bool wantThirdPlacePlayoff = false;
 
             if (!recalLast)
             {
@@ -352,7 +352,7 @@ namespace CalleDor.Engine.Models
                 // third-place match. This runs after CheckForRoundPairing, so when recalculating,
                 // the counts reflect the state after the last round was cancelled.
                 if (GetActivePlayers().Count == 2 && GetActivePlayers(GetMaxRound() - 1).Count > 3)
-                    dirtyWantPlayoff = PelneLinEngine.OnConfirmationPrompt.Invoke(MyResources.AskThirdPlacePlayoff, MyResources.TITLE_INFORMATION);
+                    wantThirdPlacePlayoff = PelneLinEngine.OnConfirmationPrompt.Invoke(MyResources.AskThirdPlacePlayoff, MyResources.TITLE_INFORMATION);
             }
 
             if (PlayoffRound > 0 || PairingMethod == PairingMethod.SingleElimination) //PLAYOFFS or SINGLE ELIMINATION of ANY KIND
@@ -533,7 +533,7 @@ namespace CalleDor.Engine.Models
                         Logger.Write(LogType.Message, "Tournament", $"Creating pairing between {match.P1} and {match.P2}");
                     }
 
-                    if (GetActivePlayers().Count == 2 & dirtyWantPlayoff && GetActivePlayers(GetMaxRound() - 1).Count > 3)
+                    if (GetActivePlayers().Count == 2 && wantThirdPlacePlayoff && GetActivePlayers(GetMaxRound() - 1).Count > 3)
                     {
                         // Losers of the previous round: P1 on a Player2Win table or P2 on a
                         // Player1Win table. The third-place table is created only when exactly two
@@ -1135,11 +1135,11 @@ namespace CalleDor.Engine.Models
                 // Duration is recorded once, when a result completes the latest round (its
                 // standings are no longer empty). The stopwatch is then cleared so later edits
                 // don't overwrite it.
-                var isLastRound = Rounds.FirstOrDefault(x => x.Tiebreak.Count != 0 && x.RoundNo == round);
-                if (GetMaxRound() == round && isLastRound != null)
+                var completedRound = Rounds.FirstOrDefault(x => x.Tiebreak.Count != 0 && x.RoundNo == round);
+                if (GetMaxRound() == round && completedRound != null)
                 {
                     Stopwatch.Stop();
-                    isLastRound.Duration = Stopwatch.Elapsed.ToString("hh\\:mm\\:ss\\:ffff");
+                    completedRound.Duration = Stopwatch.Elapsed.ToString("hh\\:mm\\:ss\\:ffff");
                     Stopwatch = null;
                 }
             }
@@ -1548,11 +1548,10 @@ namespace CalleDor.Engine.Models
             if (Rounds.OrderByDescending(x => x.RoundNo).Skip(1).Sum(x => x.Pairings.Count(y => y.Result == PairingResult.None)) != 0)
                 return false;
 
-            // Despite the name, this is the latest round.
-            var firstRound = Rounds.OrderByDescending(x => x.RoundNo).FirstOrDefault();
-            var noByes = firstRound.Pairings.Where(x => x.P2 == "0").Select(x => x.P1).ToList();
+            var lastRound = Rounds.OrderByDescending(x => x.RoundNo).FirstOrDefault();
+            var byePlayers = lastRound.Pairings.Where(x => x.P2 == "0").Select(x => x.P1).ToList();
 
-            foreach (var item in noByes)
+            foreach (var item in byePlayers)
             {
                 // Counted before the round is removed, so a total of 1 means the only bye was in
                 // this round and the flag can be cleared.
@@ -1564,7 +1563,7 @@ namespace CalleDor.Engine.Models
                 }
             }
 
-            Rounds.Remove(firstRound);
+            Rounds.Remove(lastRound);
             ThirdPlacePlayoffTable = null;
             Logger.Write(LogType.Message, "Tournament", $"Round {((Rounds.Count > 0 ? Rounds.Max(x => x.RoundNo) + 1 : 1).ToString())} cancelled successfully");
 
