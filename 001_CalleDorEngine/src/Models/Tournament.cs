@@ -764,27 +764,27 @@ namespace CalleDor.Engine.Models
                 // Head to head is applied only when exactly two rows share the whole Points
                 // string. The first match found between them marks its winner; a draw or a later
                 // rematch is ignored.
-                var samePoinstPlayers = tieBreaks.GroupBy(x => x.Points).Select(x => x.ToList()).ToList();
+                var samePointsGroups = tieBreaks.GroupBy(x => x.Points).Select(x => x.ToList()).ToList();
 
-                foreach (var keyValuePair in samePoinstPlayers)
+                foreach (var tiedGroup in samePointsGroups)
                 {
-                    if (keyValuePair.Count == 2)
+                    if (tiedGroup.Count == 2)
                     {
                         var players = new List<string>();
-                        foreach (var item in keyValuePair)
+                        foreach (var item in tiedGroup)
                         {
                             if (!players.Contains(item.ID))
                                 players.Add(item.ID);
                         }
 
-                        var matches = Rounds.Where(x => x.RoundNo <= roundNumber).SelectMany(x => x.Pairings).FirstOrDefault(x => players.Contains(x.P1) && players.Contains(x.P2));
+                        var headToHead = Rounds.Where(x => x.RoundNo <= roundNumber).SelectMany(x => x.Pairings).FirstOrDefault(x => players.Contains(x.P1) && players.Contains(x.P2));
 
-                        if (matches != null)
+                        if (headToHead != null)
                         {
-                            if (matches.Result == PairingResult.Player1Win)
-                                tieBreaks.FirstOrDefault(x => x.ID == matches.P1).Rank = 1;
-                            else if (matches.Result == PairingResult.Player2Win)
-                                tieBreaks.FirstOrDefault(x => x.ID == matches.P2).Rank = 1;
+                            if (headToHead.Result == PairingResult.Player1Win)
+                                tieBreaks.FirstOrDefault(x => x.ID == headToHead.P1).Rank = 1;
+                            else if (headToHead.Result == PairingResult.Player2Win)
+                                tieBreaks.FirstOrDefault(x => x.ID == headToHead.P2).Rank = 1;
                         }
                     }
                 }
