@@ -2180,7 +2180,7 @@ namespace CalleDor.Engine.Models
             Logger.Write(LogType.Message, "Tournament", $"Begin creation of players file for export as '{ext}'");
 
             // Built outside the try, so a failure here is not turned into the error prompt.
-            _PrintExportPlayersData(activePlayersOnly, order, out List<ReportPlayers> data, out List<ReportMaster> header);
+            GetPlayersReportData(activePlayersOnly, order, out List<ReportPlayers> data, out List<ReportMaster> header);
             try
             {
                 switch (ext)
@@ -2241,7 +2241,7 @@ namespace CalleDor.Engine.Models
             Logger.Write(LogType.Message, "Tournament", $"Begin creation of players file for printing");
             try
             {
-                _PrintExportPlayersData(onlyActivePlayers, order, out List<ReportPlayers> data, out List<ReportMaster> header);
+                GetPlayersReportData(onlyActivePlayers, order, out List<ReportPlayers> data, out List<ReportMaster> header);
 
                 var document = ReportDocument.Parse(MyResources.ReportPlayers);
                 // Collate is set on the caller's PrinterSettings object.
@@ -2270,7 +2270,7 @@ namespace CalleDor.Engine.Models
         /// <param name="order"></param>
         /// <param name="data"></param>
         /// <param name="header"></param>
-        private void _PrintExportPlayersData(bool activePlayersOnly, PlayersReportOrder order, out List<ReportPlayers> data, out List<ReportMaster> header)
+        private void GetPlayersReportData(bool activePlayersOnly, PlayersReportOrder order, out List<ReportPlayers> data, out List<ReportMaster> header)
         {
             data = new List<ReportPlayers>();
 
@@ -2335,7 +2335,7 @@ namespace CalleDor.Engine.Models
 
             Logger.Write(LogType.Message, "Tournament", $"Begin creation of pairings file for export as '{ext}'");
 
-            _PrintExportPairingsData(round, order, string.Empty, out List<ReportPairings> data, out List<ReportPairingsMaster> header);
+            GetPairingsReportData(round, order, string.Empty, out List<ReportPairings> data, out List<ReportPairingsMaster> header);
             try
             {
                 switch (ext)
@@ -2394,7 +2394,7 @@ namespace CalleDor.Engine.Models
             Logger.Write(LogType.Message, "Tournament", $"Begin creation of pairings file for printing");
             try
             {
-                _PrintExportPairingsData(round, order, message, out List<ReportPairings> data, out List<ReportPairingsMaster> header);
+                GetPairingsReportData(round, order, message, out List<ReportPairings> data, out List<ReportPairingsMaster> header);
 
                 var document = ReportDocument.Parse(MyResources.ReportPairings);
                 printerSettings.Collate = true;
@@ -2423,7 +2423,7 @@ namespace CalleDor.Engine.Models
         /// <param name="message"></param>
         /// <param name="data"></param>
         /// <param name="header"></param>
-        private void _PrintExportPairingsData(int round, PairingsReportOrder order, string message, out List<ReportPairings> data, out List<ReportPairingsMaster> header)
+        private void GetPairingsReportData(int round, PairingsReportOrder order, string message, out List<ReportPairings> data, out List<ReportPairingsMaster> header)
         {
             data = new List<ReportPairings>();
             List<Pairing> pairings = null;
@@ -2549,7 +2549,7 @@ namespace CalleDor.Engine.Models
 
             Logger.Write(LogType.Message, "Tournament", $"Begin creation of standings file for export as '{ext}'");
 
-            _PrintExportStandingsData(round, includeDropped, out List<ReportStandings> data, out List<ReportStandingsMaster> header);
+            GetStandingsReportData(round, includeDropped, out List<ReportStandings> data, out List<ReportStandingsMaster> header);
             try
             {
                 switch (ext)
@@ -2605,7 +2605,7 @@ namespace CalleDor.Engine.Models
             Logger.Write(LogType.Message, "Tournament", $"Begin creation of standings file for printing");
             try
             {
-                _PrintExportStandingsData(round, includeDropped, out List<ReportStandings> data, out List<ReportStandingsMaster> header);
+                GetStandingsReportData(round, includeDropped, out List<ReportStandings> data, out List<ReportStandingsMaster> header);
 
                 var document = ReportDocument.Parse(MyResources.ReportStandings);
                 printerSettings.Collate = true;
@@ -2632,7 +2632,7 @@ namespace CalleDor.Engine.Models
         /// <param name="round"></param>
         /// <param name="data"></param>
         /// <param name="header"></param>
-        private void _PrintExportStandingsData(int round, bool includeDropped, out List<ReportStandings> data, out List<ReportStandingsMaster> header)
+        private void GetStandingsReportData(int round, bool includeDropped, out List<ReportStandings> data, out List<ReportStandingsMaster> header)
         {
             data = new List<ReportStandings>();
 
