@@ -2675,8 +2675,8 @@ namespace CalleDor.Engine.Models
         /// <param name="round"></param>
         /// <param name="path"></param>
         /// <returns></returns>
-        /// <param name="regexFilter"></param>
-        public bool PrintResultSlipsReport(int round, bool includeDoubleLoss, bool includeJudgeSign, bool forCutter, string regexFilter, PrinterSettings printerSettings)
+        /// <param name="tablesFilter"></param>
+        public bool PrintResultSlipsReport(int round, bool includeDoubleLoss, bool includeJudgeSign, bool forCutter, string tablesFilter, PrinterSettings printerSettings)
         {
             Logger.Write(LogType.Message, "Tournament", $"Begin creation of result slips file for printing");
             try
@@ -2687,21 +2687,21 @@ namespace CalleDor.Engine.Models
                 // The filter is a comma list of tables or ranges, such as "1-5,8" for tables 1 to
                 // 5 and 8. A range is used only when both ends are positive, and text that doesn't
                 // parse becomes table 0.
-                if (!string.IsNullOrWhiteSpace(regexFilter))
+                if (!string.IsNullOrWhiteSpace(tablesFilter))
                 {
-                    string[] buffer = regexFilter.Split(new char[] { ',' });
+                    string[] buffer = tablesFilter.Split(new char[] { ',' });
 
                     foreach (var item in buffer)
                     {
-                        string[] space = item.Split(new char[] { '-' });
+                        string[] range = item.Split(new char[] { '-' });
 
                         int end = 0;
-                        if (!int.TryParse(space[0], out var start))
+                        if (!int.TryParse(range[0], out var start))
                         {
                             start = 0;
                         }
 
-                        if (space.Count() > 1 && !int.TryParse(space[1], out end))
+                        if (range.Count() > 1 && !int.TryParse(range[1], out end))
                         {
                             end = 0;
                         }
@@ -2724,7 +2724,7 @@ namespace CalleDor.Engine.Models
                 }
 
                 // Byes get no slip.
-                var pairings = Rounds.FirstOrDefault(x => x.RoundNo == round).Pairings.Where(x => x.P2 != "0" && (string.IsNullOrWhiteSpace(regexFilter) || Tables.Contains(x.TableNumber))).OrderBy(x => x.TableNumber).ToList();
+                var pairings = Rounds.FirstOrDefault(x => x.RoundNo == round).Pairings.Where(x => x.P2 != "0" && (string.IsNullOrWhiteSpace(tablesFilter) || Tables.Contains(x.TableNumber))).OrderBy(x => x.TableNumber).ToList();
 
                 if (!forCutter)
                 {
