@@ -279,9 +279,9 @@ namespace CalleDor.Engine
         public static void ImportPlayers(Tournament t)
         {
             var pl = new List<GlobalPlayer>();
-            // PlayerMethod 0 means Players holds Player items. Any other value means it holds Team
+            // Individual means Players holds Player items. Any other value means it holds Team
             // items. The foreach casts throw if the contents do not match.
-            if (t.PlayerMethod == 0)
+            if (t.PlayerMethod == PlayerMethod.Individual)
             {
                 foreach (Player item in t.Players)
                 {

@@ -690,7 +690,7 @@ namespace CalleDor.Engine
                     RoundNumber = roundNumber,
                 };
 
-                // Single uses player IDs directly. Every other method sends each team's member
+                // Individual entries send their own IDs. Every other method sends each team's member
                 // IDs.
                 if (model.TournamentMethod == PlayerMethod.Individual)
                 {

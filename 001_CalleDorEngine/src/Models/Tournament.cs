@@ -648,7 +648,7 @@ namespace CalleDor.Engine.Models
                         // Standing points are 3 per win in rounds up to roundNumber; draws and
                         // double losses add nothing. Byes count because the bye pass records them
                         // as Player1Win.
-                        int points = Rounds.Where(x => x.RoundNo <= roundNumber).Sum(x => x.Pairings.Count(y => (y.Result == PairingResult.Player1Win && y.P1 == item.ID) || (y.Result == PairingResult.Player2Win && y.P2 == item.ID))) * 3;
+                        int points = Rounds.Where(x => x.RoundNo <= roundNumber).Sum(x => x.Pairings.Count(y => (y.Result == PairingResult.Player1Win && y.P1 == item.ID) || (y.Result == PairingResult.Player2Win && y.P2 == item.ID))) * EnrollmentInfo.WIN_POINTS;
                         var player = item as Player;
 
                         tieBreaks.Add(new Player()
@@ -667,7 +667,7 @@ namespace CalleDor.Engine.Models
                 {
                     foreach (var item in Players)
                     {
-                        int points = Rounds.Where(x => x.RoundNo <= roundNumber).Sum(x => x.Pairings.Count(y => (y.Result == PairingResult.Player1Win && y.P1 == item.ID) || (y.Result == PairingResult.Player2Win && y.P2 == item.ID))) * 3;
+                        int points = Rounds.Where(x => x.RoundNo <= roundNumber).Sum(x => x.Pairings.Count(y => (y.Result == PairingResult.Player1Win && y.P1 == item.ID) || (y.Result == PairingResult.Player2Win && y.P2 == item.ID))) * EnrollmentInfo.WIN_POINTS;
                         var player = item as Team;
 
                         tieBreaks.Add(new Team()
@@ -1871,7 +1871,7 @@ namespace CalleDor.Engine.Models
                     // The Win window widens one point at a time, alternating up and down. For a
                     // player on 6, j = 0 allows 6 to 6, j = 1 allows 6 to 7, j = 2 allows 5 to 7,
                     // and j = 3 allows 5 to 8.
-                    for (int j = 0; j < roundNumber * 3 * 2; j++)
+                    for (int j = 0; j < roundNumber * EnrollmentInfo.WIN_POINTS * 2; j++)
                     {
                         int highPoint = high + (j + 1) / 2;
                         int lowPoint = high - j / 2;
