@@ -261,8 +261,7 @@ namespace CalleDor.Engine
             try
             {
                 Logger.Write(LogType.Message, "Engine", $"Loading player file from {filename}");
-                var xfile = File.ReadAllText(filename).FromXElement<List<GlobalPlayer>>();
-                return xfile;
+                return File.ReadAllText(filename).FromXElement<List<GlobalPlayer>>();
             }
             catch
             {
@@ -567,8 +566,6 @@ namespace CalleDor.Engine
                     Name = sheetName
                 };
 
-
-                var ws = ((DocumentFormat.OpenXml.Packaging.WorksheetPart)workbookPart.GetPartById(sheet.Id)).Worksheet;
                 int index = 1;
                 PropertyInfo[] properties = typeof(T).GetProperties(BindingFlags.Public | BindingFlags.Instance);
                 foreach (var item in items)

@@ -263,8 +263,7 @@ namespace CalleDor.Engine
 
                     if (response.IsSuccessStatusCode)
                     {
-                        var updates = await response.Content.ReadAsJsonAsync<UpdateInformations>();
-                        return updates;
+                        return await response.Content.ReadAsJsonAsync<UpdateInformations>();
                     }
                 }
             }
@@ -285,8 +284,7 @@ namespace CalleDor.Engine
                 {
                     if (response.IsSuccessStatusCode)
                     {
-                        string changelog = await response.Content.ReadAsStringAsync();
-                        return changelog;
+                        return await response.Content.ReadAsStringAsync();
                     }
                 }
             }
@@ -992,9 +990,8 @@ namespace CalleDor.Engine
                     if (response.IsSuccessStatusCode)
                     {
                         var responseBody = await response.Content.ReadAsStringAsync();
-                        var jsonContent =
+                        return
                             JsonConvert.DeserializeObject<RankedPlay>(responseBody);
-                        return jsonContent;
                     }
                     else
                     {
@@ -1210,8 +1207,7 @@ namespace CalleDor.Engine
             // this step and goes straight to OnRequestLogin.
             if (!string.IsNullOrEmpty(REFRESH_TOKEN))
             {
-                bool val = await TournamentOrganizerLogin(REFRESH_TOKEN);
-                if (val)
+                if (await TournamentOrganizerLogin(REFRESH_TOKEN))
                 {
                     return true;
                 }

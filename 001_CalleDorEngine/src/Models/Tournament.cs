@@ -1784,7 +1784,6 @@ namespace CalleDor.Engine.Models
         private List<Pairing> FixAssignedSeats(List<Pairing> input)
         {
             // The input list is changed in place and returned.
-            var output = input;
 
             if (Players.Any(x => x.AssignedSeat.HasValue))
             {
@@ -1793,7 +1792,7 @@ namespace CalleDor.Engine.Models
                 var sortedPlayers = Players.Where(x => x.AssignedSeat.HasValue).OrderBy(x => x.AssignedSeat.Value);
                 foreach (var item in sortedPlayers)
                 {
-                    var assignedSeatPairing = output.FirstOrDefault(x => x.P1 == item.ID || x.P2 == item.ID);
+                    var assignedSeatPairing = input.FirstOrDefault(x => x.P1 == item.ID || x.P2 == item.ID);
 
                     if (assignedSeatPairing != null)
                     {
@@ -1807,7 +1806,7 @@ namespace CalleDor.Engine.Models
                         {
                             for (int i = originalTable + 1; i <= item.AssignedSeat.Value; i++)
                             {
-                                var otherPairing = output.FirstOrDefault(x => x.TableNumber == i && x != assignedSeatPairing);
+                                var otherPairing = input.FirstOrDefault(x => x.TableNumber == i && x != assignedSeatPairing);
                                 if (otherPairing != null)
                                     otherPairing.TableNumber -= 1;
                             }
@@ -1816,7 +1815,7 @@ namespace CalleDor.Engine.Models
                         {
                             for (int i = originalTable - 1; i >= item.AssignedSeat.Value; i--)
                             {
-                                var otherPairing = output.FirstOrDefault(x => x.TableNumber == i && x != assignedSeatPairing);
+                                var otherPairing = input.FirstOrDefault(x => x.TableNumber == i && x != assignedSeatPairing);
                                 if (otherPairing != null)
                                     otherPairing.TableNumber += 1;
                             }
@@ -1825,7 +1824,7 @@ namespace CalleDor.Engine.Models
                 }
             }
 
-            return output;
+            return input;
         }
 
         /// <summary>
@@ -1902,9 +1901,7 @@ namespace CalleDor.Engine.Models
                         break;
                     }
 
-                    var newDupeCheck = PairingsDupeCheck(newPlayerList, previousPairings);
-
-                    dupeCheck = newDupeCheck;
+                    dupeCheck = PairingsDupeCheck(newPlayerList, previousPairings);
                     players = newPlayerList;
                 }
             }
