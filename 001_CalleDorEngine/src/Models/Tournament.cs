@@ -1485,16 +1485,16 @@ namespace CalleDor.Engine.Models
         /// players that bring the league number's after wards
         /// </summary>
         /// <param name="player"></param>
-        /// <param name="pedit"></param>
-        public void ReplacePlayer(string player, GlobalPlayer pedit)
+        /// <param name="newPlayer"></param>
+        public void ReplacePlayer(string player, GlobalPlayer newPlayer)
         {
             if (PlayerMethod == PlayerMethod.Individual)
             {
-                var PT = (Player)Players.FirstOrDefault(x => x.ID == player);
+                var enrolled = (Player)Players.FirstOrDefault(x => x.ID == player);
 
                 // Refuses when another enrollment already uses the new ID. A replacement keeping
                 // the same ID is allowed.
-                if (Players.Count(x => !ReferenceEquals(x, PT) && x.ID == pedit.PlayerID) > 0)
+                if (Players.Count(x => !ReferenceEquals(x, enrolled) && x.ID == newPlayer.PlayerID) > 0)
                 {
                     PelneLinEngine.OnMessagePrompt.Invoke(MyResources.ALREADY_ENROLLED, MyResources.TITLE_INFORMATION);
                     Logger.Write(LogType.Warning, "Tournament", "New player is already inside the tournament");
@@ -1503,12 +1503,12 @@ namespace CalleDor.Engine.Models
 
                 Logger.Write(LogType.Message, "Tournament", "Replacing player inside rounds and pairings");
 
-                if (PT != null)
+                if (enrolled != null)
                 {
                     //fix player
-                    PT.ID = pedit.PlayerID;
-                    PT.PlayerLastName = pedit.PlayerLastName;
-                    PT.PlayerName = pedit.PlayerName;
+                    enrolled.ID = newPlayer.PlayerID;
+                    enrolled.PlayerLastName = newPlayer.PlayerLastName;
+                    enrolled.PlayerName = newPlayer.PlayerName;
 
                     //fix pairings
                     foreach (var round in Rounds)
@@ -1516,17 +1516,17 @@ namespace CalleDor.Engine.Models
                         foreach (var match in round.Pairings)
                         {
                             if (match.P1 == player)
-                                match.P1 = PT.ID;
+                                match.P1 = enrolled.ID;
 
                             if (match.P2 == player)
-                                match.P2 = PT.ID;
+                                match.P2 = enrolled.ID;
                         }
 
                         //fix standings
                         foreach (var inTiebreaker in round.Tiebreak)
                         {
                             if (inTiebreaker.ID == player)
-                                inTiebreaker.ID = PT.ID;
+                                inTiebreaker.ID = enrolled.ID;
                         }
                     }
                 }
@@ -2637,26 +2637,26 @@ namespace CalleDor.Engine.Models
             {
                 if (PlayerMethod == PlayerMethod.Individual)
                 {
-                    var pName = item as Player;
+                    var player = item as Player;
                     data.Add(new ReportStandings()
                     {
-                        ID = pName.ID,
-                        Name = pName.GetName(NameOrderOptions.LastName_First),
-                        Points = pName.Win,
-                        Rank = pName.Rank,
-                        Tiebreak = pName.Points
+                        ID = player.ID,
+                        Name = player.GetName(NameOrderOptions.LastName_First),
+                        Points = player.Win,
+                        Rank = player.Rank,
+                        Tiebreak = player.Points
                     });
                 }
                 else
                 {
-                    var pName = item as Team;
+                    var team = item as Team;
                     data.Add(new ReportStandings()
                     {
-                        ID = pName.ID,
-                        Name = pName.TeamName,
-                        Points = pName.Win,
-                        Rank = pName.Rank,
-                        Tiebreak = pName.Points
+                        ID = team.ID,
+                        Name = team.TeamName,
+                        Points = team.Win,
+                        Rank = team.Rank,
+                        Tiebreak = team.Points
                     });
                 }
             }
