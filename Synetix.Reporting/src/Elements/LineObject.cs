@@ -56,9 +56,9 @@ namespace Synetix.Reporting.Elements
         /// <param name="start">The starting position of the line.</param>
         /// <param name="end">The end position of the line.</param>
         /// <param name="style">The stroke style of the line.</param>
-        /// <param name="borderWidth">The width of the line.</param>
+        /// <param name="strokeWidth">The width of the line.</param>
         /// <param name="strokeColor">The color of the line.</param>
-        public LineObject(Vector2 start, Vector2 end, BorderStyle style, float borderWidth, Color strokeColor)
+        public LineObject(Vector2 start, Vector2 end, BorderStyle style, float strokeWidth, Color strokeColor)
         {
             Position = start;
 
@@ -68,7 +68,7 @@ namespace Synetix.Reporting.Elements
             Height = end.Y - start.Y;
             
             StrokeStyle = style;
-            StrokeWidth = borderWidth;
+            StrokeWidth = strokeWidth;
 
             // The stroke colour is kept in BackgroundColor, which both draw paths read as the line
             // colour.
@@ -94,9 +94,9 @@ namespace Synetix.Reporting.Elements
         /// <param name="x2">The end point of the line on the X axis.</param>
         /// <param name="y2">The end point of the line on the Y axis.</param>
         /// <param name="style">The stroke style of the line.</param>
-        /// <param name="borderWidth">The width of the line.</param>
+        /// <param name="strokeWidth">The width of the line.</param>
         /// <param name="strokeColor">The color of the line.</param>
-        public LineObject(float x1, float y1, float x2, float y2, BorderStyle style, float borderWidth, Color strokeColor) : this(new Vector2(x1, y1), new Vector2(x2, y2), style, borderWidth, strokeColor)
+        public LineObject(float x1, float y1, float x2, float y2, BorderStyle style, float strokeWidth, Color strokeColor) : this(new Vector2(x1, y1), new Vector2(x2, y2), style, strokeWidth, strokeColor)
         {
         }
 

@@ -619,16 +619,16 @@ namespace Synetix.Reporting.Elements
             #region Check datasource type and value
             if (item != null)
             {
-                Type dataSourceType = item.GetType();
+                Type itemType = item.GetType();
 
                 #region Replace source values by @-key in text and text formula
                 foreach (var source in DataSource)
                 {
                     // An item matches when its type equals or derives from the data source type.
-                    if (dataSourceType.IsSubclassOf(source.Value.DataSourceType) || dataSourceType == source.Value.DataSourceType)
+                    if (itemType.IsSubclassOf(source.Value.DataSourceType) || itemType == source.Value.DataSourceType)
                     {
-                        PropertyInfo[] properties = dataSourceType.GetProperties(BindingFlags.Public | BindingFlags.Instance);
-                        FieldInfo[] fields = dataSourceType.GetFields(BindingFlags.Public | BindingFlags.Instance);
+                        PropertyInfo[] properties = itemType.GetProperties(BindingFlags.Public | BindingFlags.Instance);
+                        FieldInfo[] fields = itemType.GetFields(BindingFlags.Public | BindingFlags.Instance);
                         // A property wins over a field with the same name.
                         var property = properties.FirstOrDefault(x => x.Name == source.Value.DataSourceFieldName);
                         var field = fields.FirstOrDefault(x => x.Name == source.Value.DataSourceFieldName);
