@@ -163,7 +163,7 @@ namespace Synetix.Reporting
         /// <summary>The fonts registered in the document.</summary>
         [JsonIgnore]
         [Browsable(false)]
-        private Dictionary<string, iTextFont> DictionaryFont = new Dictionary<string, iTextFont>();
+        private Dictionary<string, iTextFont> PdfFonts = new Dictionary<string, iTextFont>();
 
         /// <summary>Defines an instance of Report Document.</summary>
         private ReportDocument() { }
@@ -292,14 +292,14 @@ namespace Synetix.Reporting
                 };
 
                 /* Prepare the paper dimension */
-                float pWidth = Mathf.ToInches(ReportSettings.Width, ReportSettings.MeasureUnit, ReportSettings.Dpi) * 100;
-                float pHeight = Mathf.ToInches(ReportSettings.Height, ReportSettings.MeasureUnit, ReportSettings.Dpi) * 100;
+                float paperWidth = Mathf.ToInches(ReportSettings.Width, ReportSettings.MeasureUnit, ReportSettings.Dpi) * 100;
+                float paperHeight = Mathf.ToInches(ReportSettings.Height, ReportSettings.MeasureUnit, ReportSettings.Dpi) * 100;
 
                 /* Prepare the paper settings */
                 document.DefaultPageSettings.PaperSize = new PaperSize(
-                    $"{pWidth / 100.00f:F2} x {pHeight / 100.00f:F2}",
-                    (Int32)pWidth,
-                    (Int32)pHeight);
+                    $"{paperWidth / 100.00f:F2} x {paperHeight / 100.00f:F2}",
+                    (Int32)paperWidth,
+                    (Int32)paperHeight);
 
                 /* Prepare the measures */
                 document.DefaultPageSettings.Margins = new Margins(
@@ -342,17 +342,17 @@ namespace Synetix.Reporting
         internal void SetFont(iTextFont font, String name)
         {
             /* Validate */
-            if (DictionaryFont.ContainsKey(name)) return;
+            if (PdfFonts.ContainsKey(name)) return;
 
             /* Register the font */
-            DictionaryFont.Add(name, font);
+            PdfFonts.Add(name, font);
         }
 
         /// <summary>Retrieves a font from the document dictionary.</summary>
         internal iTextFont GetFont(String name)
         {
             /* Validate */
-            if (DictionaryFont.ContainsKey(name)) return DictionaryFont[name];
+            if (PdfFonts.ContainsKey(name)) return PdfFonts[name];
             /* Return default null value */
             return null;
         }

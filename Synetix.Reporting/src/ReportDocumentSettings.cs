@@ -183,14 +183,14 @@ namespace Synetix.Reporting
 			if (obj == null || obj.GetType() != GetType())
 				return false;
 
-			ReportDocumentSettings a = (ReportDocumentSettings)obj;
+			ReportDocumentSettings other = (ReportDocumentSettings)obj;
 
-			return Width == a.Width &&
-				Height == a.Height &&
-				Dpi == a.Dpi &&
-				MeasureUnit == a.MeasureUnit &&
-				Margins == a.Margins &&
-				Equals(CurrentCulture, a.CurrentCulture);
+			return Width == other.Width &&
+				Height == other.Height &&
+				Dpi == other.Dpi &&
+				MeasureUnit == other.MeasureUnit &&
+				Margins == other.Margins &&
+				Equals(CurrentCulture, other.CurrentCulture);
 
 		}
 

@@ -126,20 +126,20 @@ namespace Synetix.Reporting.Design {
         /// </summary>
         public virtual void AddDataSource(PropertyInfo prop) {
             var declType = prop.DeclaringType;
-            var nameType = declType.Name;
-            var nameFullType = declType.FullName;
+            var typeName = declType.Name;
+            var fullTypeName = declType.FullName;
             // The key is the short type name plus the member, and the value adds the full type
             // name and assembly name. Two members with the same short type and member name from
             // different namespaces collide, and Dictionary.Add throws on a duplicate key,
             // including adding the same member twice.
-            DataSource.Add(nameType + "." + prop.Name, new ElementDataSource(nameFullType + "." + prop.Name + ", " + declType.Assembly.GetName().Name));
+            DataSource.Add(typeName + "." + prop.Name, new ElementDataSource(fullTypeName + "." + prop.Name + ", " + declType.Assembly.GetName().Name));
         }
 
         public virtual void AddDataSource(FieldInfo field) {
             var declType = field.DeclaringType;
-            var nameType = declType.Name;
-            var nameFullType = declType.FullName;
-            DataSource.Add(nameType + "." + field.Name, new ElementDataSource(nameFullType + "." + field.Name + ", " + declType.Assembly.GetName().Name));
+            var typeName = declType.Name;
+            var fullTypeName = declType.FullName;
+            DataSource.Add(typeName + "." + field.Name, new ElementDataSource(fullTypeName + "." + field.Name + ", " + declType.Assembly.GetName().Name));
         }
 
         /// <summary>

@@ -279,24 +279,24 @@ namespace Synetix.Reporting.Elements
                 // iText expects radians and rotates counter-clockwise, while Rotation is in
                 // degrees and applied clockwise by GDI+, hence the negation and the conversion.
                 xStamp.SetRotationAngle(-Rotation * Math.PI / 180);
-                var processingX = xy.X;
-                var processingY = xy.Y;
+                var originalX = xy.X;
+                var originalY = xy.Y;
                 var center =
-                    new Vector2(processingX + Center.X.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72f,
-                        processingY +
+                    new Vector2(originalX + Center.X.ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72f,
+                        originalY +
                         (Height - Center.Y).ToInches(document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) *
                         72f);
                 // Rotates the lower-left anchor about the Center point, which print turns about,
                 // using the negated angle to match the image's rotation. With Rotation 90, a zero
                 // Center and a height of 72 points, the anchor moves from (x, y) to (x - 72, y + 72).
-                xy.X = (processingX - center.X) *
+                xy.X = (originalX - center.X) *
                        Mathf.Cos(-Rotation * (float)Math.PI / 180) -
-                       (processingY - center.Y) *
+                       (originalY - center.Y) *
                        Mathf.Sin(-Rotation * (float)Math.PI / 180) +
                        center.X;
-                xy.Y = (processingX - center.X) *
+                xy.Y = (originalX - center.X) *
                        Mathf.Sin(-Rotation * (float)Math.PI / 180) +
-                       (processingY - center.Y) *
+                       (originalY - center.Y) *
                        Mathf.Cos(-Rotation * (float)Math.PI / 180) +
                        center.Y;
             }

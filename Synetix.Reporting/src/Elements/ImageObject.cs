@@ -310,7 +310,7 @@ namespace Synetix.Reporting.Elements
             // Position - Center. For example, on a 792 pt page, Y = 1 in with no margins, offset,
             // Center or border, and height 72 gives 792 - 72 - 72 = 648.
             float positionY = (Mathf.ToInches(-this.Position.Y + this.Center.Y - this.Margins.Bottom - document.ReportSettings.Margins.Top, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72) - height - topOffset + page.GetPageSize().GetHeight();
-            var vector = new Vector2(
+            var position = new Vector2(
                 positionX,
                 positionY - (this.Border.CanDraw() ? this.Border.Width / 2 : 0));
             if (this.Rotation != 0)
@@ -322,24 +322,24 @@ namespace Synetix.Reporting.Elements
                 // iText rotates the image about its own lower-left anchor, but the print path
                 // pivots at Position, Center inside the image. The anchor point is therefore moved
                 // round that point, so it stays where the unrotated image had it.
-                float baseX = vector.X;
-                float baseY = vector.Y;
+                float baseX = position.X;
+                float baseY = position.Y;
                 var rotationCenter = new Vector2(baseX + (Mathf.ToInches(this.Center.X + this.Margins.Left, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72),
                     baseY + height + (Mathf.ToInches(this.Margins.Bottom - this.Center.Y, document.ReportSettings.MeasureUnit, document.ReportSettings.Dpi) * 72));
                 // This is the standard 2D rotation of (base - centre) by the angle, translated
                 // back by the centre. With a zero Center and no margins the x offset is zero, so
                 // only the height term moves the point. For 90° and height 72, the anchor moves 72
                 // points to the left along x.
-                vector.X = ((baseX - rotationCenter.X) * Mathf.Cos(-this.Rotation * 0.017453292f)) - ((baseY - rotationCenter.Y) * Mathf.Sin(-this.Rotation * 0.017453292f)) +
+                position.X = ((baseX - rotationCenter.X) * Mathf.Cos(-this.Rotation * 0.017453292f)) - ((baseY - rotationCenter.Y) * Mathf.Sin(-this.Rotation * 0.017453292f)) +
                            rotationCenter.X;
-                vector.Y = ((baseX - rotationCenter.X) * Mathf.Sin(-this.Rotation * 0.017453292f)) + ((baseY - rotationCenter.Y) * Mathf.Cos(-this.Rotation * 0.017453292f)) +
+                position.Y = ((baseX - rotationCenter.X) * Mathf.Sin(-this.Rotation * 0.017453292f)) + ((baseY - rotationCenter.Y) * Mathf.Cos(-this.Rotation * 0.017453292f)) +
                            rotationCenter.Y;
             }
 
             element.SetFixedPosition(
                 pdf.GetPdfDocument().GetNumberOfPages(),
-                vector.X,
-                vector.Y);
+                position.X,
+                position.Y);
             pdf.Add(element);
         }
 
