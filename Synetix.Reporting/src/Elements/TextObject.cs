@@ -208,8 +208,7 @@ namespace Synetix.Reporting.Elements
             {
                 // The width is truncated to whole hundredths of an inch for wrapping, while the
                 // drawing below uses the untruncated width.
-                var maxSize = e.Graphics.MeasureString(_givenText, textFont, (int)width);
-                height = maxSize.Height.Max(height);
+                height = e.Graphics.MeasureString(_givenText, textFont, (int)width).Height.Max(height);
             }
 
             // With no rotation the origin is the page margin corner, so every rectangle is placed
@@ -691,8 +690,7 @@ namespace Synetix.Reporting.Elements
                 if (Underline)
                     fontStyle |= System.Drawing.FontStyle.Underline;
                 using var textFont = new Font(FontName, FontSize, fontStyle, GraphicsUnit.Point);
-                var maxSize = e.Graphics.MeasureString(_givenText, textFont, (int)width);
-                height = maxSize.Height.Max(height);
+                height = e.Graphics.MeasureString(_givenText, textFont, (int)width).Height.Max(height);
             }
 
             return new Vector2(width, height);

@@ -99,8 +99,7 @@ namespace Synetix.Reporting.Formulas
                     {
                         foreach (var bindingObject in document.BindingObjects.Where(x => x is DotNetBindingObject))
                         {
-                            PortableExecutableReference bindingObjectRef = MetadataReference.CreateFromFile(((DotNetBindingObject)bindingObject).GetBindingType().Assembly.Location);
-                            bindingReferences.Add(bindingObjectRef);
+                            bindingReferences.Add(MetadataReference.CreateFromFile(((DotNetBindingObject)bindingObject).GetBindingType().Assembly.Location));
                             if(!namespaces.Contains(((DotNetBindingObject)bindingObject).GetBindingType().Namespace))
                             {
                                 namespaces.Add(((DotNetBindingObject)bindingObject).GetBindingType().Namespace);
