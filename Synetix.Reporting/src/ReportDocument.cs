@@ -23,7 +23,6 @@ namespace Synetix.Reporting
     /// A Report Document can be exported or printed into
     /// a file or a paper.
     /// </summary>
-    /// <seealso cref="Synetix.Reporting.DataReport" />
     public sealed partial class ReportDocument
     {
         // The iteration inside the printed document.
