@@ -668,13 +668,13 @@ namespace CalleDor.Engine.Models
                     foreach (var item in Players)
                     {
                         int points = Rounds.Where(x => x.RoundNo <= roundNumber).Sum(x => x.Pairings.Count(y => (y.Result == PairingResult.Player1Win && y.P1 == item.ID) || (y.Result == PairingResult.Player2Win && y.P2 == item.ID))) * EnrollmentInfo.WIN_POINTS;
-                        var player = item as Team;
+                        var team = item as Team;
 
                         tieBreaks.Add(new Team()
                         {
                             DropAtRound = (item.DropAtRound.HasValue && item.DropAtRound.Value > roundNumber) ? null : item.DropAtRound,
                             ID = item.ID,
-                            TeamName = player.TeamName,
+                            TeamName = team.TeamName,
                             Win = points,
                             Points = points == 0 ? string.Empty : points.ToString(),
                             DropReason = item.DropAtRound.HasValue ? (item.DropAtRound.Value <= roundNumber ? item.DropReason : DropReason.Active) : DropReason.Active
@@ -2286,19 +2286,19 @@ namespace CalleDor.Engine.Models
                 }
                 else
                 {
-                    var player = item as Team;
+                    var team = item as Team;
 
                     var dataItem = new ReportPlayers()
                     {
-                        ID = player.ID,
-                        Drop = player.DropAtRound.HasValue && player.DropReason == DropReason.Drop ? player.DropAtRound.Value : 0,
-                        Name = player.TeamName
+                        ID = team.ID,
+                        Drop = team.DropAtRound.HasValue && team.DropReason == DropReason.Drop ? team.DropAtRound.Value : 0,
+                        Name = team.TeamName
                     };
 
                     // Each team member is added as its own numbered line under the team name.
-                    for (int j = 0; j < player.TeamMembers.Count(); j++)
+                    for (int j = 0; j < team.TeamMembers.Count(); j++)
                     {
-                        dataItem.Name += Environment.NewLine + "   " + (j + 1).ToString() + " - " + player.TeamMembers[j].GetName(NameOrderOptions.LastName_First);
+                        dataItem.Name += Environment.NewLine + "   " + (j + 1).ToString() + " - " + team.TeamMembers[j].GetName(NameOrderOptions.LastName_First);
                     }
 
                     data.Add(dataItem);
@@ -2937,7 +2937,7 @@ namespace CalleDor.Engine.Models
                     }
                     else
                     {
-                        var player = item as Team;
+                        var team = item as Team;
 
                         foreach (var penalty in item.Penalties)
                         {
@@ -2948,7 +2948,7 @@ namespace CalleDor.Engine.Models
                                 ID = item.ID,
                                 Note = penalty.Description,
                                 Penalty = EnumDictionary.PenaltyNames[penalty.TypeOfPenalty],
-                                PlayerName = player.TeamName,
+                                PlayerName = team.TeamName,
                                 Round = penalty.Round,
                                 Type = EnumDictionary.InfractionNames[penalty.Infraction],
                                 Judge = judge == null ? "Not Specified" : judge.GetName(NameOrderOptions.LastName_First) + " (" + judge.PlayerID + ") - " + EnumDictionary.StaffTypeNames[judge.StaffType]
