@@ -2679,16 +2679,16 @@ namespace CalleDor.Engine.Models
             try
             {
                 var data = new List<ReportPairings>();
-                var Tables = new List<int>();
+                var tables = new List<int>();
 
                 // The filter is a comma list of tables or ranges, such as "1-5,8" for tables 1 to
                 // 5 and 8. A range is used only when both ends are positive, and text that doesn't
                 // parse becomes table 0.
                 if (!string.IsNullOrWhiteSpace(tablesFilter))
                 {
-                    string[] buffer = tablesFilter.Split(new char[] { ',' });
+                    string[] entries = tablesFilter.Split(new char[] { ',' });
 
-                    foreach (var item in buffer)
+                    foreach (var item in entries)
                     {
                         string[] range = item.Split(new char[] { '-' });
 
@@ -2707,21 +2707,21 @@ namespace CalleDor.Engine.Models
                         {
                             for (int i = start; i <= end; i++)
                             {
-                                if (!Tables.Contains(i))
+                                if (!tables.Contains(i))
                                 {
-                                    Tables.Add(i);
+                                    tables.Add(i);
                                 }
                             }
                         }
-                        else if (!Tables.Contains(start))
+                        else if (!tables.Contains(start))
                         {
-                            Tables.Add(start);
+                            tables.Add(start);
                         }
                     }
                 }
 
                 // Byes get no slip.
-                var pairings = Rounds.FirstOrDefault(x => x.RoundNo == round).Pairings.Where(x => x.P2 != "0" && (string.IsNullOrWhiteSpace(tablesFilter) || Tables.Contains(x.TableNumber))).OrderBy(x => x.TableNumber).ToList();
+                var pairings = Rounds.FirstOrDefault(x => x.RoundNo == round).Pairings.Where(x => x.P2 != "0" && (string.IsNullOrWhiteSpace(tablesFilter) || tables.Contains(x.TableNumber))).OrderBy(x => x.TableNumber).ToList();
 
                 if (!forCutter)
                 {
