@@ -1155,9 +1155,9 @@ namespace CalleDor.Engine.Models
         /// Assign DropReason to players where attended determined by rank
         /// </summary>
         /// <param name="maxPlayers">Attended Players</param>
-        /// <param name="dropreason">People who are not attended to get this DropReason</param>
+        /// <param name="dropReason">People who are not attended to get this DropReason</param>
         /// <param name="sameTiebreak">A function for the same tiebreak case of the match</param>
-        public void StartPlayoff(int maxPlayers, DropReason dropreason, Func<List<string>, int, int[]> sameTiebreak)
+        public void StartPlayoff(int maxPlayers, DropReason dropReason, Func<List<string>, int, int[]> sameTiebreak)
         {
             Logger.Write(LogType.Message, "Tournament", $"Applying playoff cut");
 
@@ -1171,7 +1171,7 @@ namespace CalleDor.Engine.Models
                 {
                     var item = Players.FirstOrDefault(x => x.ID == players[i].ID);
                     item.DropAtRound = round;
-                    item.DropReason = dropreason;
+                    item.DropReason = dropReason;
                 }
 
                 // assume if highest cutoff were 8, theres 9 players, sameTiebreak will only work on 0:0:1:1:1:1. 
@@ -1249,7 +1249,7 @@ namespace CalleDor.Engine.Models
                                 // group's first index, so j = 0 is index 6 in the example.
                                 var item = Players.FirstOrDefault(x => x.ID == players[i - selectable + j + 1].ID);
                                 item.DropAtRound = round;
-                                item.DropReason = dropreason;
+                                item.DropReason = dropReason;
                             }
                             else
                             {
@@ -1484,13 +1484,13 @@ namespace CalleDor.Engine.Models
         /// Replace a player in a tournament with a new one. Useful for temporary
         /// players that bring the league number's after wards
         /// </summary>
-        /// <param name="player"></param>
+        /// <param name="playerID"></param>
         /// <param name="newPlayer"></param>
-        public void ReplacePlayer(string player, GlobalPlayer newPlayer)
+        public void ReplacePlayer(string playerID, GlobalPlayer newPlayer)
         {
             if (PlayerMethod == PlayerMethod.Individual)
             {
-                var enrolled = (Player)Players.FirstOrDefault(x => x.ID == player);
+                var enrolled = (Player)Players.FirstOrDefault(x => x.ID == playerID);
 
                 // Refuses when another enrollment already uses the new ID. A replacement keeping
                 // the same ID is allowed.
@@ -1515,17 +1515,17 @@ namespace CalleDor.Engine.Models
                     {
                         foreach (var match in round.Pairings)
                         {
-                            if (match.P1 == player)
+                            if (match.P1 == playerID)
                                 match.P1 = enrolled.ID;
 
-                            if (match.P2 == player)
+                            if (match.P2 == playerID)
                                 match.P2 = enrolled.ID;
                         }
 
                         //fix standings
                         foreach (var inTiebreaker in round.Tiebreak)
                         {
-                            if (inTiebreaker.ID == player)
+                            if (inTiebreaker.ID == playerID)
                                 inTiebreaker.ID = enrolled.ID;
                         }
                     }
