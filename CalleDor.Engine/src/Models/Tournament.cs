@@ -538,15 +538,15 @@ namespace CalleDor.Engine.Models
                         // Losers of the previous round: P1 on a Player2Win table or P2 on a
                         // Player1Win table. The third-place table is created only when exactly two
                         // such losers exist.
-                        var sortedLosers = Players.Where(x => previousPairings.Any(y => y.P1 == x.ID && y.Result == PairingResult.Player2Win || y.P2 == x.ID && y.Result == PairingResult.Player1Win)).Select(x => x.ID).ToList();
+                        var losers = Players.Where(x => previousPairings.Any(y => y.P1 == x.ID && y.Result == PairingResult.Player2Win || y.P2 == x.ID && y.Result == PairingResult.Player1Win)).Select(x => x.ID).ToList();
 
-                        if (sortedLosers != null && sortedLosers.Count == 2)
+                        if (losers != null && losers.Count == 2)
                         {
                             var match = new Pairing()
                             {
                                 Manual = false,
-                                P1 = sortedLosers[0],
-                                P2 = sortedLosers[1],
+                                P1 = losers[0],
+                                P2 = losers[1],
                                 Result = PairingResult.None,
                                 TableNumber = currentTableNo
                             };
@@ -1340,14 +1340,14 @@ namespace CalleDor.Engine.Models
 
             // A dropped enrollment with the same ID is re-activated instead of added a second
             // time.
-            var playerexist = Players.FirstOrDefault(x => x.ID == player.ID);
-            if (playerexist != null && playerexist.DropReason == DropReason.Active)
+            var existingPlayer = Players.FirstOrDefault(x => x.ID == player.ID);
+            if (existingPlayer != null && existingPlayer.DropReason == DropReason.Active)
             {
                 PelneLinEngine.OnErrorPrompt.Invoke(MyResources.ALREADY_ENROLLED, MyResources.TITLE_INFORMATION);
                 Logger.Write(LogType.Error, "Tournament", $"Player with id {player.ID} is already enrolled");
                 return false;
             }
-            if (playerexist != null && playerexist.DropReason != DropReason.Active)
+            if (existingPlayer != null && existingPlayer.DropReason != DropReason.Active)
             {
                 if (askConfirm)
                 {
@@ -1359,7 +1359,7 @@ namespace CalleDor.Engine.Models
                     }
                 }
 
-                ReEnrollPlayer(playerexist.ID);
+                ReEnrollPlayer(existingPlayer.ID);
                 PelneLinEngine.SaveTournamentToFile(this);
                 return true;
             }
