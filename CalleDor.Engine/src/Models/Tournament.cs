@@ -740,20 +740,20 @@ namespace CalleDor.Engine.Models
                     player.Points += Mathf.Clamp<double>(totalScore, 0d, 0.999).ToString("0.000").Remove(0, 2);
 
                     //opponents opponent
-                    var opponents_opponents = new List<string>();
-                    foreach (var oppo in opponents)
+                    var opponentsOpponents = new List<string>();
+                    foreach (var opponent in opponents)
                     {
-                        foreach (var pairing in Rounds.Where(x => x.RoundNo <= roundNumber).SelectMany(x => x.Pairings.Where(y => (y.P1 == oppo || y.P2 == oppo) && y.P2 != "0")))
+                        foreach (var pairing in Rounds.Where(x => x.RoundNo <= roundNumber).SelectMany(x => x.Pairings.Where(y => (y.P1 == opponent || y.P2 == opponent) && y.P2 != "0")))
                         {
-                            if (pairing.P1 == oppo && pairing.P2 != oppo)
-                                opponents_opponents.Add(pairing.P2);
+                            if (pairing.P1 == opponent && pairing.P2 != opponent)
+                                opponentsOpponents.Add(pairing.P2);
 
-                            if (pairing.P1 != oppo && pairing.P2 == oppo)
-                                opponents_opponents.Add(pairing.P1);
+                            if (pairing.P1 != opponent && pairing.P2 == opponent)
+                                opponentsOpponents.Add(pairing.P1);
                         }
                     }
 
-                    totalScore = opponents_opponents.Sum(x => winPercentages.TryGetValue(x, out var w) ? w : 0d) / opponents_opponents.Count;
+                    totalScore = opponentsOpponents.Sum(x => winPercentages.TryGetValue(x, out var w) ? w : 0d) / opponentsOpponents.Count;
                     // The opponents' opponents figure adds three more digits. A player with 9
                     // points, opponents at 0.500 and opponents' opponents at 0.444 ends up with
                     // Points "9500444".
@@ -929,16 +929,16 @@ namespace CalleDor.Engine.Models
 
             if (PelneLinEngine.OnConfirmationPrompt.Invoke(MyResources.VALIDATE, MyResources.TITLE_INFORMATION))
             {
-                var validation_result = await TalraVik.UploadTournamentData(this);
+                var uploadedId = await TalraVik.UploadTournamentData(this);
                 // Only a returned id marks the tournament consolidated. After that, enrollment,
                 // drops and pairing are refused.
-                if (validation_result.HasValue)
+                if (uploadedId.HasValue)
                 {
                     Logger.Write(LogType.Message, "Tournament", $"Tournament {TournamentName} validated");
 
                     Consolidated = true;
                     ConsolidatedDate = DateTime.Now;
-                    ConsolidatedId = validation_result;
+                    ConsolidatedId = uploadedId;
                     PelneLinEngine.SaveTournamentToFile(this);
 
                     PelneLinEngine.OnMessagePrompt.Invoke(MyResources.Validation_Ok, MyResources.TITLE_INFORMATION);
