@@ -2017,15 +2017,15 @@ namespace CalleDor.Engine.Models
 
                     if (remainingSlots == 1)
                     {
-                        var playerNew = ResolveSwaps(players, newSwapList);
+                        var swappedPlayers = ResolveSwaps(players, newSwapList);
 
-                        var newDupeCheck = PairingsDupeCheck(playerNew, matches);
+                        var newDupeCheck = PairingsDupeCheck(swappedPlayers, matches);
 
                         // Accepted when no rematch remains or the first rematch now lies after the
                         // first swapped position.
                         if (newDupeCheck == -1 || newDupeCheck > swapList[0])
                         {
-                            return playerNew;
+                            return swappedPlayers;
                         }
                     }
                     else
