@@ -48,13 +48,13 @@ namespace CalleDor.Windows
             // The query is split into words, and a player matches if any word appears in the first
             // name, last name or ID, ignoring case. For example, "ann 42" finds every player with
             // "ann" in a name plus every player whose ID contains "42".
-            var search_query = textBoxPlayerSearch.Text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            var searchWords = textBoxPlayerSearch.Text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             List<GlobalPlayer> result = null;
             if (!string.IsNullOrWhiteSpace(textBoxPlayerSearch.Text))
             {
                 result =
                     PelneLinEngine.GlobalPlayers.Where(x =>
-                        search_query.Any(y => x.PlayerName.ToLower().Contains(y.ToLower()) || x.PlayerLastName.ToLower().Contains(y.ToLower()) || x.PlayerID.ToLower().Contains(y.ToLower()))).ToList();
+                        searchWords.Any(y => x.PlayerName.ToLower().Contains(y.ToLower()) || x.PlayerLastName.ToLower().Contains(y.ToLower()) || x.PlayerID.ToLower().Contains(y.ToLower()))).ToList();
             }
             else
             {
@@ -303,8 +303,8 @@ namespace CalleDor.Windows
         private void ComboBoxPairingRound_SelectedIndexChanged(object sender, EventArgs e)
         {
             var tournament = GetCurrentTournament();
-            var selected_value = (int) comboBoxPairingRound.SelectedItem;
-            var only_pending = checkBoxPendingMatchesOnly.Checked;
+            var selectedRound = (int) comboBoxPairingRound.SelectedItem;
+            var onlyPending = checkBoxPendingMatchesOnly.Checked;
 
             comboBoxPairingTable.Items.Clear();
             // Tables are filtered the same way as the grid: only pending results when the box is
@@ -312,8 +312,8 @@ namespace CalleDor.Windows
             // name otherwise). A bye's P2 of "0" is never searched. The selected round must exist,
             // and every other P1 and P2 id must be in Players, or First throws
             // InvalidOperationException.
-            var tables = tournament.Rounds.FirstOrDefault(x => x.RoundNo == selected_value)
-                .Pairings.Where(x => (!only_pending || (only_pending && x.Result == PairingResult.None)) && (string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) || (!string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) && ((tournament.PlayerMethod == PlayerMethod.Individual && ((tournament.Players.Cast<Player>().First(y => y.ID == x.P1).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) || (x.P2 != "0" && tournament.Players.Cast<Player>().First(y => y.ID == x.P2).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower())))))|| ((tournament.PlayerMethod != PlayerMethod.Individual && (tournament.Players.Cast<Team>().First(y => y.ID == x.P1).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) || (x.P2 != "0" && tournament.Players.Cast<Team>().First(y => y.ID == x.P2).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower())))))))))
+            var tables = tournament.Rounds.FirstOrDefault(x => x.RoundNo == selectedRound)
+                .Pairings.Where(x => (!onlyPending || (onlyPending && x.Result == PairingResult.None)) && (string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) || (!string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) && ((tournament.PlayerMethod == PlayerMethod.Individual && ((tournament.Players.Cast<Player>().First(y => y.ID == x.P1).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) || (x.P2 != "0" && tournament.Players.Cast<Player>().First(y => y.ID == x.P2).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower())))))|| ((tournament.PlayerMethod != PlayerMethod.Individual && (tournament.Players.Cast<Team>().First(y => y.ID == x.P1).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) || (x.P2 != "0" && tournament.Players.Cast<Team>().First(y => y.ID == x.P2).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower())))))))))
                 .Select(x => x.TableNumber).ToArray();
             foreach (var t in tables)
             {
@@ -323,7 +323,7 @@ namespace CalleDor.Windows
             // The grid must be rebuilt before the table combo gets an index below, because setting
             // SelectedIndex fires ComboBoxPairingTable_SelectedIndexChanged, which looks up the
             // matching row in dataGridViewPairings.
-            CompilePairings(tournament, selected_value, only_pending, null);
+            CompilePairings(tournament, selectedRound, onlyPending, null);
 
             if (tables.Count() > 0)
             {
@@ -377,12 +377,12 @@ namespace CalleDor.Windows
             // selecting a table below searches the grid rows.
             CompilePairings(tournament, (int) comboBoxPairingRound.SelectedItem, checkBoxPendingMatchesOnly.Checked, null);
 
-            var selected_value = (int) comboBoxPairingRound.SelectedItem;
-            var only_pending = checkBoxPendingMatchesOnly.Checked;
+            var selectedRound = (int) comboBoxPairingRound.SelectedItem;
+            var onlyPending = checkBoxPendingMatchesOnly.Checked;
 
             comboBoxPairingTable.Items.Clear();
-            var tables = tournament.Rounds.FirstOrDefault(x => x.RoundNo == selected_value)
-                .Pairings.Where(x => (!only_pending || (only_pending && x.Result == PairingResult.None)) && (string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) || (!string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) && ((tournament.PlayerMethod == PlayerMethod.Individual && ((tournament.Players.Cast<Player>().First(y => y.ID == x.P1).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) || (x.P2 != "0" && tournament.Players.Cast<Player>().First(y => y.ID == x.P2).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower())))))|| ((tournament.PlayerMethod != PlayerMethod.Individual && (tournament.Players.Cast<Team>().First(y => y.ID == x.P1).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) || (x.P2 != "0" && tournament.Players.Cast<Team>().First(y => y.ID == x.P2).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower())))))))))
+            var tables = tournament.Rounds.FirstOrDefault(x => x.RoundNo == selectedRound)
+                .Pairings.Where(x => (!onlyPending || (onlyPending && x.Result == PairingResult.None)) && (string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) || (!string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) && ((tournament.PlayerMethod == PlayerMethod.Individual && ((tournament.Players.Cast<Player>().First(y => y.ID == x.P1).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) || (x.P2 != "0" && tournament.Players.Cast<Player>().First(y => y.ID == x.P2).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower())))))|| ((tournament.PlayerMethod != PlayerMethod.Individual && (tournament.Players.Cast<Team>().First(y => y.ID == x.P1).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) || (x.P2 != "0" && tournament.Players.Cast<Team>().First(y => y.ID == x.P2).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower())))))))))
                 .Select(x => x.TableNumber).ToArray();
             foreach (var t in tables)
             {

@@ -29,8 +29,8 @@ namespace CalleDor.Windows
 
             #region Check if it is necessary to update pairing tables combo box items and selected index
 
-            int selected_value = (int)comboBoxPairingRound.SelectedItem;
-            bool only_pending = checkBoxPendingMatchesOnly.Checked;
+            int selectedRound = (int)comboBoxPairingRound.SelectedItem;
+            bool onlyPending = checkBoxPendingMatchesOnly.Checked;
 
             // Clear first so tables from the previous filter do not remain in the list.
             comboBoxPairingTable.Items.Clear();
@@ -42,8 +42,8 @@ namespace CalleDor.Windows
             // case. Individual tournaments hold Player entries and others hold Team entries; First
             // requires P1, and P2 unless it is a bye's "0", to be present in Players.
             var roundTables = currentTournament.Rounds
-                    .FirstOrDefault(x => x.RoundNo == selected_value).Pairings
-                        .Where(x => (!only_pending || (only_pending && x.Result == PairingResult.None)) && (string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) || (!string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) && ((currentTournament.PlayerMethod == PlayerMethod.Individual &&
+                    .FirstOrDefault(x => x.RoundNo == selectedRound).Pairings
+                        .Where(x => (!onlyPending || (onlyPending && x.Result == PairingResult.None)) && (string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) || (!string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) && ((currentTournament.PlayerMethod == PlayerMethod.Individual &&
                                 (currentTournament.Players.Cast<Player>().First(y => y.ID == x.P1).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) ||
                                  (x.P2 != "0" && currentTournament.Players.Cast<Player>().First(y => y.ID == x.P2).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower())))) ||
                                (currentTournament.PlayerMethod != PlayerMethod.Individual &&
