@@ -315,9 +315,9 @@ namespace CalleDor.Windows
             var tables = tournament.Rounds.FirstOrDefault(x => x.RoundNo == selectedRound)
                 .Pairings.Where(x => (!onlyPending || (onlyPending && x.Result == PairingResult.None)) && (string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) || (!string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) && ((tournament.PlayerMethod == PlayerMethod.Individual && ((tournament.Players.Cast<Player>().First(y => y.ID == x.P1).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) || (x.P2 != "0" && tournament.Players.Cast<Player>().First(y => y.ID == x.P2).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower())))))|| ((tournament.PlayerMethod != PlayerMethod.Individual && (tournament.Players.Cast<Team>().First(y => y.ID == x.P1).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) || (x.P2 != "0" && tournament.Players.Cast<Team>().First(y => y.ID == x.P2).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower())))))))))
                 .Select(x => x.TableNumber).ToArray();
-            foreach (var t in tables)
+            foreach (var table in tables)
             {
-                comboBoxPairingTable.Items.Add(t);
+                comboBoxPairingTable.Items.Add(table);
             }
 
             // The grid must be rebuilt before the table combo gets an index below, because setting
@@ -384,9 +384,9 @@ namespace CalleDor.Windows
             var tables = tournament.Rounds.FirstOrDefault(x => x.RoundNo == selectedRound)
                 .Pairings.Where(x => (!onlyPending || (onlyPending && x.Result == PairingResult.None)) && (string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) || (!string.IsNullOrWhiteSpace(textBoxPairingsSearchPlayer.Text) && ((tournament.PlayerMethod == PlayerMethod.Individual && ((tournament.Players.Cast<Player>().First(y => y.ID == x.P1).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) || (x.P2 != "0" && tournament.Players.Cast<Player>().First(y => y.ID == x.P2).GetName().ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower())))))|| ((tournament.PlayerMethod != PlayerMethod.Individual && (tournament.Players.Cast<Team>().First(y => y.ID == x.P1).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) || (x.P2 != "0" && tournament.Players.Cast<Team>().First(y => y.ID == x.P2).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower())))))))))
                 .Select(x => x.TableNumber).ToArray();
-            foreach (var t in tables)
+            foreach (var table in tables)
             {
-                comboBoxPairingTable.Items.Add(t);
+                comboBoxPairingTable.Items.Add(table);
             }
 
             if (tables.Count() > 0)
@@ -455,7 +455,7 @@ namespace CalleDor.Windows
 
         /// <summary>
         /// Unchecking re-enrols the player by ID alone. The player must still be in Players after
-        /// the drop, because tPlayer is dereferenced without a null check.
+        /// the drop, because player is dereferenced without a null check.
         /// </summary>
         private void CheckBoxPlayer1Drops_CheckedChanged(object sender, EventArgs e)
         {
@@ -471,12 +471,12 @@ namespace CalleDor.Windows
             else
             {
                 //Retrieve the player
-                var tPlayer = currentTournament.Players.FirstOrDefault(x => x.ID == pairing.P1);
+                var player = currentTournament.Players.FirstOrDefault(x => x.ID == pairing.P1);
 
                 //Re enroll the player
                 EnrollPlayer(new EnrollmentInfo()
                 {
-                    ID = tPlayer.ID
+                    ID = player.ID
                 }, false);
             }
         }
@@ -495,12 +495,12 @@ namespace CalleDor.Windows
             else
             {
                 //Retrieve the player
-                var tPlayer = currentTournament.Players.FirstOrDefault(x => x.ID == pairing.P2);
+                var player = currentTournament.Players.FirstOrDefault(x => x.ID == pairing.P2);
 
                 //Re enroll the player
                 EnrollPlayer(new EnrollmentInfo()
                 {
-                    ID = tPlayer.ID
+                    ID = player.ID
                 }, false);
             }
         }

@@ -151,9 +151,9 @@ namespace CalleDor.Windows
         {
             // The brackets dialog is keyed by the current tournament's ID, not by the tournament
             // object.
-            using(var g = new FormBrackets(GetCurrentTournamentID()))
+            using(var form = new FormBrackets(GetCurrentTournamentID()))
             {
-                g.ShowDialog();
+                form.ShowDialog();
             }
         }
 

@@ -144,15 +144,15 @@ namespace CalleDor.Windows
                 case PanelType.Players:
                     Logger.Write(LogType.Message, "Main", "Showing players panel");
                     /* Prepare control if single or team */
-                    Tournament sPlayers = GetCurrentTournament();
+                    Tournament playersTournament = GetCurrentTournament();
                     // For Individual every enrolled entry is a Player; otherwise every entry is a
                     // Team. CompileEnrolledPlayers casts on the same rule.
-                    if (sPlayers.PlayerMethod == PlayerMethod.Individual)
+                    if (playersTournament.PlayerMethod == PlayerMethod.Individual)
                     {
                         panelSinglePlayers.Visible = true;
                         panelTeamPlayers.Visible = false;
                         CompileGlobalPlayers();
-                        CompileEnrolledPlayers(sPlayers);
+                        CompileEnrolledPlayers(playersTournament);
                         textBoxPlayerSearch.Text = string.Empty;
                         dataGridViewEnrolledPlayers.Columns[0].HeaderText = MyResources.FighterID;
                     }
@@ -161,20 +161,20 @@ namespace CalleDor.Windows
                         ResetTeamInformation();
                         panelSinglePlayers.Visible = false;
                         panelTeamPlayers.Visible = true;
-                        if (sPlayers.PlayerMethod == PlayerMethod.TwoPlayersTeam)
+                        if (playersTournament.PlayerMethod == PlayerMethod.TwoPlayersTeam)
                         {
                             panelTeamPlayer1.Visible = true;
                             panelTeamPlayer2.Visible = true;
                             panelTeamPlayer3.Visible = false;
                         }
-                        else if (sPlayers.PlayerMethod == PlayerMethod.ThreePlayersTeam)
+                        else if (playersTournament.PlayerMethod == PlayerMethod.ThreePlayersTeam)
                         {
                             panelTeamPlayer1.Visible = true;
                             panelTeamPlayer2.Visible = true;
                             panelTeamPlayer3.Visible = true;
                         }
 
-                        CompileEnrolledPlayers(sPlayers);
+                        CompileEnrolledPlayers(playersTournament);
                         dataGridViewEnrolledPlayers.Columns[0].HeaderText = MyResources.TeamID;
                     }
                     panelPlayers.BringToFront();
@@ -182,11 +182,11 @@ namespace CalleDor.Windows
                 case PanelType.Standings:
                     Logger.Write(LogType.Message, "Main", "Showing standings panel");
                     /* Load round list */
-                    Tournament sStandings = GetCurrentTournament();
+                    Tournament standingsTournament = GetCurrentTournament();
                     comboBoxStandingsRound.Items.Clear();
                     // Only rounds that already have tiebreak data are offered, newest first. At
                     // least one such round must exist, or Max throws.
-                    for (int i = sStandings.Rounds.Where(x => x.Tiebreak.Count > 0).Max(x => x.RoundNo); i > 0; i--)
+                    for (int i = standingsTournament.Rounds.Where(x => x.Tiebreak.Count > 0).Max(x => x.RoundNo); i > 0; i--)
                     {
                         comboBoxStandingsRound.Items.Add(i);
                     }
@@ -455,9 +455,9 @@ namespace CalleDor.Windows
             }
         }
 
-        private void TournamentPenalties(string pid = null)
+        private void TournamentPenalties(string playerID = null)
         {
-            using (FormPenalties form = new FormPenalties(GetCurrentTournamentID(), pid))
+            using (FormPenalties form = new FormPenalties(GetCurrentTournamentID(), playerID))
             {
                 form.ShowDialog();
                 UpdateUI();
@@ -632,13 +632,13 @@ namespace CalleDor.Windows
                 }
                 else
                 {
-                    Team tp = (Team)p;
+                    Team team = (Team)p;
                     row.Cells[1].Value = null;
                     row.Cells[2].Value = null;
-                    string teamMembers = tp.TeamName + " (";
-                    foreach (Player mbr in tp.TeamMembers.OrderBy(x => x.TeamPosition))
+                    string teamMembers = team.TeamName + " (";
+                    foreach (Player member in team.TeamMembers.OrderBy(x => x.TeamPosition))
                     {
-                        teamMembers += mbr.GetName(NameOrderOptions.FirstName_First) + ", ";
+                        teamMembers += member.GetName(NameOrderOptions.FirstName_First) + ", ";
                     }
                     // Cuts the trailing ", " and closes the bracket. "Red (Ann, Bob, " becomes
                     // "Red (Ann, Bob)".

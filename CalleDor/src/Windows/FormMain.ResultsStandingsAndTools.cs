@@ -238,24 +238,24 @@ namespace CalleDor.Windows
 			// true; it serves as the clone template for every row and is switched off again after
 			// the loop.
 			this.dataGridViewStandings.AllowUserToAddRows = true;
-			foreach(EnrollmentInfo i in actualTiebreak)
+			foreach(EnrollmentInfo standing in actualTiebreak)
 			{
-                EnrollmentInfo p = t.Players.FirstOrDefault(x => x.ID == i.ID);
+                EnrollmentInfo p = t.Players.FirstOrDefault(x => x.ID == standing.ID);
 
 				DataGridViewRow r = (DataGridViewRow)this.dataGridViewStandings.Rows[0].Clone();
-				r.Cells[0].Value = i.Rank;
-				r.Cells[2].Value = i.Win;
-				r.Cells[3].Value = i.Points;
+				r.Cells[0].Value = standing.Rank;
+				r.Cells[2].Value = standing.Win;
+				r.Cells[3].Value = standing.Points;
 				// Column 4 holds the ID the filter uses to find the player again.
-				r.Cells[4].Value = i.ID;
+				r.Cells[4].Value = standing.ID;
 
 				if(t.PlayerMethod == PlayerMethod.Individual)
 				{
-					r.Cells[1].Value = ((Player)i).GetName(NameOrderOptions.LastName_First) + " (" + i.ID + ")";
+					r.Cells[1].Value = ((Player)standing).GetName(NameOrderOptions.LastName_First) + " (" + standing.ID + ")";
 				}
 				else
 				{
-					r.Cells[1].Value = ((Team)i).TeamName + " (" + i.ID + ")";
+					r.Cells[1].Value = ((Team)standing).TeamName + " (" + standing.ID + ")";
 				}
 
                 // Only drops at or before the shown round are labelled; later drops do not show in
@@ -395,16 +395,16 @@ namespace CalleDor.Windows
 		/// </summary>
 		private async void CheckUpdates()
 		{
-			var t = await TalraVik.CheckUpdates(Assembly.GetExecutingAssembly());
-			if (t != null)
+			var update = await TalraVik.CheckUpdates(Assembly.GetExecutingAssembly());
+			if (update != null)
 			{
 				string version = Assembly.GetExecutingAssembly().AssemblyVersion();
 
 				// Any difference from the running version counts as an update, not only a higher
 				// one.
-				if (t.NewVersion != version)
+				if (update.NewVersion != version)
 				{
-					DialogResult result = MessageBox.Show(string.Format(MyResources.UPDATE_AVAILABLE_QUESTION, version, t.NewVersion, t.Size, t.ReleaseDate.ToShortDateString(), t.Changelog), MyResources.TITLE_INFORMATION, MessageBoxButtons.YesNo, MessageBoxIcon.Information);
+					DialogResult result = MessageBox.Show(string.Format(MyResources.UPDATE_AVAILABLE_QUESTION, version, update.NewVersion, update.Size, update.ReleaseDate.ToShortDateString(), update.Changelog), MyResources.TITLE_INFORMATION, MessageBoxButtons.YesNo, MessageBoxIcon.Information);
 
 					if (result == DialogResult.Yes)
 					{

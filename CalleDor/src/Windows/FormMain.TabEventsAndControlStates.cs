@@ -50,9 +50,9 @@ namespace CalleDor.Windows
                                 (currentTournament.Players.Cast<Team>().First(y => y.ID == x.P1).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()) ||
                                  (x.P2 != "0" && currentTournament.Players.Cast<Team>().First(y => y.ID == x.P2).TeamName.ToLower().Contains(textBoxPairingsSearchPlayer.Text.ToLower()))))))))
                     .Select(x => x.TableNumber).ToArray();
-            foreach (var t in roundTables)
+            foreach (var table in roundTables)
             {
-                comboBoxPairingTable.Items.Add(t);
+                comboBoxPairingTable.Items.Add(table);
             }
 
             if (roundTables.Count() > 0)

@@ -24,16 +24,16 @@ namespace CalleDor.Windows
                 // the same ID.
                 if (string.IsNullOrEmpty(textBoxTeamID.Text))
                 {
-                    var rng = Rng.GetRandomNumericString(10);
+                    var randomId = Rng.GetRandomNumericString(10);
 
                     // The number is regenerated until no global player has it as PlayerID.
-                    while (PelneLinEngine.GlobalPlayers.FirstOrDefault(x => x.PlayerID == rng) != null)
+                    while (PelneLinEngine.GlobalPlayers.FirstOrDefault(x => x.PlayerID == randomId) != null)
                     {
-                        rng = Rng.GetRandomNumericString(10);
+                        randomId = Rng.GetRandomNumericString(10);
                     }
 
                     // Auto generate player key if still not generated
-                    textBoxTeamID.Text = rng;
+                    textBoxTeamID.Text = randomId;
                 }
             }
 
@@ -228,15 +228,15 @@ namespace CalleDor.Windows
                 return;
             }
 
-            using (var fmp = new FormManualPairings(t.EventID))
+            using (var form = new FormManualPairings(t.EventID))
             {
-                if (fmp.ShowDialog() == DialogResult.OK)
+                if (form.ShowDialog() == DialogResult.OK)
                 {
                     // The new round is created from the manual pairings only if cancelling the
                     // last round succeeded. The pairings panel is shown in either case.
                     if (t.CancelLastRound(false))
                     {
-                        t.CreateRoundWithPairings(fmp.Pairings);
+                        t.CreateRoundWithPairings(form.Pairings);
                     }
 
                     ShowPanel(PanelType.Pairings);
