@@ -197,7 +197,7 @@ namespace CalleDor.Windows
 
             // Standings are offered only when the tournament has exactly one round and it is
             // finished.
-            if(t.Rounds.Where(x => x.Finished == true).Count() == 1 && t.Rounds.Count == 1)
+            if(t.Rounds.Where(x => x.Finished).Count() == 1 && t.Rounds.Count == 1)
             {
                 // Offer to go to the standings if it is possible
                 DialogResult showStandings = MessageBox.Show(MyResources.INFO_STANDINGSAVAILABLE, MyResources.TITLE_INFORMATION, MessageBoxButtons.YesNo, MessageBoxIcon.Information);

@@ -261,7 +261,7 @@ namespace CalleDor.Windows
                 sendNotificationsToolStripMenuItem.Enabled = false;
                 shgalriNexOnWebsiteToolStripMenuItem.Enabled = false;
                 // Tournament history needs the online service.
-                tournamentsHistoryToolStripMenuItem.Enabled = TalraVik.UseOffline ? false : true;
+                tournamentsHistoryToolStripMenuItem.Enabled = !TalraVik.UseOffline;
 
                 bachPrintToolStripMenuItem.Enabled = false;
                 viewPlayersToolStripMenuItem.Enabled = false;
@@ -318,7 +318,7 @@ namespace CalleDor.Windows
                 PanelType visiblePanel = GetVisiblePanel();
 
                 closeCurrentTournamentToolStripMenuItem.Enabled = true;
-                viewTournamentRecapToolStripMenuItem.Enabled = visiblePanel == PanelType.Dashboard ? false : true;
+                viewTournamentRecapToolStripMenuItem.Enabled = visiblePanel != PanelType.Dashboard;
                 editTournamentInformationsToolStripMenuItem.Enabled = true;
                 startingTableToolStripMenuItem.Enabled = !thisTournament.Consolidated;
                 staffMembersToolStripMenuItem.Enabled = !thisTournament.Consolidated;
@@ -330,10 +330,10 @@ namespace CalleDor.Windows
                 sendNotificationsToolStripMenuItem.Enabled = thisTournament.Consolidated ? false : (thisTournament.Rounds.FirstOrDefault(x => x.RoundNo == thisTournament.GetMaxRound()) is Round r ? !r.NotificationSent : false);
                 // The website link needs both a consolidated tournament and its id.
                 shgalriNexOnWebsiteToolStripMenuItem.Enabled = thisTournament.Consolidated && thisTournament.ConsolidatedId.HasValue;
-                tournamentsHistoryToolStripMenuItem.Enabled = TalraVik.UseOffline ? false : true;
+                tournamentsHistoryToolStripMenuItem.Enabled = !TalraVik.UseOffline;
 
                 bachPrintToolStripMenuItem.Enabled = true;
-                viewPlayersToolStripMenuItem.Enabled = visiblePanel == PanelType.Players ? false : true;
+                viewPlayersToolStripMenuItem.Enabled = visiblePanel != PanelType.Players;
                 viewPlayerMatchHistoryToolStripMenuItem.Enabled = true;
                 printPlayersToolStripMenuItem.Enabled = thisTournament.Players.Count > 0;
                 exportPlayersToolStripMenuItem.Enabled = thisTournament.Players.Count > 0;
