@@ -17,7 +17,7 @@ namespace CalleDor.Windows
             // opened the menu.
             var strip = (ContextMenuStrip) (sender as ToolStripMenuItem).GetCurrentParent();
             var currentControl = strip.SourceControl;
-            // An empty name is passed on when the menu came from another control or no enrolled
+            // An empty ID is passed on when the menu came from another control or no enrolled
             // row is selected.
             var selectedPlayer = string.Empty;
 

@@ -47,7 +47,7 @@ namespace CalleDor.Windows
                 textBoxTeamID.Text = string.Empty;
             }
 
-            // Check form activation state if the form name and the player id is valid
+            // Check form activation state if the team name and the player id is valid
             if (string.IsNullOrWhiteSpace(textBoxTeamName.Text) ||
                     string.IsNullOrWhiteSpace(textBoxTeamP1ID.Text) ||
                     string.IsNullOrWhiteSpace(textBoxTeamP2ID.Text) ||
@@ -90,7 +90,7 @@ namespace CalleDor.Windows
             if (t.PlayerMethod == PlayerMethod.ThreePlayersTeam || t.PlayerMethod == PlayerMethod.TwoPlayersTeam)
             {
                 // Members are read by index, so the team must hold at least two members, or three
-                // for TeamOfThree.
+                // for ThreePlayersTeam.
                 textBoxTeamP1ID.Text = team.TeamMembers[0].ID;
                 textBoxTeamP1Lname.Text = team.TeamMembers[0].PlayerLastName;
                 textBoxTeamP1FName.Text = team.TeamMembers[0].PlayerName;

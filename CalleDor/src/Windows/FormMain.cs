@@ -190,13 +190,13 @@ namespace CalleDor.Windows
                         // to 1, which is not in the list.
                         comboBoxPairingTable.SelectedItem = tableNumber;
                     }
-                    //Check if username 1 has won
+                    //Check if player 1 has won
                     if (e.KeyCode == Keys.Subtract && groupBoxPairingMatchResults.Visible)
                     {
                         radioButtonPairingP1Win.Checked = true;
                         e.SuppressKeyPress = true;
                     }
-                    //Check if username 2 has won
+                    //Check if player 2 has won
                     if (e.KeyCode == Keys.Add && groupBoxPairingMatchResults.Visible)
                     {
                         radioButtonPairingP2Win.Checked = true;
