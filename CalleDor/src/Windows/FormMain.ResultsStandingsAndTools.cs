@@ -231,14 +231,14 @@ namespace CalleDor.Windows
 
 			// Rank, wins and points come from the round's tiebreak snapshot; drop data comes from
 			// the current player entry.
-			List<EnrollmentInfo> actualTiebreak = t.Rounds.FirstOrDefault(x => x.RoundNo == round).Tiebreak;
+			List<EnrollmentInfo> roundTiebreak = t.Rounds.FirstOrDefault(x => x.RoundNo == round).Tiebreak;
 
 			this.dataGridViewStandings.Rows.Clear();
 			// Rows[0] is the placeholder new row that exists only while AllowUserToAddRows is
 			// true; it serves as the clone template for every row and is switched off again after
 			// the loop.
 			this.dataGridViewStandings.AllowUserToAddRows = true;
-			foreach(EnrollmentInfo standing in actualTiebreak)
+			foreach(EnrollmentInfo standing in roundTiebreak)
 			{
                 EnrollmentInfo p = t.Players.FirstOrDefault(x => x.ID == standing.ID);
 
