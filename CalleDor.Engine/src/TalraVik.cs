@@ -323,16 +323,16 @@ namespace CalleDor.Engine
                 {
                     if (response.IsSuccessStatusCode)
                     {
-                        var o = await response.Content.ReadAsJsonAsync<WebApiLogin>();
+                        var login = await response.Content.ReadAsJsonAsync<WebApiLogin>();
 
-                        AUTH_TOKEN = o.access_token;
+                        AUTH_TOKEN = login.access_token;
                         // The access token is treated as expired one minute early, so a request
                         // never starts with a token about to lapse. With expires_in = 3600 the
                         // token counts as valid for 3540 s. With expires_in under 60 the deadline
                         // is already past, so every call logs in again.
                         AUTH_VAL = DateTime.Now +
-                            TimeSpan.FromSeconds(o.expires_in - 60);
-                        REFRESH_TOKEN = o.refresh_token;
+                            TimeSpan.FromSeconds(login.expires_in - 60);
+                        REFRESH_TOKEN = login.refresh_token;
 
                         // The bearer header sits on the shared client's default headers, so every
                         // later request from any method carries it until it is cleared.
@@ -361,9 +361,9 @@ namespace CalleDor.Engine
                         // Reads the OAuth2-style error body { error, error_description }. A body
                         // that is not this JSON throws into the catch, which clears the tokens and
                         // shows the generic error.
-                        var jObj = JsonConvert.DeserializeAnonymousType(result,
+                        var loginError = JsonConvert.DeserializeAnonymousType(result,
                             new { error = string.Empty, error_description = string.Empty });
-                        switch (jObj.error)
+                        switch (loginError.error)
                         {
                             case "invalid_user":
                                 PelneLinEngine.OnErrorPrompt.Invoke(
@@ -448,12 +448,12 @@ namespace CalleDor.Engine
                 {
                     if (response.IsSuccessStatusCode)
                     {
-                        var o = await response.Content.ReadAsJsonAsync<WebApiLogin>();
+                        var login = await response.Content.ReadAsJsonAsync<WebApiLogin>();
 
-                        AUTH_TOKEN = o.access_token;
+                        AUTH_TOKEN = login.access_token;
                         AUTH_VAL = DateTime.Now +
-                            TimeSpan.FromSeconds(o.expires_in - 60);
-                        REFRESH_TOKEN = o.refresh_token;
+                            TimeSpan.FromSeconds(login.expires_in - 60);
+                        REFRESH_TOKEN = login.refresh_token;
 
                         _client.DefaultRequestHeaders.Authorization
                             = new AuthenticationHeaderValue("bearer", AUTH_TOKEN);
@@ -474,9 +474,9 @@ namespace CalleDor.Engine
                         _client.DefaultRequestHeaders.Authorization = null;
 
                         var result = await response.Content.ReadAsStringAsync();
-                        var jObj = JsonConvert.DeserializeAnonymousType(result,
+                        var loginError = JsonConvert.DeserializeAnonymousType(result,
                             new { error = string.Empty, error_description = string.Empty });
-                        switch (jObj.error)
+                        switch (loginError.error)
                         {
                             case "invalid_user":
                                 Logger.Write(LogType.Error, nameof(TalraVik), "Authentication failed: wrong id");
@@ -541,16 +541,16 @@ namespace CalleDor.Engine
 
                 // Only the IDs of online players are sent. The server answers with their current
                 // records.
-                var online_list =
+                var onlineIds =
                 PelneLinEngine.GetOnlinePlayers().Select(x => x.PlayerID).ToList();
                 // With no online player there is nothing to update, so nothing is saved either:
                 // after a Players.xml that could not be read, the empty list would replace it.
-                if (online_list.Count == 0)
+                if (onlineIds.Count == 0)
                     return true;
 
                 // With a list of strings, TypeNameHandling.Objects adds no $type entries.
                 using (var response =
-                     await _client.PostAsync($"{API_URI}{API_OWTS}/UpdatePlayers", online_list,
+                     await _client.PostAsync($"{API_URI}{API_OWTS}/UpdatePlayers", onlineIds,
                      new JsonMediaTypeFormatter
                      {
                          SerializerSettings = new JsonSerializerSettings
@@ -818,8 +818,8 @@ namespace CalleDor.Engine
                         // The body is split on "___" with empty parts dropped. Part 0 is a
                         // resource key. On success, parts 1 and 2 are passed both into the
                         // confirmation text and to PrintPrompt.
-                        var dataString = resultString.Split(new[] { "___" }, StringSplitOptions.RemoveEmptyEntries);
-                        if (dataString[0] == "TO_CREATION_OK")
+                        var parts = resultString.Split(new[] { "___" }, StringSplitOptions.RemoveEmptyEntries);
+                        if (parts[0] == "TO_CREATION_OK")
                         {
                             var hasPrinted = false;
 
@@ -827,21 +827,21 @@ namespace CalleDor.Engine
                             // {3} part 1 and {4} part 2. The resource string must use them in this
                             // order. A missing resource yields null, and string.Format then throws
                             // into the catch.
-                            if (PelneLinEngine.OnConfirmationPrompt.Invoke(string.Format(resourceManager.GetString(dataString[0]),
-                               username, first_name + " " + last_name, username, dataString[1], dataString[2]), MyResources.TITLE_INFORMATION))
+                            if (PelneLinEngine.OnConfirmationPrompt.Invoke(string.Format(resourceManager.GetString(parts[0]),
+                               username, first_name + " " + last_name, username, parts[1], parts[2]), MyResources.TITLE_INFORMATION))
                             {
                                 hasPrinted = true;
                             }
 
                             // Called whatever the confirmation answer was. hasPrinted is true only
                             // when the user confirmed.
-                            PrintPrompt?.Invoke(dataString[1], dataString[2], hasPrinted);
+                            PrintPrompt?.Invoke(parts[1], parts[2], hasPrinted);
                             return true;
                         }
                         else
                         {
                             PelneLinEngine.OnErrorPrompt.Invoke(
-                                resourceManager.GetString(dataString[0]), MyResources.TITLE_ERROR);
+                                resourceManager.GetString(parts[0]), MyResources.TITLE_ERROR);
                         }
                     }
                     else if (response.StatusCode == HttpStatusCode.BadRequest)
