@@ -776,7 +776,7 @@ namespace CalleDor.Engine
             }
         }
 
-        public static async Task<bool> CreateOnlineUser(string username, string first_name, string last_name, Action<string, string, bool> PrintPrompt)
+        public static async Task<bool> CreateOnlineUser(string username, string firstName, string lastName, Action<string, string, bool> printPrompt)
         {
             if (UseOffline)
                 return false;
@@ -790,8 +790,8 @@ namespace CalleDor.Engine
                 return false;
             }
 
-            if (string.IsNullOrWhiteSpace(username) || string.IsNullOrWhiteSpace(first_name) ||
-                string.IsNullOrWhiteSpace(last_name))
+            if (string.IsNullOrWhiteSpace(username) || string.IsNullOrWhiteSpace(firstName) ||
+                string.IsNullOrWhiteSpace(lastName))
             {
                 PelneLinEngine.OnErrorPrompt.Invoke(
                     MyResources.TO_CREATION_DATA, MyResources.TITLE_ERROR);
@@ -799,8 +799,8 @@ namespace CalleDor.Engine
             }
             OnlinePlayerCreationInformations model = new OnlinePlayerCreationInformations()
             {
-                FirstName = first_name,
-                LastName = last_name,
+                FirstName = firstName,
+                LastName = lastName,
                 Username = username,
             };
             try
@@ -817,7 +817,7 @@ namespace CalleDor.Engine
                         await response.Content.ReadAsStringAsync();
                         // The body is split on "___" with empty parts dropped. Part 0 is a
                         // resource key. On success, parts 1 and 2 are passed both into the
-                        // confirmation text and to PrintPrompt.
+                        // confirmation text and to printPrompt.
                         var parts = resultString.Split(new[] { "___" }, StringSplitOptions.RemoveEmptyEntries);
                         if (parts[0] == "TO_CREATION_OK")
                         {
@@ -828,14 +828,14 @@ namespace CalleDor.Engine
                             // order. A missing resource yields null, and string.Format then throws
                             // into the catch.
                             if (PelneLinEngine.OnConfirmationPrompt.Invoke(string.Format(resourceManager.GetString(parts[0]),
-                               username, first_name + " " + last_name, username, parts[1], parts[2]), MyResources.TITLE_INFORMATION))
+                               username, firstName + " " + lastName, username, parts[1], parts[2]), MyResources.TITLE_INFORMATION))
                             {
                                 hasPrinted = true;
                             }
 
                             // Called whatever the confirmation answer was. hasPrinted is true only
                             // when the user confirmed.
-                            PrintPrompt?.Invoke(parts[1], parts[2], hasPrinted);
+                            printPrompt?.Invoke(parts[1], parts[2], hasPrinted);
                             return true;
                         }
                         else
