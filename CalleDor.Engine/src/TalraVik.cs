@@ -125,9 +125,7 @@ namespace CalleDor.Engine
 
             // Returns null both when offline and when no session can be obtained. Callers can't
             // tell these cases from a server error.
-            var refresh =
-            await RefreshAuthentication();
-            if (!refresh)
+            if (!await RefreshAuthentication())
             {
                 return null;
             }
@@ -186,9 +184,7 @@ namespace CalleDor.Engine
             if (UseOffline)
                 return null;
 
-            var refresh =
-            await RefreshAuthentication();
-            if (!refresh)
+            if (!await RefreshAuthentication())
             {
                 return null;
             }
@@ -527,9 +523,7 @@ namespace CalleDor.Engine
             if (UseOffline)
                 return false;
 
-            var refresh =
-            await RefreshAuthentication();
-            if (!refresh)
+            if (!await RefreshAuthentication())
             {
                 return false;
             }
@@ -605,9 +599,7 @@ namespace CalleDor.Engine
             if (UseOffline)
                 return null;
 
-            var refresh =
-                await RefreshAuthentication();
-            if (!refresh)
+            if (!await RefreshAuthentication())
             {
                 return null;
             }
@@ -662,9 +654,7 @@ namespace CalleDor.Engine
             if (UseOffline)
                 return false;
 
-            var refresh =
-                await RefreshAuthentication();
-            if (!refresh)
+            if (!await RefreshAuthentication())
             {
                 return false;
             }
@@ -783,9 +773,7 @@ namespace CalleDor.Engine
 
             // Authentication is refreshed before the fields are checked. The login prompt can
             // therefore appear even when the input is then rejected.
-            var refresh =
-                await RefreshAuthentication();
-            if (!refresh)
+            if (!await RefreshAuthentication())
             {
                 return false;
             }
@@ -880,9 +868,7 @@ namespace CalleDor.Engine
             if (UseOffline)
                 return null;
 
-            var refresh =
-            await RefreshAuthentication();
-            if (!refresh)
+            if (!await RefreshAuthentication())
             {
                 return null;
             }
@@ -918,9 +904,7 @@ namespace CalleDor.Engine
             if (UseOffline)
                 return null;
 
-            var refresh =
-            await RefreshAuthentication();
-            if (!refresh)
+            if (!await RefreshAuthentication())
             {
                 return null;
             }
@@ -966,9 +950,7 @@ namespace CalleDor.Engine
             if (UseOffline)
                 return null;
 
-            var refresh =
-            await RefreshAuthentication();
-            if (!refresh)
+            if (!await RefreshAuthentication())
             {
                 return null;
             }
@@ -1038,9 +1020,7 @@ namespace CalleDor.Engine
             if (UseOffline)
                 return false;
 
-            var refresh =
-            await RefreshAuthentication();
-            if (!refresh)
+            if (!await RefreshAuthentication())
             {
                 return false;
             }
@@ -1099,9 +1079,7 @@ namespace CalleDor.Engine
             if (UseOffline)
                 return false;
 
-            var refresh =
-            await RefreshAuthentication();
-            if (!refresh)
+            if (!await RefreshAuthentication())
             {
                 return false;
             }
@@ -1153,9 +1131,7 @@ namespace CalleDor.Engine
             if (UseOffline)
                 return null;
 
-            var refresh =
-            await RefreshAuthentication();
-            if (!refresh)
+            if (!await RefreshAuthentication())
             {
                 return null;
             }
