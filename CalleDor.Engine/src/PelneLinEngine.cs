@@ -129,13 +129,13 @@ namespace CalleDor.Engine
             try
             {
                 var invalidChars = Path.GetInvalidFileNameChars();
-                var fn = t.TournamentName.ToCharArray().ToList();
+                var nameChars = t.TournamentName.ToCharArray().ToList();
 
                 foreach (var item in invalidChars)
                 {
-                    fn.RemoveAll(x => x == item);
+                    nameChars.RemoveAll(x => x == item);
                 }
-                var filename = string.Concat(fn);
+                var filename = string.Concat(nameChars);
                 var xfile = t.ToXElement();
                 // The name is the tournament name stripped of invalid file-name characters, then "
                 // - ", then the EventID and the date as ddMMyyyy with no separator. For example,
@@ -277,14 +277,14 @@ namespace CalleDor.Engine
         /// <param name="t"></param>
         public static void ImportPlayers(Tournament t)
         {
-            var pl = new List<GlobalPlayer>();
+            var players = new List<GlobalPlayer>();
             // Individual means Players holds Player items. Any other value means it holds Team
             // items. The foreach casts throw if the contents do not match.
             if (t.PlayerMethod == PlayerMethod.Individual)
             {
                 foreach (Player item in t.Players)
                 {
-                    pl.Add(new GlobalPlayer()
+                    players.Add(new GlobalPlayer()
                     {
                         PlayerID = item.ID,
                         PlayerLastName = item.PlayerLastName,
@@ -298,7 +298,7 @@ namespace CalleDor.Engine
                 {
                     foreach (Player member in item.TeamMembers)
                     {
-                        pl.Add(new GlobalPlayer()
+                        players.Add(new GlobalPlayer()
                         {
                             PlayerID = member.ID,
                             PlayerLastName = member.PlayerLastName,
@@ -308,7 +308,7 @@ namespace CalleDor.Engine
                 }
             }
 
-            ImportPlayers(pl);
+            ImportPlayers(players);
         }
 
         /// <summary>
@@ -479,10 +479,10 @@ namespace CalleDor.Engine
         /// <returns></returns>
         public static async Task<bool> RegisterRankedResult(string fightId, PairingResult result)
         {
-            var r = await TalraVik.RegisterRankedFightResult(fightId, result);
+            var registered = await TalraVik.RegisterRankedFightResult(fightId, result);
             // True only when the server accepted the result and the fight was in the local list. A
             // server success for an unknown local ID still returns false.
-            if (r && RankedFights.Any(x => x.Id == fightId))
+            if (registered && RankedFights.Any(x => x.Id == fightId))
             {
                 RankedFights.RemoveAll(x => x.Id == fightId);
                 return true;
@@ -673,8 +673,8 @@ namespace CalleDor.Engine
 
                 // The report layout comes from the ReportNewPlayer resource, and the one-element
                 // list supplies its single record.
-                ReportDocument Document = ReportDocument.Parse(MyResources.ReportNewPlayer);
-                Document.Print(printerSettings, data);
+                ReportDocument document = ReportDocument.Parse(MyResources.ReportNewPlayer);
+                document.Print(printerSettings, data);
                 return true;
             }
             catch
