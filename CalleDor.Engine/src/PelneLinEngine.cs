@@ -403,12 +403,12 @@ namespace CalleDor.Engine
         /// <summary>
         /// Allows to edit the informations of an existing player in the system
         /// </summary>
-        /// <param name="oldPlayer">ID of the player to be edited</param>
+        /// <param name="oldPlayerId">ID of the player to be edited</param>
         /// <param name="newPlayer">New player informations</param>
-        public static void ReplacePlayer(string oldPlayer, GlobalPlayer newPlayer)
+        public static void ReplacePlayer(string oldPlayerId, GlobalPlayer newPlayer)
         {
             bool merge = false;
-            var original = GlobalPlayers.FirstOrDefault(x => x.PlayerID == oldPlayer);
+            var original = GlobalPlayers.FirstOrDefault(x => x.PlayerID == oldPlayerId);
             // ReferenceEquals leaves the entry being edited out of this check, so keeping the same
             // ID does not count as a clash with itself.
             if (GlobalPlayers.FirstOrDefault(x => x.PlayerID == newPlayer.PlayerID && !ReferenceEquals(x, original)) != null)
@@ -423,7 +423,7 @@ namespace CalleDor.Engine
                 }
                 else
                 {
-                    GlobalPlayers.RemoveAll(x => x.PlayerID == oldPlayer);
+                    GlobalPlayers.RemoveAll(x => x.PlayerID == oldPlayerId);
                     merge = true;
                     Logger.Write(LogType.Message, "Engine", "Merging players data");
                 }
@@ -648,13 +648,13 @@ namespace CalleDor.Engine
         /// <summary>
         /// Creates a new player registration report
         /// </summary>
-        /// <param name="fighterid"></param>
+        /// <param name="fighterId"></param>
         /// <param name="playerName"></param>
         /// <param name="username"></param>
         /// <param name="password"></param>
         /// <param name="printerSettings"></param>
         /// <returns></returns>
-        public static bool PrintNewPlayerRegistrationModule(string fighterid, string playerName, string username, string password,
+        public static bool PrintNewPlayerRegistrationModule(string fighterId, string playerName, string username, string password,
                 System.Drawing.Printing.PrinterSettings printerSettings)
         {
             Logger.Write(LogType.Message, "Engine", "Begin creation of new player informations file for printing");
@@ -664,7 +664,7 @@ namespace CalleDor.Engine
                 {
                     new ReportNewPlayerRegistration()
                     {
-                        FighterID = fighterid,
+                        FighterID = fighterId,
                         Name = playerName,
                         Password = password,
                         UserName = username
