@@ -87,8 +87,7 @@ namespace CalleDor.Engine
         LogFilePath = Path.Combine(strFolder, $"PelneLin-{creationDate:yyyy.MM.dd-HH-mm-ss}.log");
         // CreateText empties any file with the same name. It is closed before the header is
         // appended.
-        var s = File.CreateText(LogFilePath);
-        s.Close();
+        File.CreateText(LogFilePath).Close();
 
         // Write first message
         using (var sw = new StreamWriter(LogFilePath, true, Encoding.UTF8))

@@ -637,9 +637,7 @@ namespace CalleDor.Engine
             }
 
             // WriteAllText overwrites an existing file, so no delete is needed here.
-            var data = items.ToXElement().ToString();
-
-            File.WriteAllText(path, data);
+            File.WriteAllText(path, items.ToXElement().ToString());
         }
         #endregion
 
