@@ -809,7 +809,7 @@ namespace CalleDor.Engine
                         var parts = resultString.Split(new[] { "___" }, StringSplitOptions.RemoveEmptyEntries);
                         if (parts[0] == "TO_CREATION_OK")
                         {
-                            var hasPrinted = false;
+                            var printRequested = false;
 
                             // Format arguments are {0} username, {1} "first last", {2} username,
                             // {3} part 1 and {4} part 2. The resource string must use them in this
@@ -818,12 +818,12 @@ namespace CalleDor.Engine
                             if (PelneLinEngine.OnConfirmationPrompt.Invoke(string.Format(resourceManager.GetString(parts[0]),
                                username, firstName + " " + lastName, username, parts[1], parts[2]), MyResources.TITLE_INFORMATION))
                             {
-                                hasPrinted = true;
+                                printRequested = true;
                             }
 
-                            // Called whatever the confirmation answer was. hasPrinted is true only
+                            // Called whatever the confirmation answer was. printRequested is true only
                             // when the user confirmed.
-                            printPrompt?.Invoke(parts[1], parts[2], hasPrinted);
+                            printPrompt?.Invoke(parts[1], parts[2], printRequested);
                             return true;
                         }
                         else
