@@ -191,8 +191,8 @@ namespace CalleDor.Windows
         /// <summary>
         /// Manage the information that show the form
         /// </summary>
-        /// <param name="_initial">Initial load</param>
-        private void PaintFormInformations(bool _initial = false)
+        /// <param name="initial">Initial load</param>
+        private void PaintFormInformations(bool initial = false)
         {
             // Computer date and Time information
             labelComputerTime.Text = DateTime.Now.ToString("HH:mm:ss");
@@ -244,20 +244,20 @@ namespace CalleDor.Windows
             }
 
             // Obtains the current tournament
-            Tournament tTournament = PelneLinEngine.OpenTournaments[CurrentTournamentIndex];
+            Tournament tournament = PelneLinEngine.OpenTournaments[CurrentTournamentIndex];
 
             // Only in initial load 
-            if (_initial)
+            if (initial)
                 // Update Rounds shown
                 UpdateRoundInformations(true);
 
             // Updates the banner information
-            bannerTitle.SetText(tTournament.TournamentName, tTournament.Rounds.Count, EnumDictionary.PlayerMethodNames[tTournament.PlayerMethod],
-                EnumDictionary.PairingMethodNames[tTournament.PairingMethod], tTournament.EventID);
+            bannerTitle.SetText(tournament.TournamentName, tournament.Rounds.Count, EnumDictionary.PlayerMethodNames[tournament.PlayerMethod],
+                EnumDictionary.PairingMethodNames[tournament.PairingMethod], tournament.EventID);
             // Updates the round timers
 
             // The latest round
-            var lastRound = tTournament.Rounds.OrderByDescending(x => x.RoundNo).FirstOrDefault();
+            var lastRound = tournament.Rounds.OrderByDescending(x => x.RoundNo).FirstOrDefault();
             // FirstOrDefault gives null when the tournament has no rounds. A finished round's
             // Duration is cut to its first 8 characters, so it must be at least that long.
             if (lastRound != null)
@@ -266,8 +266,8 @@ namespace CalleDor.Windows
                 if (!string.IsNullOrWhiteSpace(lastRound.Duration))
                     labelRoundTimer.Text = lastRound.Duration.Substring(0, 8);
                 // The current round running 
-                else if (tTournament.Stopwatch != null)
-                    labelRoundTimer.Text = tTournament.Stopwatch.Elapsed.ToString(@"hh\:mm\:ss");
+                else if (tournament.Stopwatch != null)
+                    labelRoundTimer.Text = tournament.Stopwatch.Elapsed.ToString(@"hh\:mm\:ss");
                 // The current round was not started
                 else
                     labelRoundTimer.Text = "00:00:00";
