@@ -300,7 +300,7 @@ namespace CalleDor.Windows
                 if (lastRound != null)
                 {
                     // Add the row that represent the pairings in the current round order by table number
-                    foreach (Pairing Pairing in lastRound.Pairings.OrderByDescending(x => x.TableNumber))
+                    foreach (Pairing pairing in lastRound.Pairings.OrderByDescending(x => x.TableNumber))
                     {
                         // Dock Top stacks each newly added row above the earlier ones. Adding
                         // pairings in descending table order therefore shows the lowest table
@@ -313,20 +313,20 @@ namespace CalleDor.Windows
                         // Individual
                         if (tournament.PlayerMethod == PlayerMethod.Individual)
                         {
-                            Player Player1 = (Player)tournament.Players.FirstOrDefault(x => x.ID == Pairing.P1);
+                            Player player1 = (Player)tournament.Players.FirstOrDefault(x => x.ID == pairing.P1);
                             // A P2 of "0" marks a bye, which shows "***BYE***" with 0 wins. P1
                             // must match a player or the SetData call below throws.
-                            Player Player2 = Pairing.P2 != "0" ? (Player)tournament.Players.FirstOrDefault(x => x.ID == Pairing.P2) : null;
-                            rowDetails.SetData(Player1.GetName(NameOrderOptions.LastName_First), Player2 != null ? Player2.GetName(NameOrderOptions.LastName_First) : "***BYE***", Player1.Win,
-                                Player2 != null ? Player2.Win : 0, Player1.ID, Player2?.ID, Pairing.TableNumber, Pairing.Result);
+                            Player player2 = pairing.P2 != "0" ? (Player)tournament.Players.FirstOrDefault(x => x.ID == pairing.P2) : null;
+                            rowDetails.SetData(player1.GetName(NameOrderOptions.LastName_First), player2 != null ? player2.GetName(NameOrderOptions.LastName_First) : "***BYE***", player1.Win,
+                                player2 != null ? player2.Win : 0, player1.ID, player2?.ID, pairing.TableNumber, pairing.Result);
                         }
                         // With teams
                         else
                         {
-                            Team Player1 = (Team)tournament.Players.FirstOrDefault(x => x.ID == Pairing.P1);
-                            Team Player2 = Pairing.P2 != "0" ? (Team)tournament.Players.FirstOrDefault(x => x.ID == Pairing.P2) : null;
-                            rowDetails.SetData(Player1.TeamName, Player2 != null ? Player2.TeamName : "***BYE***", Player1.Win, Player2 != null ? Player2.Win : 0, Player1.ID,
-                                Player2?.ID, Pairing.TableNumber, Pairing.Result);
+                            Team team1 = (Team)tournament.Players.FirstOrDefault(x => x.ID == pairing.P1);
+                            Team team2 = pairing.P2 != "0" ? (Team)tournament.Players.FirstOrDefault(x => x.ID == pairing.P2) : null;
+                            rowDetails.SetData(team1.TeamName, team2 != null ? team2.TeamName : "***BYE***", team1.Win, team2 != null ? team2.Win : 0, team1.ID,
+                                team2?.ID, pairing.TableNumber, pairing.Result);
                         }
 
                         panelContainer.Controls.Add(rowDetails);
@@ -340,10 +340,10 @@ namespace CalleDor.Windows
                 if (lastRound != null)
                 {
                     // Update the result of each round editing the rowDetails control in the table number
-                    foreach (Pairing Pairing in lastRound.Pairings.OrderByDescending(x => x.TableNumber))
+                    foreach (Pairing pairing in lastRound.Pairings.OrderByDescending(x => x.TableNumber))
                     {
                         // Gets the row to be updated
-                        RowDetails rd = panelContainer.Controls.Cast<RowDetails>().Where(control => control.Table == Pairing.TableNumber).SingleOrDefault();
+                        RowDetails rd = panelContainer.Controls.Cast<RowDetails>().Where(control => control.Table == pairing.TableNumber).SingleOrDefault();
                         // Only rows that already exist are updated. A pairing whose table number
                         // has no row is skipped. SingleOrDefault throws if two rows share a table
                         // number, and the Cast requires panelContainer to hold only RowDetails.
@@ -352,18 +352,18 @@ namespace CalleDor.Windows
                             // Individuals
                             if (tournament.PlayerMethod == PlayerMethod.Individual)
                             {
-                                Player Player1 = (Player)tournament.Players.FirstOrDefault(x => x.ID == Pairing.P1);
-                                Player Player2 = Pairing.P2 != "0" ? (Player)tournament.Players.FirstOrDefault(x => x.ID == Pairing.P2) : null;
-                                rd.SetData(Player1.GetName(NameOrderOptions.LastName_First), Player2 != null ? Player2.GetName(NameOrderOptions.LastName_First) : "***BYE***", Player1.Win,
-                                    Player2 != null ? Player2.Win : 0, Player1.ID, Player2?.ID, Pairing.TableNumber, Pairing.Result);
+                                Player player1 = (Player)tournament.Players.FirstOrDefault(x => x.ID == pairing.P1);
+                                Player player2 = pairing.P2 != "0" ? (Player)tournament.Players.FirstOrDefault(x => x.ID == pairing.P2) : null;
+                                rd.SetData(player1.GetName(NameOrderOptions.LastName_First), player2 != null ? player2.GetName(NameOrderOptions.LastName_First) : "***BYE***", player1.Win,
+                                    player2 != null ? player2.Win : 0, player1.ID, player2?.ID, pairing.TableNumber, pairing.Result);
                             }
                             // Teams
                             else
                             {
-                                Team team1 = (Team)tournament.Players.FirstOrDefault(x => x.ID == Pairing.P1);
-                                Team team2 = Pairing.P2 != "0" ? (Team)tournament.Players.FirstOrDefault(x => x.ID == Pairing.P2) : null;
+                                Team team1 = (Team)tournament.Players.FirstOrDefault(x => x.ID == pairing.P1);
+                                Team team2 = pairing.P2 != "0" ? (Team)tournament.Players.FirstOrDefault(x => x.ID == pairing.P2) : null;
                                 rd.SetData(team1.TeamName, team2 != null ? team2.TeamName : "***BYE***", team1.Win, team2 != null ? team2.Win : 0, team1.ID, team2?.ID,
-                                    Pairing.TableNumber, Pairing.Result);
+                                    pairing.TableNumber, pairing.Result);
                             }
                         }
                     }
@@ -428,20 +428,20 @@ namespace CalleDor.Windows
         private void MouseMoved()
         {
             // This is the mouse position
-            Point Position = Control.MousePosition;
+            Point position = Control.MousePosition;
 
             // Show the edit buttons when the cursor is in the window
             // The mouse is to the right of the left form border
-            if (Position.X >= Location.X)
+            if (position.X >= Location.X)
             {
                 // The mouse is under the top form border
-                if (Position.Y >= Location.Y)
+                if (position.Y >= Location.Y)
                 {
                     // The mouse is to the left of the right form border
-                    if (Position.X <= Location.X + Width)
+                    if (position.X <= Location.X + Width)
                     {
                         // The mouse is above the bottom form border
-                        if (Position.Y <= Location.Y + Height)
+                        if (position.Y <= Location.Y + Height)
                         {
                             // Reset timers and paint editor
                             EditorHidden = false;

@@ -48,7 +48,7 @@ namespace CalleDor.Windows.Controls
             }
         }
 
-        public void SetData(string player1, string player2, int player1Points, int player2Points, string player1ID, string player2ID, int table, PairingResult Winner)
+        public void SetData(string player1, string player2, int player1Points, int player2Points, string player1ID, string player2ID, int table, PairingResult winner)
         {
             labelPlayer1.Text       = player1;
             // The label's text from resources is the format string, so the placeholder is filled
@@ -65,13 +65,13 @@ namespace CalleDor.Windows.Controls
 
             // Only a win for either side changes the styling; any other result keeps the default
             // font and colors, and nothing here resets an earlier styling.
-            if( Winner == PairingResult.Player1Win )
+            if( winner == PairingResult.Player1Win )
             { 
                 labelPlayer1.Font       = new Font( labelPlayer1.Font, FontStyle.Bold );
                 labelPlayer1.ForeColor  = Color.ForestGreen;
                 labelPlayer2.ForeColor  = Color.DarkRed;
             }
-            else if( Winner == PairingResult.Player2Win )
+            else if( winner == PairingResult.Player2Win )
             {
                 labelPlayer2.Font       = new Font( labelPlayer2.Font, FontStyle.Bold );
                 labelPlayer2.ForeColor  = Color.ForestGreen;
