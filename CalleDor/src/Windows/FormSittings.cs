@@ -26,7 +26,7 @@ namespace CalleDor.Windows
         #region Events
         private void BtnConfirm_Click(System.Object sender, System.EventArgs e)
         {
-            EnrollmentInfo un = tournament.Players.FirstOrDefault(x => x.ID == _pid);
+            EnrollmentInfo entrant = tournament.Players.FirstOrDefault(x => x.ID == _pid);
 
             // Zero means no seat; answering No keeps the dialog open with nothing changed.
             if (numericUpDownSeat.Value == 0)
@@ -35,7 +35,7 @@ namespace CalleDor.Windows
                     return;
 
             // Zero is stored as null; the cast to int fits because Maximum is int.MaxValue.
-            un.AssignedSeat = numericUpDownSeat.Value == 0 ? null : (int?)numericUpDownSeat.Value;
+            entrant.AssignedSeat = numericUpDownSeat.Value == 0 ? null : (int?)numericUpDownSeat.Value;
 
             DialogResult = DialogResult.OK;
             Close();
@@ -47,47 +47,47 @@ namespace CalleDor.Windows
                 MessageBoxButtons.YesNo, MessageBoxIcon.Information) != DialogResult.Yes)
                 return;
 
-            EnrollmentInfo un = tournament.Players.FirstOrDefault(x => x.ID == _pid);
+            EnrollmentInfo entrant = tournament.Players.FirstOrDefault(x => x.ID == _pid);
             // DialogResult is not set to OK here, unlike Confirm.
-            un.AssignedSeat = null;
+            entrant.AssignedSeat = null;
 
             Close();
         }
 
         private void FormSittings_Load(System.Object sender, System.EventArgs e)
         {
-            EnrollmentInfo un;
+            EnrollmentInfo entrant;
             // Must come before Value is set, or a stored seat above the default Maximum would
             // throw.
             numericUpDownSeat.Maximum = int.MaxValue;
 
-            un = tournament.Players.FirstOrDefault(x => x.ID == _pid);
+            entrant = tournament.Players.FirstOrDefault(x => x.ID == _pid);
 
-            numericUpDownSeat.Value = un.AssignedSeat == null ? 0 : un.AssignedSeat.Value;
-            buttonRemove.Enabled = un.AssignedSeat != null;
+            numericUpDownSeat.Value = entrant.AssignedSeat == null ? 0 : entrant.AssignedSeat.Value;
+            buttonRemove.Enabled = entrant.AssignedSeat != null;
 
             // Every entry is cast to Player here and to Team below; an entry of the other kind
             // throws InvalidCastException.
             if (tournament.PlayerMethod == PlayerMethod.Individual)
             {
-                foreach (Player pl in tournament.Players
+                foreach (Player player in tournament.Players
                     .OrderBy(x => ((Player)x).PlayerLastName)
                     .ThenBy(x => ((Player)x).PlayerName)
                     .ThenBy(x => x.ID))
-                    comboBoxPlayers.Items.Add(pl.GetName(NameOrderOptions.LastName_First) + " (" + pl.ID + ")");
+                    comboBoxPlayers.Items.Add(player.GetName(NameOrderOptions.LastName_First) + " (" + player.ID + ")");
 
                 // Selection matches by text, so this string must be built exactly as the list
                 // items are.
-                comboBoxPlayers.SelectedItem = ((Player)un).GetName(NameOrderOptions.LastName_First) + " (" + un.ID + ")";
+                comboBoxPlayers.SelectedItem = ((Player)entrant).GetName(NameOrderOptions.LastName_First) + " (" + entrant.ID + ")";
             }
             else
             {
-                foreach (Team pl in tournament.Players
+                foreach (Team team in tournament.Players
                     .OrderBy(x => ((Team)x).TeamName)
                     .ThenBy(x => x.ID))
-                    comboBoxPlayers.Items.Add(pl.TeamName + " (" + pl.ID + ")");
+                    comboBoxPlayers.Items.Add(team.TeamName + " (" + team.ID + ")");
 
-                comboBoxPlayers.SelectedItem = ((Team)un).TeamName + " (" + un.ID + ")";
+                comboBoxPlayers.SelectedItem = ((Team)entrant).TeamName + " (" + entrant.ID + ")";
             }
         }
         #endregion
