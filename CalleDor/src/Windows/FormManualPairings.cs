@@ -13,7 +13,7 @@ namespace CalleDor.Windows
     public class FormManualPairings : Form
     {
         private IContainer components = null;
-        private Tournament t = null;
+        private Tournament tournament = null;
         /// <summary>
         /// Entrants taken out of a match and not yet re-paired. It starts empty, so at load every
         /// entrant is still in a match.
@@ -48,7 +48,7 @@ namespace CalleDor.Windows
         {
             Logger.Write(LogType.Message, "Pairings", "Initializing manual pairings window for tournament " + id);
             InitializeComponent();
-            t = PelneLinEngine.OpenTournaments.FirstOrDefault(x => x.EventID == id);
+            tournament = PelneLinEngine.OpenTournaments.FirstOrDefault(x => x.EventID == id);
         }
 
         private void FormManualPairings_Load(object sender, EventArgs e)
@@ -177,10 +177,10 @@ namespace CalleDor.Windows
             Logger.Write(LogType.Message, "Pairings", "Splitting between " + p.P1 + " and " + p.P2);
 
             // Moves the entrants back to the unpaired list. The opponent is skipped for a bye.
-            unpairedPlayers.Add(t.Players.FirstOrDefault(x => x.ID == p.P1));
+            unpairedPlayers.Add(tournament.Players.FirstOrDefault(x => x.ID == p.P1));
             if (p.P2 != "0")
             {
-                unpairedPlayers.Add(t.Players.FirstOrDefault(x => x.ID == p.P2));
+                unpairedPlayers.Add(tournament.Players.FirstOrDefault(x => x.ID == p.P2));
             }
         }
 
@@ -248,7 +248,7 @@ namespace CalleDor.Windows
                 // Loaded from the highest-numbered round only once. Later rebuilds show the edited
                 // list. ToList makes a new list, so adding or removing pairings here does not
                 // change the round's own collection.
-                Pairings = t.Rounds.OrderByDescending(x => x.RoundNo).FirstOrDefault().Pairings.ToList();
+                Pairings = tournament.Rounds.OrderByDescending(x => x.RoundNo).FirstOrDefault().Pairings.ToList();
             }
 
             // Detached while rows are cleared and re-added, so the rebuild does not toggle the
@@ -262,17 +262,17 @@ namespace CalleDor.Windows
                 // AllowUserToAddRows is true. That is why it is switched on before this loop and
                 // off again afterwards.
                 DataGridViewRow row = (DataGridViewRow)dataGridViewPairings.Rows[0].Clone();
-                if (t.PlayerMethod == PlayerMethod.Individual)
+                if (tournament.PlayerMethod == PlayerMethod.Individual)
                 {
-                    Player p1 = (Player)t.Players.FirstOrDefault(x => x.ID == pair.P1);
-                    Player p2 = pair.P2 == "0" ? null : (Player)t.Players.FirstOrDefault(x => x.ID == pair.P2);
+                    Player p1 = (Player)tournament.Players.FirstOrDefault(x => x.ID == pair.P1);
+                    Player p2 = pair.P2 == "0" ? null : (Player)tournament.Players.FirstOrDefault(x => x.ID == pair.P2);
                     row.Cells[1].Value = p1.GetName(NameOrderOptions.FirstName_First);
                     row.Cells[2].Value = p2 == null ? "***BYE***" : p2.GetName(NameOrderOptions.FirstName_First);
                 }
                 else
                 {
-                    Team t1 = (Team)t.Players.FirstOrDefault(x => x.ID == pair.P1);
-                    Team t2 = pair.P2 == "0" ? null : (Team)t.Players.FirstOrDefault(x => x.ID == pair.P2);
+                    Team t1 = (Team)tournament.Players.FirstOrDefault(x => x.ID == pair.P1);
+                    Team t2 = pair.P2 == "0" ? null : (Team)tournament.Players.FirstOrDefault(x => x.ID == pair.P2);
                     row.Cells[1].Value = t1.TeamName + " (";
                     foreach (Player member in t1.TeamMembers.OrderBy(x => x.TeamPosition))
                     {
@@ -320,7 +320,7 @@ namespace CalleDor.Windows
                 DataGridViewRow row = (DataGridViewRow)dataGridViewPlayers.Rows[0].Clone();
                 row.Cells[0].Value = false;
                 row.Cells[1].Value = player.ID;
-                if (t.PlayerMethod == PlayerMethod.Individual)
+                if (tournament.PlayerMethod == PlayerMethod.Individual)
                 {
                     row.Cells[2].Value = ((Player)player).GetName(NameOrderOptions.FirstName_First);
                     row.Cells[3].Value = player.Win;
