@@ -140,12 +140,12 @@ namespace CalleDor.Windows
             // repeats until no stored player has the same ID. Only the local list is checked.
             if (String.IsNullOrWhiteSpace(textBoxLocalPlayerID.Text))
             {
-                var rng = Rng.GetRandomNumericString(10);
+                var randomId = Rng.GetRandomNumericString(10);
 
-                while (PelneLinEngine.GlobalPlayers.FirstOrDefault(x => x.PlayerID == rng) != null)
-                    rng = Rng.GetRandomNumericString(10);
+                while (PelneLinEngine.GlobalPlayers.FirstOrDefault(x => x.PlayerID == randomId) != null)
+                    randomId = Rng.GetRandomNumericString(10);
 
-                textBoxLocalPlayerID.Text = rng;
+                textBoxLocalPlayerID.Text = randomId;
             }
 
             textBoxLocalPlayerFirstName.Focus();
@@ -168,26 +168,26 @@ namespace CalleDor.Windows
             // Disables the whole form while the request is awaited, so the search cannot be
             // started twice.
             Enabled = false;
-            List<GlobalPlayer> g;
+            List<GlobalPlayer> players;
 
             if (!JudgesOnly)
             {
-                g = await TalraVik.GetPlayers(textBoxSearchPlayerOnline.Text);
+                players = await TalraVik.GetPlayers(textBoxSearchPlayerOnline.Text);
             }
             else
             {
-                g = await TalraVik.GetJudges(textBoxSearchPlayerOnline.Text);
+                players = await TalraVik.GetJudges(textBoxSearchPlayerOnline.Text);
             }
 
             dataGridViewOnlinePlayers.Rows.Clear();
 
             // A null result leaves the grid empty without a message. An empty list shows the
             // no-results message.
-            if (g != null)
+            if (players != null)
             {
                 dataGridViewOnlinePlayers.AllowUserToAddRows = true;
 
-                foreach (GlobalPlayer player in g)
+                foreach (GlobalPlayer player in players)
                 {
                     // Cloning Rows[0] copies the grid's column template. Rows[0] exists on an
                     // empty grid only because AllowUserToAddRows was just set to true, which adds
@@ -208,7 +208,7 @@ namespace CalleDor.Windows
                 // Sorted ascending by last name, column 2.
                 dataGridViewOnlinePlayers.Sort(dataGridViewOnlinePlayers.Columns[2], ListSortDirection.Ascending);
 
-                if (g.Count == 0)
+                if (players.Count == 0)
                 {
                     MessageBox.Show(MyResources.NoOnlineUserForQuery, MyResources.TITLE_INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
