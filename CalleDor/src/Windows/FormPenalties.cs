@@ -17,20 +17,20 @@ namespace CalleDor.Windows
         private int? selectedPenaltyID;
         private string selectedStaffID;
 
-        public FormPenalties(string id)
-            : this(id, null)
+        public FormPenalties(string tournamentID)
+            : this(tournamentID, null)
         { }
 
         /// <summary>
-        /// A non-empty player restricts the window to that enrollee's id.
+        /// A non-empty playerID restricts the window to that enrollee.
         /// </summary>
-        public FormPenalties(string id, string player)
+        public FormPenalties(string tournamentID, string playerID)
         {
             Logger.Write(LogType.Message, "Penalties", "Initializing penalties window");
             // The tournament must already be in OpenTournaments. If it is not, the field stays
             // null and loading fails.
-            this.tournament = PelneLinEngine.OpenTournaments.FirstOrDefault(x => x.EventID == id);
-            this.permanentPID = player;
+            this.tournament = PelneLinEngine.OpenTournaments.FirstOrDefault(x => x.EventID == tournamentID);
+            this.permanentPID = playerID;
             InitializeComponent();
         }
 
@@ -362,13 +362,13 @@ namespace CalleDor.Windows
                 if (MessageBox.Show(MyResources.PenaltyDelete, MyResources.TITLE_INFORMATION, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                 {
                     // Get Selected Row
-                    DataGridViewRow current_row = this.dataGridViewPenalties.SelectedRows[0];
+                    DataGridViewRow selectedRow = this.dataGridViewPenalties.SelectedRows[0];
 
                     // Get Current Player
-                    var enrolled = this.tournament.Players.FirstOrDefault(x => x.ID == current_row.Cells[0].Value as string);
+                    var enrolled = this.tournament.Players.FirstOrDefault(x => x.ID == selectedRow.Cells[0].Value as string);
                     Logger.Write(LogType.Message, "Penalties", "Removing penalty for player " + enrolled.ID);
 
-                    enrolled.Penalties.Remove(enrolled.Penalties.Skip((int)current_row.Cells[7].Value).FirstOrDefault());
+                    enrolled.Penalties.Remove(enrolled.Penalties.Skip((int)selectedRow.Cells[7].Value).FirstOrDefault());
 
                     PelneLinEngine.SaveTournamentToFile(this.tournament);
                     // Deleting shifts the positions of later penalties for that enrollee, so the
