@@ -103,7 +103,7 @@ namespace CalleDor.Windows
             {
                 // Every row's checkbox is set to false when built, so this cast always sees a
                 // bool.
-                if ((bool)row.Cells[0].Value == true)
+                if ((bool)row.Cells[0].Value)
                 {
                     if (p1 == null)
                         p1 = row.Cells[1].Value as string;
@@ -124,7 +124,7 @@ namespace CalleDor.Windows
             string p1 = null;
             foreach (DataGridViewRow row in dataGridViewPlayers.Rows)
             {
-                if ((bool)row.Cells[0].Value == true)
+                if ((bool)row.Cells[0].Value)
                 {
                     p1 = row.Cells[1].Value as string;
                     break;
@@ -220,7 +220,7 @@ namespace CalleDor.Windows
             int count = 0;
             foreach (DataGridViewRow row in dataGridViewPlayers.Rows)
             {
-                if ((bool)row.Cells[0].Value == true)
+                if ((bool)row.Cells[0].Value)
                     count++;
             }
 
