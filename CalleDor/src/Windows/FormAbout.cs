@@ -100,7 +100,7 @@ namespace CalleDor.Windows
             var changelog = await TalraVik.GetChangelog();
             // A null or blank changelog leaves the text box as the designer set it.
             if (!string.IsNullOrWhiteSpace(changelog))
-                textBoxChangelog.Text = changelog.ToString();
+                textBoxChangelog.Text = changelog;
         }
     }
 }

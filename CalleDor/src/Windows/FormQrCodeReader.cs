@@ -43,8 +43,7 @@ namespace CalleDor.Windows
                 // also the index into Devices.
                 for (int i = 1, l = Devices.Count; i <= l; ++i)
                 {
-                    var deviceName = i.ToString() + " : " + Devices[i - 1].Name;
-                    comboBoxCamera.Items.Add(deviceName);
+                    comboBoxCamera.Items.Add(i.ToString() + " : " + Devices[i - 1].Name);
                 }
 
                 // This raises SelectedIndexChanged, which starts the first camera.
