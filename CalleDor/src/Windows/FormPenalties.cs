@@ -404,8 +404,8 @@ namespace CalleDor.Windows
                     row.Cells[0].Value = player.ID;
                     if (this.tournament.PlayerMethod == PlayerMethod.Individual)
                     {
-                        Player singular = (Player)player;
-                        row.Cells[1].Value = singular.GetName(NameOrderOptions.LastName_First) + " (" + singular.ID + ")";
+                        Player individual = (Player)player;
+                        row.Cells[1].Value = individual.GetName(NameOrderOptions.LastName_First) + " (" + individual.ID + ")";
                     }
                     else
                     {
