@@ -296,7 +296,7 @@ namespace CalleDor.Windows
                 // Remove the current rounds
                 panelContainer.Controls.Clear();
 
-                // If the round number is not null, the round controls are added
+                // If the latest round is not null, the round controls are added
                 if (lastRound != null)
                 {
                     // Add the row that represent the pairings in the current round order by table number
